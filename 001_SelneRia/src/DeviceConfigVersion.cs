@@ -1,0 +1,11 @@
+namespace SelneRia
+{
+    /// <summary>
+    /// Selects the byte layout used by IDeviceConfig.ToBytes.
+    /// </summary>
+    public enum DeviceConfigVersion : uint
+    {
+        Unknown = 0,
+        v1 = 1,
+    }
+}

@@ -1,0 +1,11 @@
+namespace SelneRia
+{
+    /// <summary>
+    /// The transport used to reach a device.
+    /// </summary>
+    public enum DeviceEndPointType
+    {
+        UsbDrive,
+        SerialPort
+    }
+}

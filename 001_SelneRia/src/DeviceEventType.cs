@@ -1,0 +1,12 @@
+namespace SelneRia
+{
+    /// <summary>
+    /// A single connection change.
+    /// </summary>
+    public enum DeviceEventType
+    {
+        Unknown,
+        Connected,
+        Disconnected,
+    }
+}

@@ -1,0 +1,13 @@
+namespace SelneRia
+{
+    /// <summary>
+    /// The direction of a navigation step in the history.
+    /// </summary>
+    public enum NavigateDirection
+    {
+        None,
+        New,
+        Backward,
+        Forward,
+    }
+}

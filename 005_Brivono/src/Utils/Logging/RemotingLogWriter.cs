@@ -1,6 +1,7 @@
 using System;
 using System.IO.MemoryMappedFiles;
 using Brivono.Utils.Caches;
+using Common.Logging;
 
 namespace Brivono.Utils.Logging
 {
@@ -19,7 +20,7 @@ namespace Brivono.Utils.Logging
             mmf = MemoryMappedFile.CreateOrOpen("REMOTING_LOG." + this.logName, cacheSize, MemoryMappedFileAccess.ReadWrite);
 
             // The circular cache spans the whole map, from offset 0 for cacheSize bytes.
-            CircleCache<ScreenEntry>.Create(mmf, new DataRange(0, cacheSize), entryCount);
+            CircleCache<LogEntry>.Create(mmf, new DataRange(0, cacheSize), entryCount);
 
             cacheLog = new LogCache(mmf, 0);
         }

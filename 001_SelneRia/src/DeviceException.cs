@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using System.Security;
+using Brivono;
 
 namespace SelneRia {
     /// <summary>

@@ -12,10 +12,10 @@ namespace SelneRia {
         //for WIN XP: "USB\VID_0451&PID_9900\5&53a158b&0"
         private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
-        /// Port is taken as the last hex group after '&amp;' in the path; the sample names above
-        /// show both the Win7 and XP shapes this accepts.
+        /// The path is up to three hex groups joined by '&amp;' and the port is a fourth group when
+        /// present; the sample names above show both the Win7 and XP shapes this accepts.
         /// </summary>
-        private static readonly Regex regex = new Regex(@"USB\\VID_(?<vid>[\da-f]+)&PID_(?<pid>[\da-f]+)\\(?<path>[\da-f&]+(?(&(?<port>[\da-f]+))))", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex regex = new Regex(@"USB\\VID_(?<vid>[\da-f]+)&PID_(?<pid>[\da-f]+)(&MI_[\da-f]+)?\\(?<path>[\da-f]+(&[\da-f]+){0,2})(&(?<port>[\da-f]+))?", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         /// <summary>
         /// The '.' matches any single character, so the separator between the port and hub parts is
         /// not checked.

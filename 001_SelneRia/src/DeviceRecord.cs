@@ -166,9 +166,7 @@ namespace SelneRia {
 
         public static DeviceRecord FromXml(XmlElement elemData) {
             var entry = new DeviceRecord();
-            // DeviceId is a uint but is read as UInt16, so values above 65535 do not survive a
-            // round trip; the same holds for the order ids.
-            entry.DeviceId = elemData.GetValueByInnerTextUInt16("DeviceId");
+            entry.DeviceId = elemData.GetValueByInnerTextUInt32("DeviceId");
             entry.DeviceISN = elemData.GetValueByInnerTextGuid("DeviceGuid");
             entry.FactoryId = (FactoryIds)elemData.GetValueByInnerTextUInt16("FactoryId");
             entry.DeviceModelId = (FirmwareId)elemData.GetValueByInnerTextInt32("DeviceModelId");
@@ -185,9 +183,9 @@ namespace SelneRia {
             // Read as inner XML, not inner text, so escaped characters may come back still
             // escaped.
             entry.Description = elemData.GetValueByInnerXml("Description");
-            entry.SalesOrderId = elemData.GetValueByInnerTextUInt16("SalesOrderId");
+            entry.SalesOrderId = elemData.GetValueByInnerTextUInt32("SalesOrderId");
             entry.SalesOrderGuid = elemData.GetValueByInnerTextGuid("SalesOrderGuid");
-            entry.ProductionOrderId = elemData.GetValueByInnerTextUInt16("ProductionOrderId");
+            entry.ProductionOrderId = elemData.GetValueByInnerTextUInt32("ProductionOrderId");
             entry.ProductionOrderGuid = elemData.GetValueByInnerTextGuid("ProductionOrderGuid");
             entry.DateCreated = elemData.GetValueByInnerTextDateTime("DateCreated", null, new DateTime(1970, 1, 1));
             entry.DateModified = elemData.GetValueByInnerTextDateTime("DateModified", null, new DateTime(1970, 1, 1));

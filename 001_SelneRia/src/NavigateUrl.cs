@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Web;
 using System.Collections.Specialized;
+using Brivono;
 
 namespace SelneRia {
     public class NavigateArguments {
@@ -213,7 +214,7 @@ namespace SelneRia {
 
         public Guid? ResourceId { get; private set; }
 
-        public ResourceNavigateUrl(AudioType? audioType, Guid? resourceId = null) {
+        public ResourceNavigateUrl(AudioType? audioType = null, Guid? resourceId = null) {
             this.AudioType = audioType;
             this.ResourceId = resourceId;
         }
@@ -221,12 +222,8 @@ namespace SelneRia {
         public override Uri ToUri() {
             string type = "audio";
             StringBuilder sb = new StringBuilder();
-            // The first parameter is always type=unknown, so when AudioType is set the query has
-            // two type values.
-            sb.AppendFormat("resource://{0}/?type=unknown", type);
-            if (this.AudioType != null) {
-                sb.AppendFormat("&type={0}", this.AudioType.Value.ToString().ToLower());
-            }
+            // type=unknown when AudioType is not set.
+            sb.AppendFormat("resource://{0}/?type={1}", type, this.AudioType == null ? "unknown" : this.AudioType.Value.ToString().ToLower());
             if (ResourceId != null) {
                 sb.AppendFormat("&id={0}", this.ResourceId.Value.ToString("N").ToLower());
             }
@@ -244,9 +241,8 @@ namespace SelneRia {
             }
             AudioType? audioType;
             AudioType type;
-            // Enum.TryParse is case-sensitive here, so the lowercase names written by ToUri may
-            // not parse.
-            if (Enum.TryParse(query["type"], out type)) {
+            // Case-insensitive, so the lowercase names written by ToUri parse back.
+            if (Enum.TryParse(query["type"], true, out type)) {
                 audioType = type;
             } else {
                 audioType = null;

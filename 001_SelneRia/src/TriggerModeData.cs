@@ -1,3 +1,5 @@
+using SelneRia.UI;
+
 namespace SelneRia
 {
     public struct TriggerModeData

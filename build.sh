@@ -3,6 +3,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build SelneRia.sln -c Debug -nologo -v q -clp:ErrorsOnly
+# Lets Mono's SerialPort open the pseudo-terminals behind which the device tests put DeviceSim.
+mkdir -p stubs/serial/bin
+gcc -shared -fPIC -O2 -o stubs/serial/bin/ptyserial.so stubs/serial/ptyserial.c -ldl
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 status=0
 for t in tests/*/; do
@@ -10,6 +13,6 @@ for t in tests/*/; do
   dll=$(ls "$t"bin/Debug/"$name".{dll,exe} 2>/dev/null | head -1 || true)
   [ -n "$dll" ] || continue
   echo "== $name"
-  xvfb-run -a mono "$runner" "$dll" -parallel none -noshadow || status=1
+  xvfb-run -a env LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so" mono "$runner" "$dll" -parallel none -noshadow || status=1
 done
 exit $status

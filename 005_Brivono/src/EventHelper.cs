@@ -48,7 +48,7 @@ namespace Brivono
 		/// 删除无效的事件，防止下一次被触发时产生异常。 
 		/// </summary>
 		/// <param name="eh">要删除的事件。</param>
-		public static void RemoveDeadTargets(EventHandler eh)
+		public static void RemoveDeadTargets(ref EventHandler eh)
 		{
 			if (eh != null)
 			{

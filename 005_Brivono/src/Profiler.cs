@@ -16,6 +16,8 @@ namespace Brivono {
         /// </summary>
         public Profiler() {
             this._comment = string.Empty;
+            // The depth counter is static, shared by every instance and thread.
+            Ident();
             // Dispose measures wall-clock time from here, so construct the profiler just before
             // the timed block, typically in a using statement.
             this._createdTime = DateTime.Now;
@@ -53,8 +55,6 @@ namespace Brivono {
         public Profiler(ILog logger, string message, bool startMessage) : this() {
             this._logger = logger;
             this._message = message;
-            // The depth counter is static, shared by every instance and thread.
-            Ident();
             this._startMessage = startMessage;
             // The start line is written only when it was requested and the message is non-empty.
             if (startMessage && (this._message != string.Empty)) {
@@ -189,8 +189,8 @@ namespace Brivono {
                         }
                     }
                 }
-                Unident();
             }
+            Unident();
         }
 
         private static void Ident() {

@@ -85,7 +85,10 @@ namespace Brivono.IO
             dataFile.Append(entry, out offset, out length);
             // Timestamps must be appended in ascending order, because GetEntryIndex relies on a
             // binary search.
+            // The shared stream is moved to the end first, and the reader is set to the new end after.
+            indexReader.CurrentIndex = indexReader.Count;
             indexWriter.Append(new IndexEntry(offset, length, timestamp));
+            indexReader.CurrentIndex = indexReader.Count;
         }
 
 
@@ -134,9 +137,8 @@ namespace Brivono.IO
                 {
                     IndexEntry left = indexReader[start];
                     IndexEntry right = indexReader[end];
-                    // CompareTo gives only -1, 0 or 1. So left wins only when it matches exactly
-                    // and right does not; otherwise right is chosen.
-                    if (Math.Abs(left.Timestamp.CompareTo(timestamp)) < Math.Abs(right.Timestamp.CompareTo(timestamp)))
+                    // The nearer of the two in time wins; on a tie right is chosen.
+                    if (left.Timestamp.Subtract(timestamp).Duration() < right.Timestamp.Subtract(timestamp).Duration())
                     {
                         resultEntry = left;
                         resultIndex = start;

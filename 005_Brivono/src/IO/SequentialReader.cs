@@ -15,6 +15,7 @@ namespace Brivono.IO
         public SequentialReader(Stream stream, int headLength, int entryLength)
             : base(stream, headLength, entryLength)
         {
+            stream.Seek(0, SeekOrigin.Begin);
             head = ReadStruct<THead>(reader, this.headLength);
         }
 
@@ -24,6 +25,7 @@ namespace Brivono.IO
         public SequentialReader(Stream stream)
             : base(stream)
         {
+            stream.Seek(0, SeekOrigin.Begin);
             head = ReadStruct<THead>(reader, headLength);
         }
 
@@ -34,7 +36,7 @@ namespace Brivono.IO
         {
             get
             {
-                // Seeks only when index differs from CurrentIndex, which Next does not advance.
+                // Seeks only when index differs from CurrentIndex.
                 CurrentIndex = index;
                 return Next();
             }
@@ -62,8 +64,10 @@ namespace Brivono.IO
         /// </summary>
         public TEntry Next()
         {
-            // Reads at the current stream position and leaves CurrentIndex unchanged.
-            return ReadEntry(reader);
+            // Reads at the current stream position and moves CurrentIndex on by one.
+            TEntry entry = ReadEntry(reader);
+            currentIndex++;
+            return entry;
         }
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace Brivono.Utils.Caches
 
             // 缓存空间。
             if (space.Size <= HEADER_SIZE + listSize) {
-                throw new ArgumentNullException("预分配的空间不足。");
+                throw new ArgumentException("预分配的空间不足。", "space");
             }
 
             // 写头部信息。
@@ -167,12 +167,12 @@ namespace Brivono.Utils.Caches
             // Measured before the lock. It must equal what WriteEntry writes, since eviction frees
             // space based on it.
             int byteCount = (int)entry.ByteCount;
-            // Evicts the oldest entries until the new one fits. Each eviction frees exactly the
-            // length recorded for that item; if the list empties and there is still not enough
-            // room, cacheData.Append throws.
+            // Evicts the oldest entries until the new one fits with a byte to spare, so a full ring
+            // is never read as empty. Each eviction frees exactly the length recorded for that
+            // item; if the list empties and there is still not enough room, cacheData.Append throws.
             lock (lockObj) {
                 // 检查数据缓存空间和记录项数，以申请释放空间。
-                while ((items.Count > 0) && (cacheData.FreeSpace < byteCount)) {
+                while ((items.Count > 0) && (cacheData.FreeSpace <= byteCount)) {
                     // 移除记录，释放记录和数据空间。
                     CacheItem item = items.RemoveFirst();
                     cacheData.ReleaseSpace(item.Length);

@@ -99,8 +99,8 @@ namespace Brivono.Utils.Caches
         public void Append<T>(T data, int byteCount, WriteBytes<T> callback, out int offset, out int length)
         {
             // Callers must free space first; CircleCache.Append evicts entries until FreeSpace
-            // covers byteCount.
-            if (byteCount > (capacity - DataSize)) {
+            // exceeds byteCount. DataEnd == DataStart means empty, so the ring is never filled.
+            if (byteCount >= (capacity - DataSize)) {
                 throw new ArgumentException("缓存空间不足，无法写入数据。");
             }
 
@@ -118,7 +118,7 @@ namespace Brivono.Utils.Caches
 
             // E.g. capacity 100, DataEnd 90, length 30 gives an end of 20.
             int end = this.DataEnd + length;
-            if (end > capacity) {
+            if (end >= capacity) {
                 end -= capacity;
             }
 

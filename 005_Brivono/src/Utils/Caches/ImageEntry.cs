@@ -107,9 +107,10 @@ namespace Brivono.Utils.Caches
         /// </summary>
         /// <param name="reader">二进制读取器。</param>
         /// <returns></returns>
-        public new static RawImageEntry Load(BinaryReader reader)
+        public static ImageEntry Load(BinaryReader reader)
         {
-            return BinaryFormatter.Load<RawImageEntry>(reader);
+            // ImageFromBytes detects PNG or JPEG from the data itself.
+            return BinaryFormatter.Load<PngImageEntry>(reader);
         }
 
         /// <summary>

@@ -29,7 +29,8 @@ namespace Brivono.Utils.Communication
             return new Dictionary<int, Type>
             {
                 { (int)ResponseMessageId.Failure, typeof(FailureMessage) },
-                { (int)ResponseMessageId.Command, typeof(CommandResponse) }
+                { (int)ResponseMessageId.Command, typeof(CommandResponse) },
+                { (int)ResponseMessageId.StopResponse, typeof(StopResponseMessage) }
             };
         }
 

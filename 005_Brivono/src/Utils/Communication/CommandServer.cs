@@ -43,7 +43,8 @@ namespace Brivono.Utils.Communication
         {
             return new Dictionary<int, Type>
             {
-                { (int)RequestMessageId.Command, typeof(CommandRequest) }
+                { (int)RequestMessageId.Command, typeof(CommandRequest) },
+                { (int)RequestMessageId.StopRequest, typeof(StopRequestMessage) }
             };
         }
 

@@ -127,7 +127,7 @@ namespace Brivono.Utils.Communication
                     pipeStream.Connect();
                 else
                     pipeStream.Connect(ConnectTimeout);
-                pipeStream.ReadMode = PipeTransmissionMode.Message;
+                pipeStream.ReadMode = PipeTransmissionMode.Byte;
             }
             finally
             {

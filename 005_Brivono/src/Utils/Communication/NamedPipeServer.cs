@@ -101,11 +101,12 @@ namespace Brivono.Utils.Communication
         /// </summary>
         public virtual void Dispose()
         {
-            if (waitingPipeStream != null)
+            NamedPipeServerStream waiting = waitingPipeStream;
+            if (waiting != null)
             {
-                this.waitingPipeStream.Dispose();
                 this.waitingPipeStream = null;
                 this.waitingAR = null;
+                waiting.Dispose();
             }
             lock (pipeStreamList)
             {
@@ -130,7 +131,7 @@ namespace Brivono.Utils.Communication
             {
                 try
                 {
-                    waitingPipeStream = new NamedPipeServerStream(pipeName, PipeDirection.InOut, maxNumberOfServerInstances, PipeTransmissionMode.Message, PipeOptions.Asynchronous, inBufferSize, outBufferSize, pipeSecurity);
+                    waitingPipeStream = new NamedPipeServerStream(pipeName, PipeDirection.InOut, maxNumberOfServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, inBufferSize, outBufferSize, pipeSecurity);
                 }
                 catch (IOException)
                 {
@@ -179,8 +180,9 @@ namespace Brivono.Utils.Communication
 
             // Accepted client has been handed off into its own thread,
             // other clients can connect to own thread.
-            // We are free to listen for a new connection request.
-            Start();
+            // We are free to listen for a new connection request, unless the service was stopped.
+            if (waitingPipeStream == pipeStream)
+                Start();
         }
 
         protected virtual void OnClientConnected(int clientId)

@@ -34,7 +34,7 @@ namespace Brivono.Utils.IO
             var r =  base.Read(buffer, offset, count); 
             if (SerialPortIO != null)
             {
-                SerialPortIO(this, new SerialPortIOEventArgs(false, buffer,offset, count));
+                SerialPortIO(this, new SerialPortIOEventArgs(false, buffer,offset, r));
             }
             return r;
 
@@ -45,7 +45,7 @@ namespace Brivono.Utils.IO
             var r = base.Read(buffer, offset, count);
             if (SerialPortIO != null)
             {
-                SerialPortIO(this, new SerialPortIOEventArgs(false, buffer, offset, count));
+                SerialPortIO(this, new SerialPortIOEventArgs(false, buffer, offset, r));
             }
             return r;
         }

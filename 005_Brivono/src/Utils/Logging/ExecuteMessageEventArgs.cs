@@ -11,7 +11,7 @@ namespace Brivono.Utils.Logging
         public MessageImportance Importance { get; private set; }
 
         public ExecuteMessageEventArgs(string message, string helpKeyword, string senderName, MessageImportance importance, DateTime eventTimestamp, params object[] messageArgs)
-			: base(message, helpKeyword, senderName, eventTimestamp)
+			: base(message, helpKeyword, senderName, eventTimestamp, messageArgs)
         {
             this.Importance = importance;
         }

@@ -57,6 +57,7 @@ namespace Brivono.Utils.Logging
             if (cacheLog != null)
             {
                 cacheLog.EntryReceived -= cacheLog_EntryReceived;
+                cacheLog.Stop();
                 cacheLog = null;
             }
 

@@ -61,6 +61,7 @@ namespace Brivono.Tests
                 {
                     for (int i = 0; i < 3; i++)
                         file.Append(t0.AddSeconds(10 * i), new LogEntry(LogLevel.Info, "m" + i, t0));
+                    Assert.Equal("m2", file[2].Data.Message);
                     Assert.Equal("m1", file[1].Data.Message);
                     Assert.Equal("m1", file[1].Data.Message);
                 }

@@ -85,7 +85,7 @@ namespace Brivono.IO
             dataFile.Append(entry, out offset, out length);
             // Timestamps must be appended in ascending order, because GetEntryIndex relies on a
             // binary search.
-            // The shared stream is moved to the end first, and the reader is set to the new end after.
+            // Reader and writer share the stream: move it to the end, then set the reader to the new end.
             indexReader.CurrentIndex = indexReader.Count;
             indexWriter.Append(new IndexEntry(offset, length, timestamp));
             indexReader.CurrentIndex = indexReader.Count;

@@ -253,8 +253,8 @@ namespace SelneRia.ResourceBuilder
             }
 
             // These defaults match the parameterless constructor's 80 and 90.
-            this.BreakCondition1 = document.GetValue<byte>(SoundConfigKeys.BRAKE_CONDITION1, 80);
-            this.BreakCondition2 = document.GetValue<byte>(SoundConfigKeys.BRAKE_CONDITION2, 90);
+            this.BreakCondition1 = document.GetValue<byte>(SoundConfigKeys.BrakeInCondition1Percent, 80);
+            this.BreakCondition2 = document.GetValue<byte>(SoundConfigKeys.BrakeInCondition2Percent, 90);
         }
 
         /// <summary>
@@ -271,8 +271,8 @@ namespace SelneRia.ResourceBuilder
                     document.Clips.Add(clip);
             }
 
-            document.SetValue(SoundConfigKeys.BRAKE_CONDITION1, this.BreakCondition1);
-            document.SetValue(SoundConfigKeys.BRAKE_CONDITION2, this.BreakCondition2);
+            document.SetValue(SoundConfigKeys.BrakeInCondition1Percent, this.BreakCondition1);
+            document.SetValue(SoundConfigKeys.BrakeInCondition2Percent, this.BreakCondition2);
         }
 
         /// <summary>

@@ -270,9 +270,9 @@ namespace SelneRia.ResourceBuilder
 
             // These fallbacks (false, true) differ from the parameterless constructor, which uses
             // loopEnabled false and wholeSegment true.
-            WholeSegment = document.GetValue<bool>(SoundConfigKeys.WHOLE_SEGMENT, false);
-            LoopEnabled = document.GetValue<bool>(SoundConfigKeys.LOOP_ENABLED, true);
-            LoopCount = document.GetValue<byte>(SoundConfigKeys.LOOP_COUNT, 1);
+            WholeSegment = document.GetValue<bool>(SoundConfigKeys.CustomAudioPlayFinish, false);
+            LoopEnabled = document.GetValue<bool>(SoundConfigKeys.CustomAudioLoopEnabled, true);
+            LoopCount = document.GetValue<byte>(SoundConfigKeys.CustomAudioPlayCount, 1);
         }
 
         /// <summary>
@@ -287,9 +287,9 @@ namespace SelneRia.ResourceBuilder
                     document.Clips.Add(clip);
             }
 
-            document.SetValue(SoundConfigKeys.LOOP_ENABLED, this.LoopEnabled);
-            document.SetValue(SoundConfigKeys.WHOLE_SEGMENT, this.WholeSegment);
-            document.SetValue(SoundConfigKeys.LOOP_COUNT, this.LoopCount);
+            document.SetValue(SoundConfigKeys.CustomAudioLoopEnabled, this.LoopEnabled);
+            document.SetValue(SoundConfigKeys.CustomAudioPlayFinish, this.WholeSegment);
+            document.SetValue(SoundConfigKeys.CustomAudioPlayCount, this.LoopCount);
         }
 
         /// <summary>

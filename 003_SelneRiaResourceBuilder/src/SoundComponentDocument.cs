@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 
+using Brivono;
 using Brivono.Utils;
 using SelneRia.Core;
 

@@ -99,7 +99,7 @@ namespace SelneRia.ResourceBuilder
                     source = new CustomSoundComponentSource();
                     break;
                 default:
-                    // Any stored type without a case here, such as Audio, fails the load with
+                    // Any stored type without a case here, such as Unknown, fails the load with
                     // NotSupportedException, so the document is never passed to a source.
                     throw new NotSupportedException();
             }
@@ -151,9 +151,10 @@ namespace SelneRia.ResourceBuilder
             string filter = null;
             switch (componentType)
             {
-                // Audio has a filter here even though Load and Create reject it, because raw audio
-                // clips are picked through dialogs without being a loadable component.
-                case SoundComponentType.Audio:
+                // Unknown (a plain audio file) has a filter here even though Load and Create reject
+                // it, because raw audio clips are picked through dialogs without being a loadable
+                // component.
+                case SoundComponentType.Unknown:
                     filter = MimeType.GetAudioFileFilter();
                     break;
                 case SoundComponentType.Engine:
@@ -185,7 +186,7 @@ namespace SelneRia.ResourceBuilder
             string filter = null;
             switch (componentType)
             {
-                case SoundComponentType.Audio:
+                case SoundComponentType.Unknown:
                     filter = MimeType.GetAudioFileFilter();
                     break;
                 case SoundComponentType.Engine:

@@ -426,9 +426,9 @@ namespace SelneRia.ResourceBuilder
             }
 
             // These defaults are the same as those set by the parameterless constructor.
-            EnoughSpeedPercent = document.GetValue<byte>(SoundConfigKeys.TURBO_SPEED_ENOUGH_PERCENT, 80);
-            ReliefDecInterval = document.GetValue<byte>(SoundConfigKeys.TURBO_DEC_SPEED_INTERVAL_PERCENT, 25);
-            ClosePercent = document.GetValue<byte>(SoundConfigKeys.TURBO_CLOSE_SPEED_PERCENT, 25);
+            EnoughSpeedPercent = document.GetValue<byte>(SoundConfigKeys.TurboEnoughSpeedPercent, 80);
+            ReliefDecInterval = document.GetValue<byte>(SoundConfigKeys.TurboReliefDecelerationInterval, 25);
+            ClosePercent = document.GetValue<byte>(SoundConfigKeys.TurboCloseSpeedPercent, 25);
         }
 
         /// <summary>
@@ -449,9 +449,9 @@ namespace SelneRia.ResourceBuilder
                 document.Clips.Add(audioAddPress);
             }
 
-            document.SetValue(SoundConfigKeys.TURBO_SPEED_ENOUGH_PERCENT, this.EnoughSpeedPercent);
-            document.SetValue(SoundConfigKeys.TURBO_DEC_SPEED_INTERVAL_PERCENT, this.ReliefDecInterval);
-            document.SetValue(SoundConfigKeys.TURBO_CLOSE_SPEED_PERCENT, this.ClosePercent);
+            document.SetValue(SoundConfigKeys.TurboEnoughSpeedPercent, this.EnoughSpeedPercent);
+            document.SetValue(SoundConfigKeys.TurboReliefDecelerationInterval, this.ReliefDecInterval);
+            document.SetValue(SoundConfigKeys.TurboCloseSpeedPercent, this.ClosePercent);
         }
 
         /// <summary>

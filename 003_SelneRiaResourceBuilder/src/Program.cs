@@ -14,13 +14,15 @@ namespace SelneRia.ResourceBuilder
     {
         static int Main(string[] args)
         {
-            string rawFile = Path.GetTempFileName();
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SelneRia.ResourceBuilder." + Guid.NewGuid().ToString("N"))).FullName;
             try
             {
                 string name = args[0];
                 VehicleTypes vehicleTypes = (VehicleTypes)Enum.Parse(typeof(VehicleTypes), args[2]);
+                string rawFile = Path.Combine(folder, "audio.raw");
                 File.WriteAllBytes(rawFile, ReadPcm16(args[1]));
 
+                // 编译自定义音效组件
                 CustomSoundComponentSource source = new CustomSoundComponentSource();
                 source.RawAudios.Add(new AudioClip(rawFile));
                 byte[] component;
@@ -30,10 +32,27 @@ namespace SelneRia.ResourceBuilder
                     component = stream.ToArray();
                 }
 
+                // 声音数据
                 SoundData soundData = new SoundData(Guid.NewGuid(), name);
                 soundData.Tracks.Add(SoundComponentType.Custom, SoundComponent.FromBytes(SoundComponentType.Custom, component));
-                // TODO package
-                File.WriteAllBytes(args[3], soundData.ToBytes());
+                byte[] data = soundData.ToBytes();
+                File.WriteAllBytes(Path.Combine(folder, ResourcePackage.SoundDataName), data);
+
+                // 资源包
+                AudioResource resource = new AudioResource() { Id = soundData.Id, Name = name, Timestamp = DateTime.Now };
+                resource.ProductType = vehicleTypes;
+                resource.ComponentTypes = new SoundComponentType[] { SoundComponentType.Custom };
+                resource.Attachments[ResourcePackage.SoundDataName] = new ResourceContent()
+                {
+                    Name = ResourcePackage.SoundDataName,
+                    ContentType = "application/octet-stream",
+                    Length = data.Length,
+                    HashString = CommonMethods.ComputeHashString(data)
+                };
+                using (ResourcePackage package = new ResourcePackage(new LocalPackageStore(folder, 0, null, DateTime.Now), resource))
+                {
+                    package.WriteToZip(args[3]);
+                }
                 return 0;
             }
             catch (Exception ex)
@@ -43,7 +62,7 @@ namespace SelneRia.ResourceBuilder
             }
             finally
             {
-                File.Delete(rawFile);
+                Directory.Delete(folder, true);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using SelneRia;
+using NAudio.Wave;
 using SelneRia.ResourceBuilder;
 using Xunit;
 
@@ -114,6 +115,49 @@ namespace SelneRia.ResourceBuilder.Tests
             Assert.Equal(new byte[] { 60, 20, 30 }, new[] { raw[0x18D], raw[0x18E], raw[0x198] });
             Assert.Equal(0x11, raw[0x1FF]);
             Assert.Equal(512 * 5, raw.Length);
+        }
+
+        /// <summary>
+        /// A stereo WAV goes through the builder program to a boat package of one custom track:
+        /// 1000 frames become 2000 bytes of mono PCM, packed to 1500 bytes in 3 sectors.
+        /// </summary>
+        [Fact]
+        public void ResBuilderExec_Build_TurnsWavIntoPackage()
+        {
+            string wav = Path.Combine(folder, "horn.wav");
+            using (WaveFileWriter writer = new WaveFileWriter(wav, new WaveFormat(22050, 16, 2)))
+            {
+                writer.Write(new byte[4000], 0, 4000);
+            }
+            string rcx = Path.Combine(folder, "horn.Boat.rcx");
+
+            ResBuilderExec.Build("horn", wav, VehicleTypes.Boat, rcx);
+
+            using (ResourcePackage package = ResourcePackage.FromZip(rcx))
+            {
+                AudioResource resource = Assert.IsType<AudioResource>(package.Resource);
+                Assert.Equal("horn", resource.Name);
+                Assert.Equal(VehicleTypes.Boat, resource.ProductType);
+                Assert.Equal(new[] { SoundComponentType.Custom }, resource.ComponentTypes);
+                SoundData sound = package.GetSoundData();
+                Assert.Equal(resource.Id, sound.Id);
+                CustomSoundComponent custom = Assert.IsType<CustomSoundComponent>(Assert.Single(sound.Tracks).Value);
+                Assert.Equal("horn", custom.Name);
+                Assert.Equal(512 * 4, custom.RawData.Length);
+                Assert.Equal(1500, Int32At(custom.RawData, 20));
+            }
+        }
+
+        [Fact]
+        public void ResBuilderExec_Build_ReportsNonAudioInput()
+        {
+            string input = Path.Combine(folder, "notes.wav");
+            File.WriteAllText(input, "not audio");
+            string rcx = Path.Combine(folder, "notes.Vehicle.rcx");
+
+            Exception ex = Assert.Throws<Exception>(() => ResBuilderExec.Build("notes", input, VehicleTypes.Vehicle, rcx));
+            Assert.Contains("RIFF", ex.Message);
+            Assert.False(File.Exists(rcx));
         }
     }
 }

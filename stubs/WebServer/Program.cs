@@ -1,6 +1,6 @@
 // Stand-in for the product's website server. A console program on HttpListener bound to
 // 127.0.0.1 that serves from a data folder it keeps:
-//   mono WebServer.exe PORT DATADIR
+//   mono WebServer.exe PORT DATADIR [downloads.example]
 // At each start it writes DATADIR/website.xml and website.zh-CN.xml, the site description that
 // the program loads (baseUrl points back at this server: every category and interface URL is
 // relative to it). Requests go through a table of handlers by path (Server.Routes, filled by
@@ -57,24 +57,26 @@ namespace WebServer
 		public readonly Dictionary<string, Handler> Routes = new Dictionary<string, Handler>(StringComparer.OrdinalIgnoreCase);
 		readonly HttpListener listener = new HttpListener();
 
-		public Server(int port, string dataDir)
+		public Server(int port, string dataDir, string downloadsHost = null)
 		{
 			DataDir = Path.GetFullPath(dataDir);
 			BaseUrl = "http://127.0.0.1:" + port + "/";
 			Directory.CreateDirectory(DataDir);
 			WriteWebsite();
 			AddMemberRoutes();
+			AddCatalogueRoutes();
 			listener.Prefixes.Add(BaseUrl);
+			if (downloadsHost != null) listener.Prefixes.Add("http://" + downloadsHost + ":80/");
 		}
 
 		static void Main(string[] args)
 		{
 			if (args.Length < 1)
 			{
-				Console.Error.WriteLine("usage: WebServer.exe PORT [DATADIR]");
+				Console.Error.WriteLine("usage: WebServer.exe PORT [DATADIR [DOWNLOADSHOST]]");
 				Environment.Exit(2);
 			}
-			new Server(int.Parse(args[0]), args.Length > 1 ? args[1] : "webdata").Run();
+			new Server(int.Parse(args[0]), args.Length > 1 ? args[1] : "webdata", args.Length > 2 ? args[2] : null).Run();
 		}
 
 		public void Run()
@@ -107,6 +109,10 @@ namespace WebServer
 					string reply;
 					lock (Routes) reply = handler(call);
 					if (reply != null) Send(response, "text/xml; charset=utf-8", Encoding.UTF8.GetBytes(reply));
+				}
+				else if (path.StartsWith("/resource", StringComparison.OrdinalIgnoreCase))
+				{
+					ServeResource(context);
 				}
 				else if (path.StartsWith("/page/", StringComparison.OrdinalIgnoreCase))
 				{

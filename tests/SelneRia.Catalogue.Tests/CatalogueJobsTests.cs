@@ -1,17 +1,99 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading;
 using Xunit;
 
 namespace SelneRia.Catalogue.Tests
 {
-    public class CatalogueJobsTests
+    /// <summary>
+    /// The website stand-in (WebServer.exe, built beside the tests) on a port of its own, with
+    /// its default catalogue.
+    /// </summary>
+    public sealed class WebSite : IDisposable
     {
-        static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SelneRia.Catalogue.Tests." + Guid.NewGuid().ToString("N"))).FullName;
+        public static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SelneRia.Catalogue.Tests." + Guid.NewGuid().ToString("N"))).FullName;
+        public const int Port = 18931;
+        public readonly string BaseUrl = "http://127.0.0.1:" + Port + "/";
+        readonly Process server;
 
-        public CatalogueJobsTests()
+        public WebSite()
         {
-            Environment.CurrentDirectory = Root;
+            string exe = Path.Combine(Path.GetDirectoryName(typeof(WebSite).Assembly.Location), "WebServer.exe");
+            server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", exe, Port, Path.Combine(Root, "web")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            server.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+        }
+    }
+
+    public class CatalogueJobsTests : IClassFixture<WebSite>
+    {
+        static readonly Guid V8 = new Guid("a1000000000000000000000000000001");
+        readonly WebSite site;
+
+        public CatalogueJobsTests(WebSite site)
+        {
+            this.site = site;
+            Environment.CurrentDirectory = WebSite.Root;
+            GlobalSettings.Default.ServerEndPoint = new DnsEndPoint("127.0.0.1", WebSite.Port);
+        }
+
+        [Fact]
+        public void Catalogue_IsReadFromTheWebsite()
+        {
+            Guid id;
+            string name, publisher, note;
+            int fileCount;
+            DateTime updated;
+            var document = SoundListDocument.FromWeb(out id, out name, out publisher, out note, out fileCount, out updated);
+
+            Assert.Equal("Sound Store", name);
+            Assert.Equal(12, fileCount);
+            Assert.Equal(new[] { "Cars", "Boats", "Aircraft" }, document.Categories.Select(c => c.FriendlyName));
+            var cars = document.Categories[0];
+            Assert.Equal(new[] { "V8", "Trucks" }, cars.Categories.Select(c => c.FriendlyName));
+            Assert.Equal(5, cars.Categories[0].Items.Count);
+            var details = document.DicItems[cars.Categories[0].Items[0].Id];
+            Assert.Equal("V8 Muscle Car", details.Name);
+            Assert.Equal(VehicleTypes.Vehicle, details.VehicleTypes);
+            Assert.Equal(new[] { "engine", "brake", "turbo" }, details.Tracks);
+            Assert.Equal(VehicleTypes.Vehicle | VehicleTypes.Boat, document.DicItems[new Guid("a100000000000000000000000000000a")].VehicleTypes);
+        }
+
+        [Fact]
+        public void Download_SavesAPackage_ThatIsReportedDownloadedAndOpens()
+        {
+            var done = new ManualResetEventSlim();
+            DownloadJobCompletedEventArgs completed = null;
+            DownloadManager.Default.DownloadCompleted += (s, e) => { completed = e; done.Set(); };
+
+            DownloadManager.Default.CreateJob(V8, "V8 Muscle Car", new Uri(site.BaseUrl + "resource/" + V8.ToString("N"))).Start();
+            Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+
+            Assert.Null(completed.Error);
+            Assert.Equal(V8, completed.PackageId);
+            Assert.True(DownloadManager.Default.IsDownloaded(V8, true));
+            Assert.Contains(V8, DownloadManager.Default.PackageKeys);
+            using (var package = DownloadManager.Default.GetResource(V8))
+            {
+                var resource = Assert.IsType<AudioResource>(package.Resource);
+                Assert.Equal("V8 Muscle Car", resource.Name);
+                Assert.Equal(new[] { SoundComponentType.Engine, SoundComponentType.Brake, SoundComponentType.Turbo }, resource.ComponentTypes);
+                Assert.Equal(3, package.GetSoundData().Tracks.Count);
+                Assert.NotNull(package.GetIconImage());
+            }
+            Assert.True(File.Exists(DownloadManager.Default.GetPreviewUrl(V8)));
         }
 
         /// <summary>
@@ -22,7 +104,7 @@ namespace SelneRia.Catalogue.Tests
         public void Package_WrittenToZip_ReadsBack()
         {
             var id = Guid.NewGuid();
-            string dir = Directory.CreateDirectory(Path.Combine(Root, "pkg")).FullName;
+            string dir = Directory.CreateDirectory(Path.Combine(WebSite.Root, "pkg")).FullName;
             var sound = new SoundData(id, "Big Block");
             sound.Tracks.Add(SoundComponentType.Custom, SoundComponent.FromBytes(SoundComponentType.Custom, new byte[200]));
             sound.Save(Path.Combine(dir, ResourcePackage.SoundDataName));
@@ -33,7 +115,7 @@ namespace SelneRia.Catalogue.Tests
                 "<content name='sound.dat' type='application/octet-stream' length='{1}' hash='' /><content name='settings.dat' type='application/octet-stream' length='3' hash='' /></resource>",
                 id, sound.Length));
 
-            string rcx = Path.Combine(Root, "big.rcx");
+            string rcx = Path.Combine(WebSite.Root, "big.rcx");
             using (var package = ResourcePackage.FromXml(new LocalPackageStore(dir, 0, null, DateTime.Now), Path.Combine(dir, ResourcePackage.PackageXmlName)))
             {
                 package.WriteToZip(rcx);

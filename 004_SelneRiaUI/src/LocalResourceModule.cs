@@ -28,7 +28,7 @@ namespace SelneRia.UI
 		{
             this.InitializeComponent();
 
-            this.SetTitle(Resources.LocalSounds);
+            this.SetTitle(Modules.Resources.LocalSounds);
 
             this.btnOnline.Click += btnOnline_Click;
             this.btnLoadFromFile.Click += btnLoadFromFile_Click;
@@ -67,9 +67,9 @@ namespace SelneRia.UI
 
             if (url.AudioType.HasValue)
             {
-                SoundComponentType type = SoundComponentType.None;
+                SoundComponentType type = SoundComponentType.Unknown;
 
-                // PiEngine and Whistle both map to the Custom page. Any other type maps to None,
+                // Custom and Custom2 both map to the Custom page. Any other type maps to Unknown,
                 // which selects "All".
                 switch (url.AudioType.Value)
                 {
@@ -80,14 +80,14 @@ namespace SelneRia.UI
                         type = SoundComponentType.Brake; 
                         break;
                     case AudioType.Turbo: 
-                        type = SoundComponentType.TurboOrNitor; 
+                        type = SoundComponentType.Turbo; 
                         break;
-                    case AudioType.PiEngine:
-                    case AudioType.Whistle: 
+                    case AudioType.Custom:
+                    case AudioType.Custom2:
                         type = SoundComponentType.Custom; 
                         break;
                     default: 
-                        type = SoundComponentType.None; 
+                        type = SoundComponentType.Unknown; 
                         break;
                 }
 
@@ -159,11 +159,11 @@ namespace SelneRia.UI
 
             Dictionary<SoundComponentType, string> list = new Dictionary<SoundComponentType, string>();
             // A Dictionary is used for the order of adding, so the order here is the order of the
-            // bar's items. SoundComponentType.None stands for "All".
-            list.Add(SoundComponentType.None, InstalledSounds.All);
+            // bar's items. SoundComponentType.Unknown stands for "All".
+            list.Add(SoundComponentType.Unknown, InstalledSounds.All);
             list.Add(SoundComponentType.Engine, InstalledSounds.Engine);
             list.Add(SoundComponentType.Brake, InstalledSounds.Brake);
-            list.Add(SoundComponentType.TurboOrNitor, InstalledSounds.Turbo);
+            list.Add(SoundComponentType.Turbo, InstalledSounds.Turbo);
             if (customPageVisible)
             {
                 list.Add(SoundComponentType.Custom, InstalledSounds.CustomVehicle);
@@ -543,7 +543,7 @@ namespace SelneRia.UI
             this.panelDownloads.InstallButtonVisible = true;
             this.panelDownloads.Name = "panelDownloads";
             this.panelDownloads.ProductIdFilter = null;
-            this.panelDownloads.TypeFilter = SoundComponentType.None;
+            this.panelDownloads.TypeFilter = SoundComponentType.Unknown;
             // 
             // LocalResourceModule
             // 

@@ -24,7 +24,7 @@ namespace SelneRia.UI
         private SimpleButton btnLoadFromFile;
         private SimpleButton btnCancel;
 
-        private readonly SoundComponentType componentType = SoundComponentType.Horn;
+        private readonly SoundComponentType componentType = SoundComponentType.Custom;
 
         public LocalResourcesForm(DeviceEntry device, byte vehicleId, SoundComponentType componentType)
         {
@@ -114,10 +114,10 @@ namespace SelneRia.UI
             {
                 OpenFileDialog dlg = new OpenFileDialog();
                 dlg.Title = "Open Resource File...";
-                // Only the All component type offers raw MP3/WAV in the filter; single components
+                // Only the Unknown (all) component type offers raw MP3/WAV in the filter; single components
                 // are offered .rcx files only, though "All Files" still lets any extension
                 // through.
-                if (this.componentType == SoundComponentType.All)
+                if (this.componentType == SoundComponentType.Unknown)
                 {
                     dlg.Filter = "Audio Resource File(*.rcx;*.mp3;*.wav)|*.rcx;*.mp3;*.wav|All Files(*.*)|*.*";
                 }

@@ -465,7 +465,7 @@ namespace SelneRia.UI
                             track = "brake";
                             break;
 
-                        case SoundComponentType.TurboCharger:
+                        case SoundComponentType.Turbo:
                             track = "turbo";
                             break;
 
@@ -541,8 +541,8 @@ namespace SelneRia.UI
 			}
 			catch (Exception)
 			{
-				// On any failure to load, the document is left null before the menu is built.
-				document = null;
+				// On any failure to load, the menu is built from an empty catalogue.
+				document = new SoundListDocument();
 			}
 			UpdateMenu();
 		}
@@ -569,29 +569,24 @@ namespace SelneRia.UI
 		                break;
 
 		            case AudioType.Turbo:
-		                track = SoundComponentType.TurboCharger;
+		                track = SoundComponentType.Turbo;
 		                break;
 
-		            // Launch and shifter sounds both map to the custom track.
-		            case AudioType.Launch:
-		            case AudioType.Shifter:
+		            // Custom and Custom2 sounds both map to the custom track.
+		            case AudioType.Custom:
+		            case AudioType.Custom2:
 		                track = SoundComponentType.Custom;
 		                break;
 
 		            default:
-		                track = SoundComponentType.None;
+		                track = SoundComponentType.Unknown;
 		                break;
 		        }
 
-		        foreach (var item in this.navigationBar.Items)
-		        {
-		            // Selects the first main bar item whose tag equals the mapped track. Changing
-		            // the selection rebuilds the submenu and the list through the handler.
-		            if (((NavigationBarItem) item).Tag as SoundComponentType? != track) continue;
-
-		            this.navigationBar.SelectedItem = (NavigationBarItem) item;
-		            break;
-		        }
+		        // The mapped track filters the list, which is rebuilt at once when the catalogue
+		        // is loaded (OnLoad builds it otherwise).
+		        this.trackFilter = track;
+		        if (document != null) this.UpdateList();
 		    }
 
             this.OnNavigated(new NavigatedEventArgs(args));

@@ -365,8 +365,8 @@ namespace SelneRia.UI.Panels
             var list = new System.Collections.Generic.List<string>();
 
             // Each flag is tested on its own, so combinations add labels in a fixed order. For
-            // example, Car|Boat gives "ONE+", "DUAL+", "BOAT" and hides the other three labels.
-            if (((int)types & (int)VehicleTypes.Car) == (int)VehicleTypes.Car)
+            // example, Vehicle|Boat gives "ONE+", "DUAL+", "BOAT" and hides the other three labels.
+            if (((int)types & (int)VehicleTypes.Vehicle) == (int)VehicleTypes.Vehicle)
             {
                 // Car fills two labels, so at most four of the six labels are ever used.
                 list.Add("ONE+"); list.Add("DUAL+");
@@ -377,7 +377,7 @@ namespace SelneRia.UI.Panels
                 list.Add("BOAT");
             }
 
-            if (((int)types & (int)VehicleTypes.Air) == (int)VehicleTypes.Air)
+            if (((int)types & (int)VehicleTypes.Aircraft) == (int)VehicleTypes.Aircraft)
             {
                 list.Add("AIR");
             }

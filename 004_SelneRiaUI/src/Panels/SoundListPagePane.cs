@@ -69,7 +69,7 @@ namespace SelneRia.UI.Panels
 				// disposal still goes on.
 				if (!InvokeRequired) // avoid errors
 				{
-					UpdateList(new SoundItemDetails[2]);
+					UpdateList(new SoundItemDetails[0]);
 				}
 			}
 			catch (Exception) { }

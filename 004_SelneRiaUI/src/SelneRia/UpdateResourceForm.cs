@@ -171,7 +171,7 @@ namespace SelneRia
             else
             {
                 this.progressBarControl1.Position = e.ProgressPercentage;
-                this.labelDesc.Text = string.Format("Downloading ({0}/{1})...", CommonMethods.GetReadableByteCount(e.BytesReceived, false), CommonMethods.GetReadableByteCount(e.TotalBytesToReceive, false));
+                this.labelDesc.Text = string.Format("Downloading ({0}/{1})...", Brivono.Utils.CommonMethods.GetReadableByteCount(e.BytesReceived, false), Brivono.Utils.CommonMethods.GetReadableByteCount(e.TotalBytesToReceive, false));
             }
         }
         /// <summary>

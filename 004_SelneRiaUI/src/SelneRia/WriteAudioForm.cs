@@ -418,7 +418,7 @@ namespace SelneRia
             try
             {
                 var resource = package.Resource as AudioResource;
-                deviceEntry = GetDefaultDevice(resource.ProductType, deviceEntry);
+                deviceEntry = GetDefaultDevice(resource.ProductType, deviceEntry, checkDevice);
 
                 WriteAudioForm chf = new WriteAudioForm(settings, deviceEntry, vehicleId, customId, package);
                 chf.StartPosition = FormStartPosition.CenterParent;
@@ -442,7 +442,7 @@ namespace SelneRia
                 using (var package = ResourcePackage.FromZip(packageFile))
                 {
                     var resource = package.Resource as AudioResource;
-                    deviceEntry = GetDefaultDevice(resource.ProductType, deviceEntry);
+                    deviceEntry = GetDefaultDevice(resource.ProductType, deviceEntry, checkDevice);
 
                     WriteAudioForm chf = new WriteAudioForm(settings, deviceEntry, vehicleId, customId, package);
                     chf.StartPosition = FormStartPosition.CenterParent;

@@ -110,20 +110,20 @@ namespace SelneRia.UI.Panels.Downloads
             this.labelSupportedBy.Visible = true;
             
             var audioResource = this.package.Resource as AudioResource;
-            // Resources that are not audio fall back to VehicleTypes.Unknow.
-            var productType = audioResource==null? VehicleTypes.Unknow:  audioResource.ProductType;
+            // Resources that are not audio fall back to VehicleTypes.None.
+            var productType = audioResource==null? VehicleTypes.None:  audioResource.ProductType;
             var profiles = new List<string>();
-            // Each check needs every bit of that flag. For Standard|AIR the text reads "Supported
+            // Each check needs every bit of that flag. For Vehicle|Aircraft the text reads "Supported
             // by PRO/ONE/ONE+/DUAL+/AIR".
-            if ((productType & VehicleTypes.Standard) == VehicleTypes.Standard)
+            if ((productType & VehicleTypes.Vehicle) == VehicleTypes.Vehicle)
             {
                 profiles.AddRange(new[] { "PRO", "ONE", "ONE+", "DUAL+"});
             }
-            if ((productType & VehicleTypes.AIR) == VehicleTypes.AIR)
+            if ((productType & VehicleTypes.Aircraft) == VehicleTypes.Aircraft)
             {
                 profiles.AddRange(new[] { "AIR"});
             }
-            if ((productType & VehicleTypes.BOAT) == VehicleTypes.BOAT)
+            if ((productType & VehicleTypes.Boat) == VehicleTypes.Boat)
             {
                 profiles.AddRange(new[] { "BOAT" });
             }

@@ -2,6 +2,9 @@
 # Builds the whole solution and runs every test project under Mono and Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
+# wininet.dll's connectivity calls for InternetHelper; SelneRia.csproj copies it beside the programs.
+mkdir -p stubs/wininet/bin
+gcc -shared -fPIC -O2 -o stubs/wininet/bin/libwininet.so stubs/wininet/wininet.c
 dotnet build SelneRia.sln -c Debug -nologo -v q -clp:ErrorsOnly
 # Lets Mono's SerialPort open the pseudo-terminals behind which the device tests put DeviceSim.
 mkdir -p stubs/serial/bin

@@ -44,7 +44,7 @@ namespace SelneRia.AdminTools
                 new BrowserCallBack(this.ProcessHtml),
                 WebsiteAdminUrls.Default.ApiUrl_AdminAccount, null, "Content-Type: application/x-www-form-urlencoded", 10000) as CustomResponse;
             // The server's message and redirect URI are carried into the exception.
-            if (response.Code != ResponseCode.Ok)
+            if (response.Code != ResponseCode.Success)
             {
                 throw new RequestException(response.Code, response.Message, response.RedirectUri);
             }
@@ -53,7 +53,7 @@ namespace SelneRia.AdminTools
             // An Ok response with no data element counts as malformed, not as an empty account.
             if (infEle == null)
             {
-                throw new RequestException(ResponseCode.ErrorData, "Bad response.");
+                throw new RequestException(ResponseCode.BadResponseData, "Bad response.");
             }
 
             int userId = XmlHelper.GetValueByInnerTextInt32(infEle, "AdminUserId");

@@ -31,7 +31,7 @@ namespace SelneRia.AdminTools
                 throw new Exception("Logout failed.");
             }
 
-            if (response.Code != ResponseCode.Ok)
+            if (response.Code != ResponseCode.Success)
             {
                 throw new RequestException(response.Code, response.Message, response.RedirectUri);
             }

@@ -36,7 +36,7 @@ namespace SelneRia.AdminTools
 			var response = Request(new BrowserCallBack(ProcessHtml), WebsiteAdminUrls.Default.ApiUrl_DeviceAdd, data,
 				"Content-Type: application/x-www-form-urlencoded", 10000) as CustomResponse;
 
-			if (response.Code != ResponseCode.OK)
+			if (response.Code != ResponseCode.Success)
 			{
 				throw new RequestException(response.Code, response.Message, response.RedirectUri);
 			}
@@ -113,7 +113,7 @@ namespace SelneRia.AdminTools
 			var response = Request(new BrowserCallBack(ProcessHtml), WebsiteAdminUrls.Default.ApiUrl_DeviceUpdate, data,
 				"Content-Type: application/x-www-form-urlencoded", 10000) as CustomResponse;
 
-			if (response.Code != ResponseCode.OK)
+			if (response.Code != ResponseCode.Success)
 			{
 				throw new RequestException(response.Code, response.Message, response.RedirectUri);
 			}
@@ -194,7 +194,7 @@ namespace SelneRia.AdminTools
 				response = Request(new BrowserCallBack(ProcessHtml), WebsiteAdminUrls.Default.ApiUrl_DeviceAdd, data,
 					"Content-Type: application/x-www-form-urlencoded", 10000) as CustomResponse;
 
-				if (response.Code != ResponseCode.OK)
+				if (response.Code != ResponseCode.Success)
 				{
 					throw new RequestException(response.Code, response.Message, response.RedirectUri);
 				}
@@ -240,7 +240,7 @@ namespace SelneRia.AdminTools
 			response = Request(new BrowserCallBack(ProcessHtml), WebsiteAdminUrls.Default.ApiUrl_DeviceUpdateAll, data,
 					"Content-Type: application/x-www-form-urlencoded", 10000) as CustomResponse;
 
-			if (response.Code != ResponseCode.OK)
+			if (response.Code != ResponseCode.Success)
 			{
 				throw new RequestException(response.Code, response.Message, response.RedirectUri);
 			}
@@ -275,7 +275,7 @@ namespace SelneRia.AdminTools
 			var response = Request(new BrowserCallBack(ProcessHtml), WebsiteAdminUrls.Default.ApiUrl_DeviceGet, data,
 				"Content-Type: application/x-www-form-urlencoded", 10000) as CustomResponse;
 
-			if (response.Code != ResponseCode.OK)
+			if (response.Code != ResponseCode.Success)
 			{
 				throw new RequestException(response.Code, response.Message, response.RedirectUri);
 			}
@@ -316,7 +316,7 @@ namespace SelneRia.AdminTools
 			var response = Request(new BrowserCallBack(ProcessHtml), WebsiteAdminUrls.Default.ApiUrl_DeviceDelete, data,
 				"Content-Type: application/x-www-form-urlencoded", 10000) as CustomResponse;
 
-			if (response.Code != ResponseCode.OK)
+			if (response.Code != ResponseCode.Success)
 			{
 				throw new RequestException(response.Code, response.Message, response.RedirectUri);
 			}

@@ -122,3 +122,26 @@ namespace DevExpress.XtraBars.Helpers { internal static class NamespaceMarker { 
 namespace DevExpress.XtraBars.Ribbon { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Columns { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Views.Grid { internal static class NamespaceMarker { } }
+
+namespace DevExpress.XtraWaitForm
+{
+    /// <summary>A wait indicator: a message over a running (marquee) bar that can be hidden.</summary>
+    public class ProgressPanel : XtraEditors.PanelControl
+    {
+        private readonly Label labelMessage = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.BottomCenter };
+        private readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Bottom, Style = ProgressBarStyle.Marquee, Height = 12 };
+
+        public ProgressPanel()
+        {
+            Padding = new Padding(40, 0, 40, 0);
+            var lower = new Panel { Dock = DockStyle.Bottom };
+            lower.Controls.Add(bar);
+            Controls.Add(labelMessage);
+            Controls.Add(lower);
+            Resize += (s, e) => lower.Height = Height / 2 - 8;
+        }
+
+        public string Message { get { return labelMessage.Text; } set { labelMessage.Text = value; } }
+        public bool ProgressVisible { get { return bar.Visible; } set { bar.Visible = value; } }
+    }
+}

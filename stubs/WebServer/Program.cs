@@ -170,13 +170,14 @@ namespace WebServer
 
 		/// <summary>
 		/// A plain page for the site's categories and member pages. It carries the element
-		/// "rcx" by which the program's browser knows one of the site's own pages.
+		/// "rcx" by which the program's browser knows one of the site's own pages, with the
+		/// page's category (the first part of its path).
 		/// </summary>
 		static string Page(string path)
 		{
 			string title = HttpUtility.HtmlEncode(path.Substring("/page/".Length));
 			return "<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + title + "</title></head>" +
-				"<body><div id=\"rcx\"><h1>" + title + "</h1><p>Website stand-in page.</p></div></body></html>";
+				"<body><div id=\"rcx\" data-category=\"" + title.Split('/')[0] + "\"><h1>" + title + "</h1><p>Website stand-in page.</p></div></body></html>";
 		}
 
 		#region website.xml

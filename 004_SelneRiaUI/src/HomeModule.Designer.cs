@@ -34,7 +34,7 @@ namespace SelneRia.UI
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HomeModule));
-            this.navCaptionPane1 = new RCPlus.UI.Panels.NavigationBar.NavCaptionPane();
+            this.navCaptionPane1 = new SelneRia.UI.Panels.NavigationBar.NavCaptionPane();
             this.panel1 = new System.Windows.Forms.Panel();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.labelAgentLogo = new DevExpress.XtraEditors.LabelControl();
@@ -95,7 +95,7 @@ namespace SelneRia.UI
             this.labelAgentLogo.Appearance.FontSizeDelta = ((int)(resources.GetObject("labelAgentLogo.Appearance.FontSizeDelta")));
             this.labelAgentLogo.Appearance.FontStyleDelta = ((System.Drawing.FontStyle)(resources.GetObject("labelAgentLogo.Appearance.FontStyleDelta")));
             this.labelAgentLogo.Appearance.GradientMode = ((System.Drawing.Drawing2D.LinearGradientMode)(resources.GetObject("labelAgentLogo.Appearance.GradientMode")));
-            this.labelAgentLogo.Appearance.Image = global::SelneRia.UI.Properties.Resources.Agent_LorbeNo;
+            this.labelAgentLogo.Appearance.Image = global::SelneRia.Themes.Resources.Agent_LorbeNo;
             this.labelAgentLogo.Appearance.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.labelAgentLogo.Appearance.Options.UseImage = true;
             this.labelAgentLogo.Appearance.Options.UseImageAlign = true;

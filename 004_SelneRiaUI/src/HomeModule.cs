@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-using SelneRia.Communication;
-using SelneRia.UI.Core;
 using SelneRia.UI.Panels.Contacts;
 
 namespace SelneRia.UI
@@ -27,7 +25,7 @@ namespace SelneRia.UI
             // later changes.
             this.RCPlusSubject_RegionChanged(this, EventArgs.Empty);
 
-            this.labelControl1.ForeColor = Editors.AppTheme.Default.ColorHighlight;
+            this.labelControl1.ForeColor = Brivono.Editors.AppTheme.Default.ColorHighlight;
 
             this.labelLogo.Appearance.Image = ThemeResources.logo_138x32;
 
@@ -69,21 +67,21 @@ namespace SelneRia.UI
 
             switch (RCPlusSubject.Default.CustomerId)
             {
-                case RCPlus.CustomerId.LorbeNo:
+                case CustomerId.LorbeNo:
                     this.labelSeparator1.Visible = true;
-                    this.labelAgentLogo.Appearance.Image = Themes.Resources.Agent_LorbeNo;
+                    this.labelAgentLogo.Appearance.Image = SelneRia.Themes.Resources.Agent_LorbeNo;
                     this.labelAgentLogo.Visible = true;
                     break;
 
-                case RCPlus.CustomerId.ZalteNor:
+                case CustomerId.ZalteNor:
                     this.labelSeparator1.Visible = true;
-                    this.labelAgentLogo.Appearance.Image = Themes.Resources.Agent_ZalteNor;
+                    this.labelAgentLogo.Appearance.Image = SelneRia.Themes.Resources.Agent_ZalteNor;
                     this.labelAgentLogo.Visible = true;
                     break;
 
-                case RCPlus.CustomerId.Galdanix:
+                case CustomerId.GaldanixGalrilor:
                     this.labelSeparator1.Visible = true;
-                    this.labelAgentLogo.Appearance.Image = Themes.Resources.Agent_Galdanix;
+                    this.labelAgentLogo.Appearance.Image = SelneRia.Themes.Resources.Agent_Galdanix;
                     this.labelAgentLogo.Visible = true;
                     break;
                 // Any other customer gets no distributor logo, and the separator is hidden with

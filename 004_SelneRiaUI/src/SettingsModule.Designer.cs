@@ -96,7 +96,7 @@ namespace SelneRia.UI
             // 
             // labelAgentLogo
             // 
-            this.labelAgentLogo.Appearance.Image = global::SelneRia.UI.Properties.Resources.Agent_LorbeNo;
+            this.labelAgentLogo.Appearance.Image = global::SelneRia.Themes.Resources.Agent_LorbeNo;
             this.labelAgentLogo.Appearance.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.labelAgentLogo.Appearance.Options.UseImage = true;
             this.labelAgentLogo.Appearance.Options.UseImageAlign = true;

@@ -65,6 +65,7 @@ namespace SelneRia.UI
               {
                   settings.AdvancedMode = (sender as ToggleSwitch).IsOn;
                   settings.Save();
+                  GlobalSettings.Default.SetAdvancedMode(settings.AdvancedMode);
               };
 
             labelLogo.Appearance.Image = ThemeResources.logo_138x32;
@@ -100,19 +101,19 @@ namespace SelneRia.UI
 
             switch(RCPlusSubject.Default.CustomerId)
             {
-                case CustomerId.GalriRa:
+                case CustomerId.LorbeNo:
                     labelSeparator1.Visible = true;
-                    labelAgentLogo.Appearance.Image = Themes.Resources.Agent_LorbeNo;
+                    labelAgentLogo.Appearance.Image = SelneRia.Themes.Resources.Agent_LorbeNo;
                     labelAgentLogo.Visible = true;
                     break;
-                case CustomerId.IxvoLia:
+                case CustomerId.ZalteNor:
                     labelSeparator1.Visible = true;
-                    labelAgentLogo.Appearance.Image = Themes.Resources.Agent_ZalteNor;
+                    labelAgentLogo.Appearance.Image = SelneRia.Themes.Resources.Agent_ZalteNor;
                     labelAgentLogo.Visible = true;
                     break;
-                case CustomerId.IxvoLiaGaldanix:
+                case CustomerId.GaldanixGalrilor:
                     labelSeparator1.Visible = true;
-                    labelAgentLogo.Appearance.Image = Themes.Resources.Agent_Galdanix;
+                    labelAgentLogo.Appearance.Image = SelneRia.Themes.Resources.Agent_Galdanix;
                     labelAgentLogo.Visible = true;
                     break;
                 // Other customers show no separator or agent logo.
@@ -132,7 +133,7 @@ namespace SelneRia.UI
             labelVersion.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
 
             labelVersion.ShowToolTips = true;
-            labelVersion.ToolTip = Utils.ProgramBase.Default.ApplicationVersion.ToString(4);
+            labelVersion.ToolTip = Brivono.Utils.ProgramBase.Default.ApplicationVersion.ToString(4);
         }
 
         void labelVersion_Click(object sender, EventArgs e)

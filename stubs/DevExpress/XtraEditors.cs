@@ -47,7 +47,28 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; private set; }
-        public bool AllowHtmlString { get; set; }
+        private bool allowHtmlString;
+        private string rawText;
+
+        /// <summary>
+        /// With HTML text on, the text's tags (&lt;b&gt;, &lt;color=...&gt;) are left out of what is shown.
+        /// </summary>
+        public bool AllowHtmlString
+        {
+            get { return allowHtmlString; }
+            set { allowHtmlString = value; Text = rawText; }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                rawText = value;
+                base.Text = allowHtmlString && value != null ? System.Text.RegularExpressions.Regex.Replace(value, "<[^>]*>", "") : value;
+            }
+        }
+
         public bool LineVisible { get; set; }
         public LabelLineOrientation LineOrientation { get; set; }
         public bool ShowToolTips { get; set; }
@@ -317,6 +338,9 @@ namespace DevExpress.XtraEditors
 
         public SpinEdit()
         {
+            // Unlimited until Properties.MinValue/MaxValue say otherwise.
+            Minimum = int.MinValue;
+            Maximum = int.MaxValue;
             Properties = new RepositoryItemSpinEdit(this);
         }
 

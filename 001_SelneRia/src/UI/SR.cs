@@ -14,5 +14,13 @@ namespace SelneRia.UI
         public static string TriggerMode_AUX { get { return resourceManager.GetString("TriggerMode_AUX"); } }
 
         public static string TriggerMode_Always { get { return resourceManager.GetString("TriggerMode_Always"); } }
+
+        public static string NotSupportedDevice { get { return resourceManager.GetString("NotSupportedDevice"); } }
+
+        public static string TheDeviceIsNotSupported { get { return resourceManager.GetString("TheDeviceIsNotSupported"); } }
+
+        public static string Debug { get { return resourceManager.GetString("Debug"); } }
+
+        public static string NoResourceInstalled { get { return resourceManager.GetString("NoResourceInstalled"); } }
     }
 }

@@ -32,12 +32,12 @@ namespace SelneRia.UI.Panels.AudioPlayer
 
         private Bitmap logo;
 
-        private readonly Bitmap imageCircle = Themes.AudioPlayer.miniplayer_circle_256;
-        private readonly Bitmap imagePlay = Themes.AudioPlayer.miniplayer_play_256;
-        private readonly Bitmap imagePlayDisable = Themes.AudioPlayer.miniplayer_play_disable_256;
-        private readonly Bitmap imageStop = Themes.AudioPlayer.miniplayer_stop_256;
-        private readonly Bitmap imageStopDisable = Themes.AudioPlayer.miniplayer_stop_disable_256;
-        private readonly Bitmap imageEmpty = Themes.AudioPlayer.miniplayer_empty_256;
+        private readonly Bitmap imageCircle = SelneRia.Themes.AudioPlayer.miniplayer_circle_256;
+        private readonly Bitmap imagePlay = SelneRia.Themes.AudioPlayer.miniplayer_play_256;
+        private readonly Bitmap imagePlayDisable = SelneRia.Themes.AudioPlayer.miniplayer_play_disable_256;
+        private readonly Bitmap imageStop = SelneRia.Themes.AudioPlayer.miniplayer_stop_256;
+        private readonly Bitmap imageStopDisable = SelneRia.Themes.AudioPlayer.miniplayer_stop_disable_256;
+        private readonly Bitmap imageEmpty = SelneRia.Themes.AudioPlayer.miniplayer_empty_256;
 
         private List<float> samples = new List<float>(1000);
 

@@ -17,7 +17,7 @@ namespace SelneRia.UI.Panels.NavigationBar
         /// <summary>
         /// Drawn whenever Image is null, so the icon slot is never blank.
         /// </summary>
-        private readonly Bitmap imageEmpty = AudioPlayer.miniplayer_empty_256;
+        private readonly Bitmap imageEmpty = SelneRia.Themes.AudioPlayer.miniplayer_empty_256;
         private Image image;
         private bool isFocus;
         private bool isPressed;

@@ -8,7 +8,6 @@ using System.Drawing;
 using Brivono.Utils;
 using SelneRia.Themes;
 using SelneRia.UI.Properties;
-using SelneRia.UI.Panels.CarSelect;
 using SelneRia.UI.Panels.ResourceBuilder;
 
 namespace SelneRia.UI.Panels.NavigationBar
@@ -82,8 +81,8 @@ namespace SelneRia.UI.Panels.NavigationBar
             listDeviceMenus.Add(this.navDevice2);
             listConnectingDeviceMenus.Add(this.navItemConnecting);
 
-            this.navDevice1.Tag = NavigateUrl.GetUri(Guid.Empty, DeviceType.ESC, DeviceConfigPage.none, "");
-            this.navDevice2.Tag = NavigateUrl.GetUri(Guid.Empty, DeviceType.SYS, DeviceConfigPage.none, "");
+            this.navDevice1.Tag = NavigateUrl.GetUri(Guid.Empty, DeviceType.Unknown, DeviceConfigPage.Home, "");
+            this.navDevice2.Tag = NavigateUrl.GetUri(Guid.Empty, DeviceType.Unknown, DeviceConfigPage.Home, "");
 
             // These values are templates for every device and web item created at run time. They
             // are read here because navDevice1 and navItemConnecting are disposed by the

@@ -26,7 +26,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             this.checkButton_CheckedChanged(this, EventArgs.Empty);
             // Car engine differs from the DefaultValue attributes below, so the designer writes
             // Profile and Component out for every pane.
-            SetData(VehicleTypes.Car, SoundComponentType.eEngine);
+            SetData(VehicleTypes.Vehicle, SoundComponentType.Engine);
         }
 
         public event EventHandler ButtonClicked;
@@ -50,7 +50,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
         }
 
         /// <summary>
-        /// Sets both fields and the visuals together. A component outside the cases, such as eNone,
+        /// Sets both fields and the visuals together. A component outside the cases, such as Unknown,
         /// leaves image, caption and tooltip null and clears the button.
         /// </summary>
         public void SetData(VehicleTypes profile, SoundComponentType component)
@@ -63,7 +63,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             string imageDescription = null;
             switch (this.component)
             {
-                case SoundComponentType.eEngine:
+                case SoundComponentType.Engine:
                     // The profile is tested as flags with Aircraft first, so a value holding both
                     // Aircraft and Boat shows the aircraft art. Car and None fall through to the
                     // car engine image.
@@ -86,19 +86,19 @@ namespace SelneRia.UI.Panels.ResourceBuilder
                         imageDescription = InstalledSounds.EngineDescription;
                     }
                     break;
-                case SoundComponentType.eBrake:
+                case SoundComponentType.Brake:
                     image = InstalledSounds.component_brake_48;
                     imageText = InstalledSounds.Brake;
                     imageDescription = InstalledSounds.BrakeDescription;
                     break;
-                case SoundComponentType.eTurbo:
+                case SoundComponentType.Turbo:
                     image = InstalledSounds.component_turbo2_48;
                     imageText = InstalledSounds.Turbo;
                     imageDescription = InstalledSounds.TurboDescription;
                     break;
                 // Only Aircraft gets the gun art. Every other profile, Boat included, gets the
                 // horn.
-                case SoundComponentType.eUser:
+                case SoundComponentType.Custom:
                     if ((this.profile & VehicleTypes.Aircraft) == VehicleTypes.Aircraft)
                     {
                         image = InstalledSounds.component_gun_48;
@@ -133,7 +133,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             }
         }
 
-        [DefaultValue(SoundComponentType.eNone)]
+        [DefaultValue(SoundComponentType.Unknown)]
         public SoundComponentType Component
         {
             get

@@ -84,40 +84,40 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             this.btnEngine.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("btnEngine.Appearance.BackColor")));
             this.btnEngine.Appearance.Options.UseBackColor = true;
             this.btnEngine.Checked = false;
-            this.btnEngine.Component = SelneRia.SoundComponentType.eEngine;
+            this.btnEngine.Component = SelneRia.SoundComponentType.Engine;
             resources.ApplyResources(this.btnEngine, "btnEngine");
             this.btnEngine.Name = "btnEngine";
-            this.btnEngine.Profile = SelneRia.VehicleTypes.Car;
+            this.btnEngine.Profile = SelneRia.VehicleTypes.Vehicle;
             // 
             // btnBrake
             // 
             this.btnBrake.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("btnBrake.Appearance.BackColor")));
             this.btnBrake.Appearance.Options.UseBackColor = true;
             this.btnBrake.Checked = false;
-            this.btnBrake.Component = SelneRia.SoundComponentType.eBrake;
+            this.btnBrake.Component = SelneRia.SoundComponentType.Brake;
             resources.ApplyResources(this.btnBrake, "btnBrake");
             this.btnBrake.Name = "btnBrake";
-            this.btnBrake.Profile = SelneRia.VehicleTypes.Car;
+            this.btnBrake.Profile = SelneRia.VehicleTypes.Vehicle;
             // 
             // btnTurbo
             // 
             this.btnTurbo.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("btnTurbo.Appearance.BackColor")));
             this.btnTurbo.Appearance.Options.UseBackColor = true;
             this.btnTurbo.Checked = false;
-            this.btnTurbo.Component = SelneRia.SoundComponentType.eTurbo;
+            this.btnTurbo.Component = SelneRia.SoundComponentType.Turbo;
             resources.ApplyResources(this.btnTurbo, "btnTurbo");
             this.btnTurbo.Name = "btnTurbo";
-            this.btnTurbo.Profile = SelneRia.VehicleTypes.Car;
+            this.btnTurbo.Profile = SelneRia.VehicleTypes.Vehicle;
             // 
             // btnCarCustom
             // 
             this.btnCarCustom.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("btnCarCustom.Appearance.BackColor")));
             this.btnCarCustom.Appearance.Options.UseBackColor = true;
             this.btnCarCustom.Checked = false;
-            this.btnCarCustom.Component = SelneRia.SoundComponentType.eUser;
+            this.btnCarCustom.Component = SelneRia.SoundComponentType.Custom;
             resources.ApplyResources(this.btnCarCustom, "btnCarCustom");
             this.btnCarCustom.Name = "btnCarCustom";
-            this.btnCarCustom.Profile = SelneRia.VehicleTypes.Car;
+            this.btnCarCustom.Profile = SelneRia.VehicleTypes.Vehicle;
             // 
             // labelControl1
             // 
@@ -138,7 +138,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             this.btnAircraftEngine.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("btnAircraftEngine.Appearance.BackColor")));
             this.btnAircraftEngine.Appearance.Options.UseBackColor = true;
             this.btnAircraftEngine.Checked = false;
-            this.btnAircraftEngine.Component = SelneRia.SoundComponentType.eEngine;
+            this.btnAircraftEngine.Component = SelneRia.SoundComponentType.Engine;
             resources.ApplyResources(this.btnAircraftEngine, "btnAircraftEngine");
             this.btnAircraftEngine.Name = "btnAircraftEngine";
             this.btnAircraftEngine.Profile = SelneRia.VehicleTypes.Aircraft;
@@ -148,7 +148,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             this.btnAircraftCustom.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("btnAircraftCustom.Appearance.BackColor")));
             this.btnAircraftCustom.Appearance.Options.UseBackColor = true;
             this.btnAircraftCustom.Checked = false;
-            this.btnAircraftCustom.Component = SelneRia.SoundComponentType.eUser;
+            this.btnAircraftCustom.Component = SelneRia.SoundComponentType.Custom;
             resources.ApplyResources(this.btnAircraftCustom, "btnAircraftCustom");
             this.btnAircraftCustom.Name = "btnAircraftCustom";
             this.btnAircraftCustom.Profile = SelneRia.VehicleTypes.Aircraft;
@@ -187,7 +187,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             this.btnBoatEngine.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("componentPane1.Appearance.BackColor")));
             this.btnBoatEngine.Appearance.Options.UseBackColor = true;
             this.btnBoatEngine.Checked = false;
-            this.btnBoatEngine.Component = SelneRia.SoundComponentType.eEngine;
+            this.btnBoatEngine.Component = SelneRia.SoundComponentType.Engine;
             resources.ApplyResources(this.btnBoatEngine, "btnBoatEngine");
             this.btnBoatEngine.Name = "btnBoatEngine";
             this.btnBoatEngine.Profile = SelneRia.VehicleTypes.Boat;
@@ -197,7 +197,7 @@ namespace SelneRia.UI.Panels.ResourceBuilder
             this.btnBoatCustom.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("componentPane2.Appearance.BackColor")));
             this.btnBoatCustom.Appearance.Options.UseBackColor = true;
             this.btnBoatCustom.Checked = false;
-            this.btnBoatCustom.Component = SelneRia.SoundComponentType.eUser;
+            this.btnBoatCustom.Component = SelneRia.SoundComponentType.Custom;
             resources.ApplyResources(this.btnBoatCustom, "btnBoatCustom");
             this.btnBoatCustom.Name = "btnBoatCustom";
             this.btnBoatCustom.Profile = SelneRia.VehicleTypes.Boat;

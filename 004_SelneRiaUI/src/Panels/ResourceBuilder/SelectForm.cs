@@ -74,10 +74,10 @@ namespace SelneRia.UI.Panels.ResourceBuilder
                     break;
                 }
             }
-            // A tile whose Profile is None or whose Component is eNone counts as no choice.
+            // A tile whose Profile is None or whose Component is Unknown counts as no choice.
             // DialogResult stays unset, so the dialog remains open.
             if ((!SelectedProfile.HasValue || SelectedProfile == VehicleTypes.None) ||
-                (!SelectedComponentType.HasValue || SelectedComponentType == SoundComponentType.eNone))
+                (!SelectedComponentType.HasValue || SelectedComponentType == SoundComponentType.Unknown))
             {
                 XtraMessageBox.Show(this, "Please select the audio type.", "tip");
                 return;

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using SelneRia.UI.Panels.NavigationBar;
+
+namespace SelneRia.UI
+{
+    /// <summary>
+    /// The main window: the navigation pane on the left and the module that the current URL
+    /// names beside it.
+    /// </summary>
+    public class MainForm : XtraForm
+    {
+        private readonly NavigationPane navigationPane;
+        private readonly Panel panelModules;
+        private readonly List<ModuleBase> modules = new List<ModuleBase>();
+        private readonly NotSupportedDeviceModule notSupportedModule;
+        private readonly List<NavigateUrl> history = new List<NavigateUrl>();
+        private int historyIndex = -1;
+        private ModuleBase currentModule;
+
+        public MainForm()
+        {
+            this.Text = Application.ProductName;
+            this.Size = new System.Drawing.Size(1024, 700);
+            this.MinimumSize = new System.Drawing.Size(800, 560);
+            this.StartPosition = FormStartPosition.CenterScreen;
+
+            panelModules = new Panel();
+            panelModules.Dock = DockStyle.Fill;
+            navigationPane = new NavigationPane();
+            navigationPane.Dock = DockStyle.Left;
+            navigationPane.MenuClicked += new EventHandler<MenuClickEventArgs>(navigationPane_MenuClicked);
+            this.Controls.Add(panelModules);
+            this.Controls.Add(navigationPane);
+
+            notSupportedModule = new NotSupportedDeviceModule();
+            AddModule(new HomeModule());
+            AddModule(new SettingsModule());
+            AddModule(notSupportedModule);
+
+            RCPlusSubject.MainForm = this;
+        }
+
+        private void AddModule(ModuleBase module)
+        {
+            module.Dock = DockStyle.Fill;
+            module.Visible = false;
+            module.Navigated += new EventHandler<NavigatedEventArgs>(module_Navigated);
+            module.NavigateRequired += new EventHandler<NavigateRequiredEventArgs>(module_NavigateRequired);
+            module.TitleChanged += new EventHandler(module_TitleChanged);
+            modules.Add(module);
+            panelModules.Controls.Add(module);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            navigationPane.GoHome();
+        }
+
+        /// <summary>
+        /// The module shown now.
+        /// </summary>
+        public ModuleBase CurrentModule
+        {
+            get { return currentModule; }
+        }
+
+        /// <summary>
+        /// The module for a URL: the one whose HostString is the URL's host ("browser" for a web
+        /// page); a host that no module answers to shows the not-supported page.
+        /// </summary>
+        private ModuleBase FindModule(NavigateUrl url)
+        {
+            string host = url is WebNavigateUrl ? "browser" : url.ToUri().Host;
+            foreach (ModuleBase module in modules)
+            {
+                if (string.Equals(module.HostString, host, StringComparison.OrdinalIgnoreCase))
+                    return module;
+            }
+
+            return notSupportedModule;
+        }
+
+        public void Navigate(NavigateArguments args)
+        {
+            if (args == null || args.Url == null)
+                return;
+
+            NavigateUrl url = args.Url;
+            if (args.Direction == NavigateDirection.Backward && historyIndex > 0)
+            {
+                url = history[--historyIndex];
+            }
+            else if (args.Direction == NavigateDirection.Forward && historyIndex < history.Count - 1)
+            {
+                url = history[++historyIndex];
+            }
+            else
+            {
+                history.RemoveRange(historyIndex + 1, history.Count - historyIndex - 1);
+                history.Add(url);
+                historyIndex = history.Count - 1;
+            }
+
+            ModuleBase module = FindModule(url);
+            if (module != currentModule)
+            {
+                if (currentModule != null)
+                {
+                    currentModule.LostVisible();
+                    currentModule.Visible = false;
+                }
+
+                currentModule = module;
+                module.Visible = true;
+                module.BringToFront();
+                UpdateTitle();
+            }
+
+            navigationPane.Url = url;
+            module.Navigate(new NavigateArguments(url, args.Direction));
+        }
+
+        public void NavigateToResources()
+        {
+            NavigateToCategory(WebsiteUrls.Default.Url_Resource);
+        }
+
+        public void NavigateToVideo()
+        {
+            NavigateToCategory(WebsiteUrls.Default.Url_Video);
+        }
+
+        private void NavigateToCategory(WebsiteCategory category)
+        {
+            if (category != null && category.Url != null)
+                Navigate(new NavigateArguments(new WebNavigateUrl(category.Url)));
+        }
+
+        public void DeviceFriendlyNameChanged(Guid deviceId)
+        {
+            navigationPane.DeviceFriendlyNameChanged(deviceId);
+        }
+
+        private void navigationPane_MenuClicked(object sender, MenuClickEventArgs e)
+        {
+            if (e is DeviceMenuClickEventArgs)
+            {
+                Navigate(new NavigateArguments(new DeviceNavigateUrl((e as DeviceMenuClickEventArgs).Device), NavigateDirection.New));
+            }
+            else if (e is WebMenuClickEventArgs)
+            {
+                NavigateToCategory((e as WebMenuClickEventArgs).Category);
+            }
+            else if (e is UrlMenuClickEventArgs)
+            {
+                Navigate(new NavigateArguments((e as UrlMenuClickEventArgs).Url, NavigateDirection.New));
+            }
+        }
+
+        private void module_Navigated(object sender, NavigatedEventArgs e)
+        {
+            if (sender == currentModule && e.Arguments != null && e.Arguments.Url != null)
+                navigationPane.Url = e.Arguments.Url;
+        }
+
+        /// <summary>
+        /// A URL that belongs to another module is taken over and shown there.
+        /// </summary>
+        private void module_NavigateRequired(object sender, NavigateRequiredEventArgs e)
+        {
+            if (e.Url != null && FindModule(e.Url) != sender)
+            {
+                e.Cancel = true;
+                Navigate(new NavigateArguments(e.Url, NavigateDirection.New));
+            }
+        }
+
+        private void module_TitleChanged(object sender, EventArgs e)
+        {
+            if (sender == currentModule)
+                UpdateTitle();
+        }
+
+        private void UpdateTitle()
+        {
+            this.Text = string.IsNullOrEmpty(currentModule.Title) ? Application.ProductName : Application.ProductName + " - " + currentModule.Title;
+        }
+    }
+}

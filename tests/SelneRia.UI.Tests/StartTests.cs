@@ -1,0 +1,118 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SelneRia.UI;
+using SelneRia.UI.Forms;
+using Xunit;
+
+namespace SelneRia.UI.Tests
+{
+    /// <summary>
+    /// Runs the program's own start (Program.Main) on a UI thread once for the tests that use the
+    /// main form, and closes it afterwards.
+    /// </summary>
+    public sealed class ProgramFixture : IDisposable
+    {
+        private readonly Thread thread;
+
+        public ProgramFixture()
+        {
+            MethodInfo main = typeof(MainForm).Assembly.EntryPoint;
+            thread = new Thread(() => main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { new string[0] }));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Wait(() => RCPlusSubject.MainForm != null && RCPlusSubject.MainForm.IsHandleCreated && OnUI(() => RCPlusSubject.MainForm.CurrentModule != null));
+        }
+
+        public static T OnUI<T>(Func<T> f)
+        {
+            return (T)RCPlusSubject.MainForm.Invoke(f);
+        }
+
+        public static void Wait(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(100);
+            }
+        }
+
+        public void Dispose()
+        {
+            OnUI(() => { RCPlusSubject.MainForm.Close(); return 0; });
+            thread.Join(10000);
+        }
+    }
+
+    public class StartTests : IClassFixture<ProgramFixture>
+    {
+        private static ModuleBase NavigateTo(string url)
+        {
+            return ProgramFixture.OnUI(() =>
+            {
+                RCPlusSubject.MainForm.Navigate(new NavigateArguments(new Uri(url)));
+                return RCPlusSubject.MainForm.CurrentModule;
+            });
+        }
+
+        [Fact]
+        public void Start_ShowsHome_AndNavigatesToSettingsAndBack()
+        {
+            Assert.IsType<HomeModule>(ProgramFixture.OnUI(() => RCPlusSubject.MainForm.CurrentModule));
+            Assert.True(ProgramFixture.OnUI(() => RCPlusSubject.MainForm.Visible));
+
+            ModuleBase settings = NavigateTo("rcplus://settings/");
+            Assert.IsType<SettingsModule>(settings);
+            Assert.True(ProgramFixture.OnUI(() => settings.Visible));
+
+            ModuleBase home = NavigateTo("rcplus://home/");
+            Assert.IsType<HomeModule>(home);
+            Assert.False(ProgramFixture.OnUI(() => settings.Visible));
+        }
+
+        [Fact]
+        public void UnknownHost_ShowsNotSupportedPageWithDescription()
+        {
+            ModuleBase module = NavigateTo("rcplus://nowhere/?type=unknown&desc=Nothing+here");
+            NotSupportedDeviceModule page = Assert.IsType<NotSupportedDeviceModule>(module);
+            Assert.Equal("Nothing here", ProgramFixture.OnUI(() => page.Description));
+        }
+    }
+
+    public class SettingsTests
+    {
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void OptionsForm_SavesSettings_ThatReadBack()
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            using (OptionsForm form = new OptionsForm(settings))
+            {
+                form.Show();
+                Application.DoEvents();
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbBaudRate").SelectedItem = 115200;
+                Field<DevExpress.XtraEditors.SpinEdit>(form, "numRetryCount").Value = 7;
+                Field<DevExpress.XtraEditors.CheckEdit>(form, "chkAllowMultiReadWrite").Checked = true;
+                Field<DevExpress.XtraEditors.SpinEdit>(form, "numMaxBlockLength").Value = 128;
+                // A click, as the mouse gives it.
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Field<DevExpress.XtraEditors.SimpleButton>(form, "btnOK"), new object[] { EventArgs.Empty });
+            }
+
+            settings.Reload();
+            IAppSettings read = settings;
+            Assert.Equal(115200, read.GetSerialPortSettings().Value.BaudRate);
+            Assert.Equal(7, read.ProtocalMaxRetryCount);
+            Assert.True(read.ProtocalAllowMultiReadWrite);
+            Assert.Equal((ushort)128, read.ProtocalMaxBlockLength);
+        }
+    }
+}

@@ -4,7 +4,11 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 exe=004_SelneRiaUI/bin/Debug/SelneRia.UI.exe
-[ -f "$exe" ] || dotnet build SelneRia.sln -nologo -v q -clp:ErrorsOnly
+if [ ! -f "$exe" ]; then
+  mkdir -p stubs/wininet/bin
+  gcc -shared -fPIC -O2 -o stubs/wininet/bin/libwininet.so stubs/wininet/wininet.c
+  dotnet build SelneRia.sln -nologo -v q -clp:ErrorsOnly
+fi
 mkdir -p stubs/serial/bin
 [ -f stubs/serial/bin/ptyserial.so ] || gcc -shared -fPIC -O2 -o stubs/serial/bin/ptyserial.so stubs/serial/ptyserial.c -ldl
 export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so"

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using SelneRia.Services;
 using SelneRia;
+using SelneRia.Devices;
+using Brivono;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 
@@ -73,7 +75,7 @@ namespace SelneRia.UI
             deviceInfo.ChannelId = deviceEntry.RegionId;
             deviceInfo.SerialNumber = deviceEntry.SerialNumber;
             deviceInfo.FirmwareVersion = deviceEntry.FirmwareVersion;
-            deviceInfo.DeviceState = DeviceStateEnums.Available;
+            deviceInfo.DeviceState = DeviceStateEnums.Produced;
 
             // All three dates stay equal. If the serial did not parse, they keep the record's
             // default value.

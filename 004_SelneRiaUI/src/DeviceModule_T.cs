@@ -91,6 +91,34 @@ namespace SelneRia.UI
             UpdateDevice();
         }
 
+        /// <summary>
+        /// Opens the device of deviceId again, as it may have gone or come back, and hands it to
+        /// the content panel; while it is not connected the removed message shows instead.
+        /// </summary>
+        private void UpdateDevice()
+        {
+            T newDevice = null;
+            if (deviceId != Guid.Empty)
+            {
+                try
+                {
+                    newDevice = DeviceManager.Default.OpenDevice(deviceId) as T;
+                }
+                catch (Exception ex)
+                {
+                    log.Error("OpenDevice Error.", ex);
+                }
+            }
+
+            device = newDevice;
+            labelDeviceRemoved.Visible = device == null;
+            if (panelContent != null)
+            {
+                panelContent.Visible = device != null;
+                panelContent.Device = device;
+            }
+        }
+
         public override void Navigate(NavigateArguments args)
         {
             if (!(args.Url is DeviceNavigateUrl))

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using SelneRia.Devices;
 using SelneRia.UI.Panels.NavigationBar;
 
 namespace SelneRia.UI
@@ -39,6 +40,10 @@ namespace SelneRia.UI
             AddModule(new HomeModule());
             AddModule(new SettingsModule());
             AddModule(notSupportedModule);
+            AddModule(new Devices.EssVersion1.EssProModule());
+            AddModule(new Devices.EssVersion1.EssOneModule());
+            AddModule(new Devices.EssVersion2.EssOnePlusModule());
+            AddModule(new Devices.EssVersion3.EssPro2Module());
 
             RCPlusSubject.MainForm = this;
         }
@@ -57,8 +62,40 @@ namespace SelneRia.UI
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            ListenToDevices();
             navigationPane.GoHome();
         }
+
+        #region Devices
+        /// <summary>
+        /// The device menu and the region of the connected modules follow DeviceManager; its
+        /// events come from its own threads.
+        /// </summary>
+        private void ListenToDevices()
+        {
+            DeviceManager.Default.DeviceAdded += DeviceManager_DevicesChanged;
+            DeviceManager.Default.DeviceRemoved += DeviceManager_DevicesChanged;
+            UpdateDevices();
+        }
+
+        private void DeviceManager_DevicesChanged(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(DeviceManager_DevicesChanged), sender, e);
+                return;
+            }
+
+            UpdateDevices();
+        }
+
+        private void UpdateDevices()
+        {
+            DeviceEntry[] devices = DeviceManager.Default.GetDevices();
+            navigationPane.UpdateDeviceMenu(null, null, devices);
+            RCPlusSubject.Default.UpdateDevices(devices);
+        }
+        #endregion
 
         /// <summary>
         /// The module shown now.

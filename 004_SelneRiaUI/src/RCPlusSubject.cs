@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using SelneRia.UI;
 
 namespace SelneRia
@@ -49,5 +51,22 @@ namespace SelneRia
         /// Raised when CustomerId or DeviceRegionIds change; may be raised off the UI thread.
         /// </summary>
         public event EventHandler RegionChanged;
+
+        /// <summary>
+        /// Takes the regions of the connected modules and the first known customer among them;
+        /// raises RegionChanged when either changes.
+        /// </summary>
+        internal void UpdateDevices(IList<DeviceEntry> devices)
+        {
+            uint[] regionIds = devices.Select(d => (uint)d.RegionId).Distinct().ToArray();
+            CustomerId customerId = devices.Select(d => d.CustomerId).FirstOrDefault(c => c != CustomerId.Unknown);
+            if (customerId == CustomerId && regionIds.SequenceEqual(DeviceRegionIds))
+                return;
+
+            CustomerId = customerId;
+            DeviceRegionIds = regionIds;
+            if (RegionChanged != null)
+                RegionChanged(this, EventArgs.Empty);
+        }
     }
 }

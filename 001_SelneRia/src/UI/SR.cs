@@ -22,5 +22,47 @@ namespace SelneRia.UI
         public static string Debug { get { return resourceManager.GetString("Debug"); } }
 
         public static string NoResourceInstalled { get { return resourceManager.GetString("NoResourceInstalled"); } }
+
+        public static string AircraftItem { get { return resourceManager.GetString("AircraftItem"); } }
+
+        public static string BoatItem { get { return resourceManager.GetString("BoatItem"); } }
+
+        public static string CarItem { get { return resourceManager.GetString("CarItem"); } }
+
+        public static string AircraftList { get { return resourceManager.GetString("AircraftList"); } }
+
+        public static string BoatList { get { return resourceManager.GetString("BoatList"); } }
+
+        public static string CarList { get { return resourceManager.GetString("CarList"); } }
+
+        public static string ChangeDeviceName { get { return resourceManager.GetString("ChangeDeviceName"); } }
+
+        public static string ChangeDeviceNameFailed { get { return resourceManager.GetString("ChangeDeviceNameFailed"); } }
+
+        public static string DeviceNameChangeTo { get { return resourceManager.GetString("DeviceNameChangeTo"); } }
+
+        public static string DeviceNotFound { get { return resourceManager.GetString("DeviceNotFound"); } }
+
+        public static string DeviceSummary { get { return resourceManager.GetString("DeviceSummary"); } }
+
+        public static string FirmwareDownloadFailed { get { return resourceManager.GetString("FirmwareDownloadFailed"); } }
+
+        public static string FirmwareDownloading { get { return resourceManager.GetString("FirmwareDownloading"); } }
+
+        public static string FirmwareIsLatest { get { return resourceManager.GetString("FirmwareIsLatest"); } }
+
+        public static string FirmwareUpgrade { get { return resourceManager.GetString("FirmwareUpgrade"); } }
+
+        public static string FirmwareUpgradeFailed { get { return resourceManager.GetString("FirmwareUpgradeFailed"); } }
+
+        public static string FirmwareUpgradeFailedTitle { get { return resourceManager.GetString("FirmwareUpgradeFailedTitle"); } }
+
+        public static string FirmwareUpgrading { get { return resourceManager.GetString("FirmwareUpgrading"); } }
+
+        public static string SpaceFreeFormat { get { return resourceManager.GetString("SpaceFreeFormat"); } }
+
+        public static string TitleDeviceId { get { return resourceManager.GetString("TitleDeviceId"); } }
+
+        public static string TitleDeviceSN { get { return resourceManager.GetString("TitleDeviceSN"); } }
     }
 }

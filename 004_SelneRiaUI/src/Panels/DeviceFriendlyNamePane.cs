@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SelneRia.UI.Core.Panels;
 using DevExpress.XtraEditors;
 using SelneRia.Themes;
 

@@ -5,7 +5,7 @@ namespace SelneRia.UI.Devices.EssVersion1
 {
     public partial class DeviceModule<T> : SelneRia.UI.DeviceModule<T>, ISoundDevicePanel where T : SoundDevice
     {
-        protected override ModuleContentPanel CreateContentUI()
+        protected override Devices.ModuleContentPanel CreateContentUI()
         {
             return new ModuleContentPanel();
         }

@@ -167,7 +167,7 @@ namespace SelneRia.UI.Devices.EssVersion1
             // Airplane is tested before Boat, so a device with both flags gets the aircraft
             // caption, and one with neither gets the car caption. The shown number is one-based,
             // so id 0 appears as 1.
-            if ((device.Information.VehicleTypes & SelneRia.VehicleTypes.Airplane) == SelneRia.VehicleTypes.Airplane)
+            if ((device.Information.VehicleTypes & SelneRia.VehicleTypes.Aircraft) == SelneRia.VehicleTypes.Aircraft)
                 paneVehicleConfig.Caption = String.Format(SR.AircraftItem, vehicleId + 1);
             else if ((device.Information.VehicleTypes & SelneRia.VehicleTypes.Boat) == SelneRia.VehicleTypes.Boat)
                 paneVehicleConfig.Caption = String.Format(SR.BoatItem, vehicleId + 1);
@@ -184,7 +184,7 @@ namespace SelneRia.UI.Devices.EssVersion1
 
             // V2 and V3 share one cached configuration pane. Its device is only set on first
             // creation, and the Device setter keeps it current afterwards.
-            if (device.Information.Model.DeviceType == SelneRia.ProtocalVersion.V2)
+            if (device.Information.Model.DeviceType == SelneRia.ProtocalVersion.EssVersion2)
             {
                 if (paneDeviceConfig == null)
                 {
@@ -194,7 +194,7 @@ namespace SelneRia.UI.Devices.EssVersion1
 
                 this.ShowPanel(paneDeviceConfig);
             }
-            else if (device.Information.Model.DeviceType == SelneRia.ProtocalVersion.V3)
+            else if (device.Information.Model.DeviceType == SelneRia.ProtocalVersion.EssVersion3)
             {
                 if (paneDeviceConfig == null)
                 {

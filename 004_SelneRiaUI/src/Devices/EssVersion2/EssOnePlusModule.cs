@@ -1,7 +1,6 @@
 namespace SelneRia.UI.Devices.EssVersion2
 {
     using SelneRia.Devices;
-    using SelneRia.UI.Core;
     using SelneRia.UI.Devices;
 
     /// <summary>

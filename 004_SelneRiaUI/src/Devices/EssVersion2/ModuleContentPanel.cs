@@ -4,10 +4,7 @@ namespace SelneRia.UI.Devices.EssVersion2
     using DevExpress.XtraTab;
     using SelneRia;
     using SelneRia.Devices;
-    using SelneRia.UI.Core;
-    using SelneRia.UI.Devices.Common;
     using SelneRia.UI.Panels;
-    using SelneRia.UI.Resources;
     using Brivono.Utils;
     using System;
     using System.Drawing;
@@ -166,11 +163,11 @@ namespace SelneRia.UI.Devices.EssVersion2
             // before BOAT, so a device with both flags is treated as aircraft.
             if (this.paneVehicleConfig == null)
             {
-                if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.AIRCRAFT) == SelneRia.VehicleTypes.AIRCRAFT)
+                if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.Aircraft) == SelneRia.VehicleTypes.Aircraft)
                 {
                     this.paneVehicleConfig = new ForAircrafts.VehicleConfigurationPanel();
                 }
-                else if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.BOAT) == SelneRia.VehicleTypes.BOAT)
+                else if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.Boat) == SelneRia.VehicleTypes.Boat)
                 {
                     this.paneVehicleConfig = new ForBoats.VehicleConfigurationPanel();
                 }
@@ -180,12 +177,12 @@ namespace SelneRia.UI.Devices.EssVersion2
                 }
             }
             this.paneVehicleConfig.Vehicle = device.Vehicles[vehicleId];
-            if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.AIRCRAFT) == SelneRia.VehicleTypes.AIRCRAFT)
+            if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.Aircraft) == SelneRia.VehicleTypes.Aircraft)
             {
                 // Captions are one-based: vehicleId 0 shows as item 1.
                 this.paneVehicleConfig.Caption = string.Format(SR.AircraftItem, vehicleId + 1);
             }
-            else if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.BOAT) == SelneRia.VehicleTypes.BOAT)
+            else if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.Boat) == SelneRia.VehicleTypes.Boat)
             {
                 this.paneVehicleConfig.Caption = string.Format(SR.BoatItem, vehicleId + 1);
             }
@@ -202,7 +199,7 @@ namespace SelneRia.UI.Devices.EssVersion2
 
             // VERSION2 and VERSION3 devices get the cached slide-in pane. Other device types open
             // a modal form over this panel's screen bounds.
-            if (this.device.Information.Model.DeviceType == SelneRia.ProtocalVersion.VERSION2)
+            if (this.device.Information.Model.DeviceType == SelneRia.ProtocalVersion.EssVersion2)
             {
                 if (this.paneDeviceConfig == null)
                 {
@@ -211,7 +208,7 @@ namespace SelneRia.UI.Devices.EssVersion2
                 }
                 ShowPanel(this.paneDeviceConfig);
             }
-            else if (this.device.Information.Model.DeviceType == SelneRia.ProtocalVersion.VERSION3)
+            else if (this.device.Information.Model.DeviceType == SelneRia.ProtocalVersion.EssVersion3)
             {
                 if (this.paneDeviceConfig == null)
                 {
@@ -279,11 +276,11 @@ namespace SelneRia.UI.Devices.EssVersion2
                 {
                     this.panelVehicles.Visible = true;
 
-                    if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.AIRCRAFT) == SelneRia.VehicleTypes.AIRCRAFT)
+                    if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.Aircraft) == SelneRia.VehicleTypes.Aircraft)
                     {
                         this.panelVehicles.Caption = SR.AircraftList;
                     }
-                    else if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.BOAT) == SelneRia.VehicleTypes.BOAT)
+                    else if ((this.device.Information.VehicleTypes & SelneRia.VehicleTypes.Boat) == SelneRia.VehicleTypes.Boat)
                     {
                         this.panelVehicles.Caption = SR.BoatList;
                     }
@@ -451,7 +448,7 @@ namespace SelneRia.UI.Devices.EssVersion2
                 // percentage free. Example: total 1000 and free 250 gives "25.0%".
                 if (GlobalSettings.Default.AdvancedMode)
                 {
-                    capacity = string.Format("{0}, {1}", CommonMethods.GetReadableByteCount(flashSpace.TotalSpace, false), CommonMethods.GetReadableByteCount(flashSpace.FreeSpace, false));
+                    capacity = string.Format("{0}, {1}", Brivono.Utils.CommonMethods.GetReadableByteCount(flashSpace.TotalSpace, false), Brivono.Utils.CommonMethods.GetReadableByteCount(flashSpace.FreeSpace, false));
                 }
                 else
                 {

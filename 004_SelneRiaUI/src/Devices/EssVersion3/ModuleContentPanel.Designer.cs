@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
-using SelneRia.UI.Controls.ImageSelector;
 using SelneRia.UI.Controls;
 using SelneRia.Devices;
 using SelneRia.Communication;
@@ -61,7 +60,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
             this.paneFirmware = new SelneRia.UI.Panels.FirmwareVersionPane();
             this.panelFriendlyName = new SelneRia.UI.Panels.DeviceFriendlyNamePane();
             this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
-            this.panelVehicles = new SelneRia.UI.Devices.EssVersion3.PanelVehicles();
+            this.panelVehicles = new SelneRia.UI.PanelVehicles();
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.popupMenuSerialNumber = new DevExpress.XtraBars.PopupMenu(this.components);
             this.menuSerialNumber_Copy = new DevExpress.XtraBars.BarButtonItem();
@@ -330,7 +329,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
         private DevExpress.XtraBars.BarDockControl barDockControlRight;
         private DevExpress.XtraBars.BarButtonItem menuSerialNumber_Copy;
         private DevExpress.XtraBars.PopupMenu popupMenuSerialNumber;
-        private SelneRia.UI.Devices.EssVersion3.PanelVehicles panelVehicles;
+        private SelneRia.UI.PanelVehicles panelVehicles;
         private SelneRia.UI.Panels.CircleImageView pictureLogo;
         private DevExpress.XtraEditors.SimpleButton btnConfig;
         private SelneRia.UI.Panels.FirmwareVersionPane paneFirmware;

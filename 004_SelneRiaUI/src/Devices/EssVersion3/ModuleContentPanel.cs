@@ -174,7 +174,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
                 return;
 
             // V4 and V3 devices use the same inline pane. Every other type opens a modal form.
-            if (this.device.Information.Model.DeviceType == ProtocalVersion.Ess_V4_0) {
+            if (this.device.Information.Model.DeviceType == ProtocalVersion.EssVersion3) {
                 if (this.paneDeviceConfig == null) {
                     this.paneDeviceConfig = new Devices.EssVersion2.DeviceConfigurationPanel();
                     // The pane is bound to a device only when first created. Later device changes
@@ -184,7 +184,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 
                 ShowPanel(this.paneDeviceConfig);
 
-            } else if (this.device.Information.Model.DeviceType == ProtocalVersion.Ess_V3_0) {
+            } else if (this.device.Information.Model.DeviceType == ProtocalVersion.EssVersion2) {
                 if (this.paneDeviceConfig == null) {
                     this.paneDeviceConfig = new Devices.EssVersion2.DeviceConfigurationPanel();
                     this.paneDeviceConfig.Device = this.device as SelneRia.Devices.SoundDevice;

@@ -279,5 +279,13 @@ namespace SelneRia.UI
         public event EventHandler ModifiedChanged;
 
         protected virtual string VideoFile { get { return null; } }
+
+        /// <summary>
+        /// A trigger's value panel shows while its switch is on and a mode is chosen.
+        /// </summary>
+        protected static void UpdateUI(ToggleSwitch switchEnabled, ComboBoxEdit cmbMode, SelneRia.UI.Controls.PanelControl panelValue)
+        {
+            panelValue.Visible = switchEnabled.IsOn && cmbMode.SelectedItem != null;
+        }
     }
 }

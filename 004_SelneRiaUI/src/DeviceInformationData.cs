@@ -52,6 +52,15 @@ namespace SelneRia
         }
 
         /// <summary>
+        /// The model's skin for the settings window: its picture, without keys.
+        /// </summary>
+        public ProductSkin GetSkin()
+        {
+            Bitmap picture = GetIcon();
+            return new ProductSkin("", picture, Brivono.Point2.Empty, new Rectangle(Point.Empty, picture.Size));
+        }
+
+        /// <summary>
         /// The data of the model of that name; a name that no model has throws
         /// NotSupportedException.
         /// </summary>

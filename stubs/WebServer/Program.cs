@@ -65,6 +65,7 @@ namespace WebServer
 			WriteWebsite();
 			AddMemberRoutes();
 			AddCatalogueRoutes();
+			AddSettingsRoutes();
 			listener.Prefixes.Add(BaseUrl);
 			if (downloadsHost != null) listener.Prefixes.Add("http://" + downloadsHost + ":80/");
 		}

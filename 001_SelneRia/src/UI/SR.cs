@@ -64,5 +64,51 @@ namespace SelneRia.UI
         public static string TitleDeviceId { get { return resourceManager.GetString("TitleDeviceId"); } }
 
         public static string TitleDeviceSN { get { return resourceManager.GetString("TitleDeviceSN"); } }
+
+        public static string DeviceRemoved { get { return resourceManager.GetString("DeviceRemoved"); } }
+
+        public static string DeviceConfig { get { return resourceManager.GetString("DeviceConfig"); } }
+
+        public static string LED { get { return resourceManager.GetString("LED"); } }
+
+        public static string LED_Description { get { return resourceManager.GetString("LED_Description"); } }
+
+        public static string Power { get { return resourceManager.GetString("Power"); } }
+
+        public static string Power_Description { get { return resourceManager.GetString("Power_Description"); } }
+
+        public static string Speaker { get { return resourceManager.GetString("Speaker"); } }
+
+        public static string Speaker_Description { get { return resourceManager.GetString("Speaker_Description"); } }
+
+        public static string ESS1_Speaker_Description { get { return resourceManager.GetString("ESS1_Speaker_Description"); } }
+
+        public static string PowerModifyEcho { get { return resourceManager.GetString("PowerModifyEcho"); } }
+
+        public static string SoundBox_Custom { get { return resourceManager.GetString("SoundBox_Custom"); } }
+
+        public static string USB { get { return resourceManager.GetString("USB"); } }
+
+        public static string ESS1_USB { get { return resourceManager.GetString("ESS1_USB"); } }
+
+        public static string USB_Description { get { return resourceManager.GetString("USB_Description"); } }
+
+        public static string EngineResponse_Slow { get { return resourceManager.GetString("EngineResponse_Slow"); } }
+
+        public static string EngineResponse_Normal { get { return resourceManager.GetString("EngineResponse_Normal"); } }
+
+        public static string EngineResponse_Fast { get { return resourceManager.GetString("EngineResponse_Fast"); } }
+
+        public static string NotSupportedByCurrentSound { get { return resourceManager.GetString("NotSupportedByCurrentSound"); } }
+
+        public static string Throttle { get { return resourceManager.GetString("Throttle"); } }
+
+        public static string Throttle_Description { get { return resourceManager.GetString("Throttle_Description"); } }
+
+        public static string Advanced { get { return resourceManager.GetString("Advanced"); } }
+
+        public static string Advanced_Description { get { return resourceManager.GetString("Advanced_Description"); } }
+
+        public static string EditBarToolTip { get { return resourceManager.GetString("EditBarToolTip"); } }
     }
 }

@@ -1,10 +1,10 @@
 using Common.Logging;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
+using DevExpress.XtraWaitForm;
 using SelneRia.Modules;
 using SelneRia.UI.Controls;
 using SelneRia.UI.Devices.EssVersion1.Common;
-using SelneRia.UI.Sounds.Effect;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

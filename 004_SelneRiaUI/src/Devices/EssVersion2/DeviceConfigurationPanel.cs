@@ -3,13 +3,9 @@ using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using Common.Logging;
 
-using SelneRia.Vehicles;
-using SelneRia.Commands;
 using SelneRia.Services;
 using SelneRia.UI.Controls;
-using SelneRia.UI.Core;
 using Brivono.Utils;
-using SelneRia.Ative;
 
 using Brivono.Editors;
 using System.Collections.Generic;
@@ -22,10 +18,6 @@ using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using SelneRia.Devices;
-using SelneRia.Constants;
-using SelneRia.UI.Vehicles;
-using SelneRia.Resources;
-using SelneRia.UI.VehicleConfigs;
 
 namespace SelneRia.UI.Devices.EssVersion2
 {

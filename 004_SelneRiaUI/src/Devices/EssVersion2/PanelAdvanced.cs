@@ -101,7 +101,7 @@ namespace SelneRia.UI.Devices.EssVersion2
             {
 
                 // Write
-                RCPlus.RCPlusSubject.MainForm.WriteAudio(path);
+                SelneRia.RCPlusSubject.MainForm.WriteAudio(path);
 
             }
             catch (Exception ex)

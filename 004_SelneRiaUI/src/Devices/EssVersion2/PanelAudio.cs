@@ -6,7 +6,6 @@ using System.Drawing;
 
 using SelneRia;
 using SelneRia.Devices.EssVersion2;
-using SelneRia.UI.Core.Design;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars.Ribbon;
 
@@ -171,7 +170,7 @@ namespace SelneRia.UI.Devices.EssVersion2
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PanelAudio));
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.panelResources = new SelneRia.UI.Devices.EssVersion2.PanelResources();
+            this.panelResources = new SelneRia.UI.PanelResources();
             this.labelWarning = new DevExpress.XtraEditors.LabelControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.panelContent)).BeginInit();

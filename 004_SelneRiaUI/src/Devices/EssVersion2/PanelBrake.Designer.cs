@@ -77,7 +77,7 @@ namespace SelneRia.UI.Devices.EssVersion2
             this.panelCaption1.Caption = "Brake sound component.";
             resources.ApplyResources(this.panelCaption1, "panelCaption1");
             this.panelCaption1.Name = "panelCaption1";
-            this.panelCaption1.Profile = SelneRia.VehicleTypes.Truck;
+            this.panelCaption1.Profile = SelneRia.VehicleTypes.Vehicle;
             // 
             // labelControl4
             // 

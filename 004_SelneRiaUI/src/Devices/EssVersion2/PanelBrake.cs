@@ -1,7 +1,4 @@
 using DevExpress.XtraEditors.Repository;
-using SelneRia.EditControl;
-using SelneRia.UI.Common.BrivonoPlayer.ViewModel;
-using SelneRia.Validation;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -52,11 +49,11 @@ namespace SelneRia.UI.Devices.EssVersion2
             cmbBrakeEffect.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             cmbBrakeEffect.Properties.Items.AddRange(
                 new object[] {
-                    new BrakeEffectModeData(RCPlus.BrakeMode.Digital),
-                    new BrakeEffectModeData(RCPlus.BrakeMode.Analog)
+                    new BrakeEffectModeData(SelneRia.BrakeMode.Both),
+                    new BrakeEffectModeData(SelneRia.BrakeMode.ForwardOnly)
                 });
             cmbBrakeEffect.SelectedIndexChanged += new System.EventHandler(ValueChanged);
-            cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(RCPlus.BrakeMode.Analog);
+            cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(SelneRia.BrakeMode.ForwardOnly);
 
             editBrakeTriggerValue1.SetParameters(20, 90, 75, 0, 1);
             editBrakeTriggerValue2.SetParameters(20, 90, 90, 0, 1);
@@ -78,14 +75,15 @@ namespace SelneRia.UI.Devices.EssVersion2
 
         BrakeMode BrakeMode
         {
+            get { return switchBrakeEnabled.IsOn ? ((BrakeEffectModeData)cmbBrakeEffect.SelectedItem).Data : SelneRia.BrakeMode.Disabled; }
             set
             {
-                // Mode None is shown as the switch off. The effect box is reset to Analog so that
-                // turning the switch on again starts from Analog.
-                if (value == RCPlus.BrakeMode.None)
+                // Mode Disabled is shown as the switch off. The effect box is reset to ForwardOnly so
+                // that turning the switch on again starts from ForwardOnly.
+                if (value == SelneRia.BrakeMode.Disabled)
                 {
                     switchBrakeEnabled.IsOn = false;
-                    cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(RCPlus.BrakeMode.Analog);
+                    cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(SelneRia.BrakeMode.ForwardOnly);
 
                 }
                 else
@@ -102,7 +100,7 @@ namespace SelneRia.UI.Devices.EssVersion2
         {
             if (base.GetModified())
                 return true;
-            var ac = audioConfig as RCPlus.Devices.EssVersion2.AudioConfig;
+            var ac = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
             if (ac == null)
                 return false;
 
@@ -130,7 +128,7 @@ namespace SelneRia.UI.Devices.EssVersion2
             // The finally block makes base.Import run on the early return and on an exception too.
             try
             {
-                var ac = audioConfig as RCPlus.Devices.EssVersion2.AudioConfig;
+                var ac = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
                 if (ac == null)
                 {
                     // With no matching configuration the switch is disabled and forced off, which
@@ -158,7 +156,7 @@ namespace SelneRia.UI.Devices.EssVersion2
         {
             try
             {
-                var ac = audioConfig as RCPlus.Devices.EssVersion2.AudioConfig;
+                var ac = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
                 if (ac == null)
                     return;
 

@@ -57,6 +57,9 @@ namespace SelneRia.UI.Devices.EssVersion2
 
             switchLowWarning.IsOn = false;
             cmbBatteryCellCount.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+            for (int i = 1; i <= 12; i++)
+                cmbBatteryCellCount.Properties.Items.Add(i);
+            cmbBatteryCellCount.SelectedItem = 2;
             cmbBatteryCellCount.SelectedIndexChanged += cmbBatteryCellCount_SelectedIndexChanged;
 
             cmbBatteryType.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
@@ -65,12 +68,12 @@ namespace SelneRia.UI.Devices.EssVersion2
             cmbBatteryType.Properties.Items.Clear();
             cmbBatteryType.Properties.Items.AddRange(new[]
             {
-                new BatteryTypeData(BatteryType.Lipo),
-                new BatteryTypeData(BatteryType.LiFePO4)
+                new BatteryTypeData(BatteryType.LiPo),
+                new BatteryTypeData(BatteryType.NiMh_OR_NiCd)
             });
             // Selection relies on BatteryTypeData comparing equal by its Data value, because a new
             // instance is passed here rather than the one in Items.
-            cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.Lipo);
+            cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiPo);
 
             // These are attached only after the defaults above are set, so building the page does
             // not mark it modified.
@@ -124,6 +127,11 @@ namespace SelneRia.UI.Devices.EssVersion2
             UpdateWarningState();
         }
 
+        private void cmbBatteryType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UpdateWarningState();
+        }
+
         private void UpdateWarningState()
         {
             var batteryTypeData = (BatteryTypeData) cmbBatteryType.SelectedItem;
@@ -134,19 +142,19 @@ namespace SelneRia.UI.Devices.EssVersion2
             float value = 6;
             var showWarning = false;
 
-            // The limits scale with cell count. For example, Lipo with 4 cells gives max 16.8 and
-            // threshold 12, and it shows the warning because 4 > 3. LiFePO4 with 10 cells gives
-            // max 16 and threshold 10, and it warns because 10 > 9.
+            // The limits scale with cell count. For example, LiPo with 4 cells gives max 16.8 and
+            // threshold 12, and it shows the warning because 4 > 3. NiMH with 10 cells gives max
+            // 16 and threshold 10, and it warns because 10 > 9.
             switch (batteryTypeData.Data)
             {
-                case BatteryType.Lipo:
+                case BatteryType.LiPo:
                     min = 0;
                     max = 4.2F * cellCount;
                     value = 3F * cellCount;
                     if (cellCount > 3)
                         showWarning = true;
                     break;
-                case BatteryType.LiFePO4:
+                case BatteryType.NiMh_OR_NiCd:
                     min = 0;
                     max = 1.6F * cellCount;
                     value = 1F * cellCount;
@@ -174,7 +182,7 @@ namespace SelneRia.UI.Devices.EssVersion2
             {
                 if (deviceConfig == null)
                 {
-                    cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.Lipo);
+                    cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiPo);
                     // The cell count items are boxed ints, so an int is assigned here rather than
                     // an index.
                     cmbBatteryCellCount.SelectedItem = 2;
@@ -235,6 +243,52 @@ namespace SelneRia.UI.Devices.EssVersion2
             }
         }
 
+        protected override bool GetModified()
+        {
+            if (base.GetModified())
+                return true;
+            if (deviceConfig == null)
+                return false;
+            if (((BatteryTypeData)cmbBatteryType.SelectedItem).Data != deviceConfig.BatteryType
+                || (cmbBatteryCellCount.SelectedItem as int?) != deviceConfig.BatteryCellCount
+                || switchLowWarning.IsOn != deviceConfig.BatteryLowVoltageAlarmEnabled
+                || editLowBattery.Value != deviceConfig.BatteryLowVoltageThreshold
+                || editBarVolume.Value != deviceConfig.Volume)
+                return true;
+            // The speaker settings are edited only in advanced mode.
+            if (!GlobalSettings.Default.AdvancedMode)
+                return false;
+            var box = cmbSoundBoxs.SelectedItem as SoundBoxInformation;
+            return (box == null ? Guid.Empty : box.Guid) != deviceConfig.SelectedSoundBox
+                || editBarLeftChannel.Value != deviceConfig.LeftVolumePercent
+                || editBarRightChannel.Value != deviceConfig.RightVolumePercent;
+        }
+
+        public override void Export()
+        {
+            try
+            {
+                if (deviceConfig == null)
+                    return;
+                deviceConfig.BatteryType = ((BatteryTypeData)cmbBatteryType.SelectedItem).Data;
+                deviceConfig.BatteryCellCount = Convert.ToByte(cmbBatteryCellCount.SelectedItem);
+                deviceConfig.BatteryLowVoltageAlarmEnabled = switchLowWarning.IsOn;
+                deviceConfig.BatteryLowVoltageThreshold = editLowBattery.Value;
+                deviceConfig.Volume = (byte)editBarVolume.Value;
+                if (GlobalSettings.Default.AdvancedMode)
+                {
+                    var box = cmbSoundBoxs.SelectedItem as SoundBoxInformation;
+                    deviceConfig.SelectedSoundBox = box == null ? Guid.Empty : box.Guid;
+                    deviceConfig.LeftVolumePercent = (byte)editBarLeftChannel.Value;
+                    deviceConfig.RightVolumePercent = (byte)editBarRightChannel.Value;
+                }
+            }
+            finally
+            {
+                base.Export();
+            }
+        }
+
         private void cmbSoundBoxs_EditValueChanging(object sender, ChangingEventArgs e)
         {
             if (isMyself)
@@ -257,7 +311,7 @@ namespace SelneRia.UI.Devices.EssVersion2
                 bw.RunWorkerAsync();
         }
 
-        private void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
         }
 

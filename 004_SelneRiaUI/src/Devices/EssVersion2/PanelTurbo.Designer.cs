@@ -54,7 +54,7 @@ namespace SelneRia.UI.Devices.EssVersion2
             this.panelCaption1.Caption = "Turbocharger sound component.";
             resources.ApplyResources(this.panelCaption1, "panelCaption1");
             this.panelCaption1.Name = "panelCaption1";
-            this.panelCaption1.Profile = SelneRia.VehicleTypes.Truck;
+            this.panelCaption1.Profile = SelneRia.VehicleTypes.Vehicle;
             // 
             // labelControl2
             // 

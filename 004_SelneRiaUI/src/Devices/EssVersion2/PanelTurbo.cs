@@ -1,7 +1,4 @@
 using DevExpress.XtraEditors.Repository;
-using SelneRia.EditControl;
-using SelneRia.UI.Common.BrivonoPlayer.ViewModel;
-using SelneRia.Validation;
 using System;
 using System.Windows.Forms;
 using SelneRia.UI;
@@ -52,7 +49,7 @@ namespace SelneRia.UI.Devices.EssVersion2
         {
             if (base.GetModified())
                 return true;
-            var ac = audioConfig as RCPlus.Devices.EssVersion2.AudioConfig;
+            var ac = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
             if (ac == null)
                 return false;
 
@@ -75,7 +72,7 @@ namespace SelneRia.UI.Devices.EssVersion2
         {
             try
             {
-                var ac = audioConfig as RCPlus.Devices.EssVersion2.AudioConfig;
+                var ac = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
                 if (ac == null)
                 {
                     editTurboVolume.SetDefault();
@@ -97,7 +94,7 @@ namespace SelneRia.UI.Devices.EssVersion2
         {
             try
             {
-                var ac = audioConfig as RCPlus.Devices.EssVersion2.AudioConfig;
+                var ac = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
                 if (ac == null)
                     return;
 

@@ -3,13 +3,9 @@ using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using Common.Logging;
 
-using SelneRia.Vehicles;
-using SelneRia.Commands;
 using SelneRia.Services;
 using SelneRia.UI.Controls;
-using SelneRia.UI.Core;
 using Brivono.Utils;
-using SelneRia.Ative;
 
 using Brivono.Editors;
 using System.ComponentModel;
@@ -20,8 +16,6 @@ using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using SelneRia.Devices;
-using SelneRia.Constants;
-using SelneRia.UI.Vehicles;
 
 namespace SelneRia.UI.Devices.EssVersion2
 {
@@ -144,9 +138,9 @@ namespace SelneRia.UI.Devices.EssVersion2
 				// Aircraft is tested before boat, so a device reporting both types is captioned as
 				// aircraft; anything else falls back to car. Ids are shown one-based, so Id 0
 				// appears as 1.
-				if (((ushort)d.Information.VehicleTypes & (ushort)VehicleType.Aircraft) == (ushort)VehicleType.Aircraft)
+				if (((ushort)d.Information.VehicleTypes & (ushort)VehicleTypes.Aircraft) == (ushort)VehicleTypes.Aircraft)
 					Caption = string.Format(SR.AircraftItem, vehicle.Id + 1);
-				else if (((ushort)d.Information.VehicleTypes & (ushort)VehicleType.Boat) == (ushort)VehicleType.Boat)
+				else if (((ushort)d.Information.VehicleTypes & (ushort)VehicleTypes.Boat) == (ushort)VehicleTypes.Boat)
 					Caption = string.Format(SR.BoatItem, vehicle.Id + 1);
 				else
 					Caption = string.Format(SR.CarItem, vehicle.Id + 1);

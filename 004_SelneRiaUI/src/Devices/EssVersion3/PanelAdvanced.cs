@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using SelneRia.Resources;
 using System;
 using System.ComponentModel;
 using System.IO;

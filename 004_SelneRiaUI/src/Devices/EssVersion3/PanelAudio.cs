@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using SelneRia;
 using SelneRia.Devices.EssVersion2;
-using SelneRia.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

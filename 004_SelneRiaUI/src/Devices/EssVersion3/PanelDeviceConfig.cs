@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using SelneRia.Communication;
 using SelneRia.Controls;
 using SelneRia.Devices;
 using SelneRia.Services;
@@ -214,7 +213,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 				this.bw.RunWorkerAsync();
 		}
 
-		void bw_ProgressChanged(object sender, ProgressChangedEventArgs e) {
+		void bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e) {
 		}
 
 		void bw_DoWork(object sender, DoWorkEventArgs e) {

@@ -34,14 +34,14 @@ namespace SelneRia.UI.Panels.InstalledResources
             switch (audioType)
             {
                 case AudioType.Engine:
-                    // Profile is compared with ==, so a combined flag value such as AIR|BOAT takes
+                    // Profile is compared with ==, so a combined flag value such as Aircraft|Boat takes
                     // the generic engine icon.
-                    if (profile == VehicleTypes.AIR)
+                    if (profile == VehicleTypes.Aircraft)
                     {
                         pictureComponentType.Image = InstalledSounds.component_aircraft_engine_48;
                         pictureComponentType.ToolTip = InstalledSounds.EngineDescription;
                     }
-                    else if (profile == VehicleTypes.BOAT)
+                    else if (profile == VehicleTypes.Boat)
                     {
                         pictureComponentType.Image = InstalledSounds.component_boat_engine_48;
                         pictureComponentType.ToolTip = InstalledSounds.EngineDescription;
@@ -63,10 +63,10 @@ namespace SelneRia.UI.Panels.InstalledResources
                     pictureComponentType.ToolTip = InstalledSounds.TurboDescription;
 
                     break;
-                // File and Custom share one icon: a gun for AIR, a horn for every other profile.
-                case AudioType.File:
+                // Custom2 and Custom share one icon: a gun for Aircraft, a horn for every other profile.
+                case AudioType.Custom2:
                 case AudioType.Custom:
-                    if (profile == VehicleTypes.AIR)
+                    if (profile == VehicleTypes.Aircraft)
                     {
                         pictureComponentType.Image = InstalledSounds.component_gun_48;
                         pictureComponentType.ToolTip = InstalledSounds.CustomAircraftDescription;

@@ -228,11 +228,11 @@ namespace SelneRia.Controls
             {
                 // The value is cast to byte before lookup, and the result is divided by 10,000 to
                 // print as a factor with one decimal.
-                tipInfo = string.Format("{0:0.0}x", EssVersion1.AudioConfig.CalAccelerateArray((byte) value)/ 100.0 / 100.0);
+                tipInfo = string.Format("{0:0.0}x", SelneRia.Devices.EssVersion1.AudioConfig.CalAccelerateArray((byte) value)/ 100.0 / 100.0);
             }
             else
             {
-                tipInfo = string.Format("{0}({1:0.0}x)", range.Title, EssVersion1.AudioConfig.CalAccelerateArray((byte) value)/ 100.0 / 100.0);
+                tipInfo = string.Format("{0}({1:0.0}x)", range.Title, SelneRia.Devices.EssVersion1.AudioConfig.CalAccelerateArray((byte) value)/ 100.0 / 100.0);
             }
 
             labelUnit.Text = tipInfo;

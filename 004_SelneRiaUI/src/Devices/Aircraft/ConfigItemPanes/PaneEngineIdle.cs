@@ -53,7 +53,7 @@ namespace SelneRia.UI.Devices.Aircraft.ConfigItemPanes
                 return false;
         }
 
-        public override void Import(RCPlus.ISoundDevice device, AudioConfig audioConfig)
+        public override void Import(SelneRia.ISoundDevice device, AudioConfig audioConfig)
         {
             if (audioConfig == null)
             {

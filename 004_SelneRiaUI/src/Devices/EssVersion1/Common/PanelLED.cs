@@ -62,7 +62,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 
 		/// <summary>
 		/// Wires one enable switch to its mode combo and value panel. It fills the combo with
-		/// AudioInput1 and Throttle, and leaves the trigger on with AudioInput1 selected.
+		/// AUX and Always, and leaves the trigger on with AUX selected.
 		/// </summary>
 		private static void InitTriggerPanel(ToggleSwitch switchEnabled, ComboBoxEdit cmbMode, UI.Controls.PanelControl panelValue)
 		{
@@ -82,8 +82,8 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 			cmbMode.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
 
 			cmbMode.Properties.Items.AddRange(new object[] {
-				new TriggerModeData(TriggerMode.AudioInput1),
-				new TriggerModeData(TriggerMode.Throttle)}
+				new TriggerModeData(TriggerMode.AUX),
+				new TriggerModeData(TriggerMode.Always)}
 				);
 
 			cmbMode.SelectedIndexChanged += (sender, e) =>
@@ -91,8 +91,8 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 				UpdateUI(switchEnabled, cmbMode, panelValue);
 			};
 
-			// Select TriggerMode.AudioInput1 by default
-			cmbMode.SelectedItem = new TriggerModeData(TriggerMode.AudioInput1);
+			// Select TriggerMode.AUX by default
+			cmbMode.SelectedItem = new TriggerModeData(TriggerMode.AUX);
 		}
 
 		private void ValueChanged(object sender, EventArgs e)
@@ -121,11 +121,12 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 
 		public TriggerMode LedTriggerMode
 		{
+			get { return switchLedTrigger_Enabled.IsOn ? ((TriggerModeData)cmbLedTrigger_Mode.SelectedItem).Data : TriggerMode.Disabled; }
 			set
 			{
-				// None has no combo entry, so it only turns the switch off. The combo keeps its
+				// Disabled has no combo entry, so it only turns the switch off. The combo keeps its
 				// last selection for when the trigger is turned back on.
-				if (value == TriggerMode.None)
+				if (value == TriggerMode.Disabled)
 				{
 					switchLedTrigger_Enabled.IsOn = false;
 				}
@@ -139,9 +140,10 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 
 		public TriggerMode CustomAudioMode
 		{
+			get { return switchCustomTrigger_Enabled.IsOn ? ((TriggerModeData)cmbCustomTrigger_Mode.SelectedItem).Data : TriggerMode.Disabled; }
 			set
 			{
-				if (value == TriggerMode.None)
+				if (value == TriggerMode.Disabled)
 				{
 					switchCustomTrigger_Enabled.IsOn = false;
 				}
@@ -212,9 +214,9 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 			{
 				// With no configuration, every control goes back to its default so values from a
 				// previous device are not left on screen.
-				CustomAudioMode = TriggerMode.None;
+				CustomAudioMode = TriggerMode.Disabled;
 
-				LedTriggerMode = TriggerMode.None;
+				LedTriggerMode = TriggerMode.Disabled;
 
 				// Empty text clears the spin editor instead of showing 0 as if it were a real
 				// cycle.

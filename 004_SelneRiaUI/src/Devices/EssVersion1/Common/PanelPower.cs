@@ -30,16 +30,19 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
             };
             this.switchLowWarning.IsOn = false;
 			this.cmbBatteryCellCount.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+			for (int i = 1; i <= 12; i++)
+				this.cmbBatteryCellCount.Properties.Items.Add(i);
+			this.cmbBatteryCellCount.SelectedItem = 2;
 			this.cmbBatteryCellCount.SelectedIndexChanged += new EventHandler(this.cmbBatteryCellCount_SelectedIndexChanged);
 			this.cmbBatteryType.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
 			this.cmbBatteryType.SelectedIndexChanged += new EventHandler(this.cmbBatteryType_SelectedIndexChanged);
 			this.cmbBatteryType.Properties.Items.Clear();
 			this.cmbBatteryType.Properties.Items.AddRange(new BatteryTypeData[]
 			{
-				new BatteryTypeData(BatteryType.LiIon),
-				new BatteryTypeData(BatteryType.NiMH)
+				new BatteryTypeData(BatteryType.LiPo),
+				new BatteryTypeData(BatteryType.NiMh_OR_NiCd)
 			});
-			this.cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiIon);
+			this.cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiPo);
 			// These are attached only after the defaults above are set, so those defaults don't
 			// call UpdateModified.
 			this.editLowBattery.ValueChanged += new EventHandler(this.ValueChanged);
@@ -55,6 +58,11 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 			this.UpdateWarningState();
 		}
 
+		private void cmbBatteryType_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			this.UpdateWarningState();
+		}
+
 		private void UpdateWarningState()
 		{
 			BatteryTypeData batteryTypeData = (BatteryTypeData)this.cmbBatteryType.SelectedItem;
@@ -66,9 +74,9 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 			bool visible = false;
 			BatteryType data = batteryTypeData.Data;
 			// Any other battery type keeps the 0 to 26 range, threshold 6 and no warning.
-			if (data != BatteryType.LiIon)
+			if (data != BatteryType.LiPo)
 			{
-				if (data == BatteryType.NiMH)
+				if (data == BatteryType.NiMh_OR_NiCd)
 				{
 					minimum = 0f;
 					// For example, 4 NiMH cells give a maximum of 6.4 and a threshold of 4.
@@ -83,7 +91,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 			else
 			{
 				minimum = 0f;
-				// For example, 3 Li-ion cells give a maximum of 12.6 and a threshold of 9; 4 or
+				// For example, 3 LiPo cells give a maximum of 12.6 and a threshold of 9; 4 or
 				// more cells show the warning.
 				maximum = 4.2f * cellCount;
 				threshold = 3f * cellCount;
@@ -106,7 +114,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 		{
 			if (this.deviceConfig == null)
 			{
-				this.cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiIon);
+				this.cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiPo);
 				this.cmbBatteryCellCount.SelectedItem = 2;
 				this.switchLowWarning.IsOn = false;
 				this.editLowBattery.Enabled = false;
@@ -123,6 +131,35 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 				this.editLowBattery.Value = this.deviceConfig.BatteryLowVoltageThreshold;
 			}
 			base.Import();
+		}
+
+		protected override bool GetModified()
+		{
+			if (base.GetModified())
+				return true;
+			if (this.deviceConfig == null)
+				return false;
+			return ((BatteryTypeData)this.cmbBatteryType.SelectedItem).Data != this.deviceConfig.BatteryType
+				|| (this.cmbBatteryCellCount.SelectedItem as int?) != this.deviceConfig.BatteryCellCount
+				|| this.switchLowWarning.IsOn != this.deviceConfig.BatteryLowVoltageAlarmEnabled
+				|| this.editLowBattery.Value != this.deviceConfig.BatteryLowVoltageThreshold;
+		}
+
+		public override void Export()
+		{
+			try
+			{
+				if (this.deviceConfig == null)
+					return;
+				this.deviceConfig.BatteryType = ((BatteryTypeData)this.cmbBatteryType.SelectedItem).Data;
+				this.deviceConfig.BatteryCellCount = Convert.ToByte(this.cmbBatteryCellCount.SelectedItem);
+				this.deviceConfig.BatteryLowVoltageAlarmEnabled = this.switchLowWarning.IsOn;
+				this.deviceConfig.BatteryLowVoltageThreshold = this.editLowBattery.Value;
+			}
+			finally
+			{
+				base.Export();
+			}
 		}
 	}
 }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using DevExpress.XtraEditors.Controls;
-using SelneRia.Properties;
 using SelneRia.Services;
-using SelneRia.UI.Core;
 
 namespace SelneRia.UI.Devices.EssVersion1.Common
 {
@@ -121,7 +119,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 		#endregion
 
 		#region private
-        private void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
         }
 

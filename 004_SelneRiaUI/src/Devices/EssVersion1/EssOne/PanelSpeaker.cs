@@ -75,7 +75,7 @@ namespace SelneRia.UI.Devices.EssVersion1.EssOne {
 			}
 		}
 
-		private void bw_ProgressChanged(object sender, ProgressChangedEventArgs e) {
+		private void bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e) {
 		}
 
 		private void bw_DoWork(object sender, DoWorkEventArgs e) {

@@ -92,14 +92,14 @@ namespace SelneRia.UI.Devices.EssVersion1.EssPro
 			this.cmbBrakeEffect.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
 			this.cmbBrakeEffect.Properties.Items.AddRange(new object[]
 			{
-				new BrakeEffectModeData(BrakeMode.Full),
-				new BrakeEffectModeData(BrakeMode.Gradual)
+				new BrakeEffectModeData(BrakeMode.Both),
+				new BrakeEffectModeData(BrakeMode.ForwardOnly)
 			});
 			// This is attached before the initial selection below, so that assignment already goes
 			// through ValueChanged.
 			cmbBrakeEffect.SelectedIndexChanged += new EventHandler(this.ValueChanged);
 
-			cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.Gradual);
+			cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.ForwardOnly);
 			// Valve trigger
 			this.switchValveTriggerEnabled.EditValueChanged += new EventHandler(
 				delegate(object sender, EventArgs e)
@@ -177,14 +177,15 @@ namespace SelneRia.UI.Devices.EssVersion1.EssPro
 
 		private BrakeMode BrakeMode
 		{
+			get { return this.switchBrakeEnabled.IsOn ? ((BrakeEffectModeData)this.cmbBrakeEffect.SelectedItem).Data : BrakeMode.Disabled; }
 			set
 			{
-				// Default means the brake is off. The effect box is reset to Gradual so that
+				// Disabled means the brake is off. The effect box is reset to ForwardOnly so that
 				// turning the brake back on starts from that effect.
-				if (value == BrakeMode.Default)
+				if (value == BrakeMode.Disabled)
 				{
 					this.switchBrakeEnabled.IsOn = false;
-					this.cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.Gradual);
+					this.cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.ForwardOnly);
 				}
 				else
 				{

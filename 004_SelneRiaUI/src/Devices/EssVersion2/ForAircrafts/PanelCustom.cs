@@ -5,12 +5,11 @@ using DevExpress.XtraTab;
 using SelneRia.Controls;
 using SelneRia.Devices;
 using SelneRia.Devices.EssVersion2;
-using SelneRia.Indicators.Old;
 using SelneRia.Themes;
-using SelneRia.UI.Column.Controls;
 using SelneRia.UI.Controls;
 using SelneRia.UI.Panels.InstalledResources;
 using System;
+using Brivono;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Dynamic;
@@ -110,7 +109,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForAircrafts
         /// <summary>
         /// Wires the enable switch and the mode combo. The range panel is shown only while the
         /// trigger is on. The mode combo is shown only in advanced mode, so ordinary users are
-        /// restricted to Manual.
+        /// restricted to AUX.
         /// </summary>
         void InitTriggerPanel(ToggleSwitch switchEnabled, ComboBoxEdit cmbMode, SelneRia.UI.Controls.PanelControl panelValue)
         {
@@ -133,14 +132,14 @@ namespace SelneRia.UI.Devices.EssVersion2.ForAircrafts
             cmbMode.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             cmbMode.Properties.Items.AddRange(new object[]
             {
-                new TriggerModeData(TriggerMode.Manual),
-                new TriggerModeData(TriggerMode.Range)
+                new TriggerModeData(TriggerMode.AUX),
+                new TriggerModeData(TriggerMode.Always)
             });
             cmbMode.SelectedIndexChanged += (object sender, EventArgs e) =>
             {
                 UpdateUI(switchEnabled, cmbMode, panelValue);
             };
-            cmbMode.SelectedItem = new TriggerModeData(TriggerMode.Manual);
+            cmbMode.SelectedItem = new TriggerModeData(TriggerMode.AUX);
         }
 
 
@@ -171,9 +170,10 @@ namespace SelneRia.UI.Devices.EssVersion2.ForAircrafts
         // Custom
         public TriggerMode CustomAudioMode
         {
+            get { return this.switchCustomTrigger_Enabled.IsOn ? ((TriggerModeData)this.cmbCustomTrigger_Mode.SelectedItem).Data : TriggerMode.Disabled; }
             set
             {
-                if (value == TriggerMode.None)
+                if (value == TriggerMode.Disabled)
                 {
                     this.switchCustomTrigger_Enabled.IsOn = false;
                 }
@@ -221,7 +221,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForAircrafts
 
             if (_audioConfig == null)
             {
-                this.CustomAudioMode = TriggerMode.None;
+                this.CustomAudioMode = TriggerMode.Disabled;
                 this.editCustomTrigger_Value.SetDefault();
                 this.editCustomTrigger_Value1.SetDefault();
                 this.editCustomTrigger_Value2.SetDefault();
@@ -247,13 +247,13 @@ namespace SelneRia.UI.Devices.EssVersion2.ForAircrafts
             // Runs after the controls are filled, so the base class sees the imported values.
             base.Import();
 
-            // Outside advanced mode the mode combo is hidden, so a stored Range trigger is shown
-            // as Manual. Exporting afterwards saves Manual.
+            // Outside advanced mode the mode combo is hidden, so a stored Always trigger is shown
+            // as AUX. Exporting afterwards saves AUX.
             if (!GlobalSettings.Default.AdvancedMode)
             {
-                if (_audioConfig != null && _audioConfig.CustomAudioTriggerMode == TriggerMode.Range)
+                if (_audioConfig != null && _audioConfig.CustomAudioTriggerMode == TriggerMode.Always)
                 {
-                    this.CustomAudioMode = TriggerMode.Manual;
+                    this.CustomAudioMode = TriggerMode.AUX;
                 }
             }
         }

@@ -55,7 +55,7 @@ partial class PanelEngine
 		// 
 		// panelCaption1
 		// 
-		this.panelCaption1.AudioType = SelneRia.AudioType.None;
+		this.panelCaption1.AudioType = SelneRia.AudioType.Engine;
 		this.panelCaption1.Caption = "Engine sound component.";
 		resources.ApplyResources(this.panelCaption1, "panelCaption1");
 		this.panelCaption1.Name = "panelCaption1";

@@ -14,7 +14,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForAircrafts
 	/// <summary>
 	/// Engine sound detail panel.
 	/// </summary>
-	public partial class PanelEngine : UI.Panels.DetailPanel
+	public partial class PanelEngine : DetailPanel
 	{
 		/// <summary>
 		/// Every pane listed here is watched for edits and included in the modified check, import
@@ -31,10 +31,10 @@ namespace SelneRia.UI.Devices.EssVersion2.ForAircrafts
 			InitializeComponent();
 
 			this.Key = "engine";
-			this.Title = Themes.InstalledSounds.Engine;
+			this.Title = SelneRia.Themes.InstalledSounds.Engine;
 			this.Description = "";
 
-			this.panelCaption1.Caption = Themes.InstalledSounds.EngineDescription;
+			this.panelCaption1.Caption = SelneRia.Themes.InstalledSounds.EngineDescription;
 
 			this.configPanes = new UI.Devices.Aircraft.ConfigItemPanes.PaneBase[] {
 				this.paneThrottleDelay

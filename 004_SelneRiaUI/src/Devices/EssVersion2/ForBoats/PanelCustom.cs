@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using SelneRia.Controls;
-using SelneRia.Device;
 using SelneRia.Devices.EssVersion2;
-using SelneRia.UI.Core;
 using SelneRia.UI.Panels.InstalledResources;
 
 namespace SelneRia.UI.Devices.EssVersion2.ForBoats {
@@ -61,13 +59,13 @@ namespace SelneRia.UI.Devices.EssVersion2.ForBoats {
 
 			cmbMode.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
 			cmbMode.Properties.Items.AddRange(new object[] {
-					new TriggerModeData(TriggerMode.RPM),
-					new TriggerModeData(TriggerMode.Throttle),
+					new TriggerModeData(TriggerMode.AUX),
+					new TriggerModeData(TriggerMode.Always),
 				});
 			cmbMode.SelectedIndexChanged += (sender, eventArgs) => {
 				UpdateUI(switchEnabled, cmbMode, panelValue);
 			};
-			cmbMode.SelectedItem = new TriggerModeData(TriggerMode.RPM);
+			cmbMode.SelectedItem = new TriggerModeData(TriggerMode.AUX);
 		}
 
 		private void ValueChanged(object sender, EventArgs e) {
@@ -90,11 +88,11 @@ namespace SelneRia.UI.Devices.EssVersion2.ForBoats {
 
 		public TriggerMode CustomAudioMode {
 			get {
-				return ((TriggerModeData)cmbCustomTrigger_Mode.SelectedItem).Mode;
+				return switchCustomTrigger_Enabled.IsOn ? ((TriggerModeData)cmbCustomTrigger_Mode.SelectedItem).Data : TriggerMode.Disabled;
 			}
 			set {
-				// None is kept only as the switch being off. The combo keeps its last selection.
-				if (value == TriggerMode.None) {
+				// Disabled is kept only as the switch being off. The combo keeps its last selection.
+				if (value == TriggerMode.Disabled) {
 					switchCustomTrigger_Enabled.IsOn = false;
 				} else {
 					switchCustomTrigger_Enabled.IsOn = true;
@@ -128,7 +126,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForBoats {
 			// With no config the trigger is off, whole-segment playback is on and the sound plays
 			// once.
 			if (config == null) {
-				CustomAudioMode = TriggerMode.None;
+				CustomAudioMode = TriggerMode.Disabled;
 				editCustomTrigger_Value.SetDefault();
 				switchCustomTrigger_Reversed.IsOn = false;
 
@@ -151,11 +149,11 @@ namespace SelneRia.UI.Devices.EssVersion2.ForBoats {
 
 			base.Import();
 
-			// Without advanced mode the mode combo stays hidden, so a Throttle trigger from the
-			// device is shown as RPM. Because this runs after base.Import, the mode now differs
+			// Without advanced mode the mode combo stays hidden, so an Always trigger from the
+			// device is shown as AUX. Because this runs after base.Import, the mode now differs
 			// from the config, so GetModified reports a change.
-			if (!GlobalSettings.Default.AdvancedMode && config != null && config.CustomAudioTriggerMode == TriggerMode.Throttle) {
-				CustomAudioMode = TriggerMode.RPM;
+			if (!GlobalSettings.Default.AdvancedMode && config != null && config.CustomAudioTriggerMode == TriggerMode.Always) {
+				CustomAudioMode = TriggerMode.AUX;
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForBoats
 			this.panelCaption1.Caption = "Engine sound component.";
 			resources.ApplyResources(this.panelCaption1, "panelCaption1");
 			this.panelCaption1.Name = "panelCaption1";
-			this.panelCaption1.Profile = SelneRia.VehicleTypes.Ess;
+			this.panelCaption1.Profile = SelneRia.VehicleTypes.All;
 			// 
 			// labelControl2
 			// 
@@ -110,10 +110,10 @@ namespace SelneRia.UI.Devices.EssVersion2.ForBoats
 			InitializeComponent();
 
 			Key = "engine";
-			Title = Themes.InstalledSounds.Engine;
+			Title = SelneRia.Themes.InstalledSounds.Engine;
 			Description = "";
 
-			panelCaption1.Caption = Themes.InstalledSounds.EngineDescription;
+			panelCaption1.Caption = SelneRia.Themes.InstalledSounds.EngineDescription;
 
 			// These two panes are the only ones checked, imported and exported, so a new pane must
 			// be added to this array.

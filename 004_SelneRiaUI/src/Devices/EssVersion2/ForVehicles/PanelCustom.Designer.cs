@@ -98,7 +98,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForVehicles
             this.panelCaption1.Caption = "Custom sound component (like horns and guns).";
             resources.ApplyResources(this.panelCaption1, "panelCaption1");
             this.panelCaption1.Name = "panelCaption1";
-            this.panelCaption1.Profile = SelneRia.VehicleTypes.ForVehicle;
+            this.panelCaption1.Profile = SelneRia.VehicleTypes.Vehicle;
             // 
             // labelControl4
             // 

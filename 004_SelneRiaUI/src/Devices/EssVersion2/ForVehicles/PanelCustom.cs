@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SelneRia.UI.Core;
 using SelneRia.Devices.EssVersion2;
 using SelneRia;
 
@@ -11,6 +10,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForVehicles
     {
         public SelneRia.TriggerMode CustomAudioMode
         {
+            get { return switchCustomTrigger_Enabled.IsOn ? ((TriggerModeData)cmbCustomTrigger_Mode.SelectedItem).Data : TriggerMode.Disabled; }
             set
             {
                 if (value == TriggerMode.Disabled)
@@ -45,7 +45,7 @@ namespace SelneRia.UI.Devices.EssVersion2.ForVehicles
             this.numCustomAudioPlayCount.Value = 1;
 
             // This runs before the ValueChanged handlers are attached, so its initial switch and
-            // Speed selection do not mark the page as modified.
+            // AUX selection do not mark the page as modified.
             this.InitTriggerPanel(this.switchCustomTrigger_Enabled, this.cmbCustomTrigger_Mode, this.panelCustomTriggerRanges);
 
             this.switchCustomTrigger_Enabled.EditValueChanged += ValueChanged;
@@ -94,14 +94,14 @@ namespace SelneRia.UI.Devices.EssVersion2.ForVehicles
             // Text entry is disabled, so only the listed items can be chosen.
             cmbMode.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             // Disabled is not listed here because it is shown by turning the switch off.
-            cmbMode.Properties.Items.AddRange(new object[] { new TriggerModeData(TriggerMode.Speed), new TriggerModeData(TriggerMode.RCChannel) });
+            cmbMode.Properties.Items.AddRange(new object[] { new TriggerModeData(TriggerMode.AUX), new TriggerModeData(TriggerMode.Always) });
             cmbMode.SelectedIndexChanged +=
                 delegate (object sender, EventArgs e)
                 {
                     UpdateUI(switchEnabled, cmbMode, panelValue);
                 };
 
-            cmbMode.SelectedItem = new TriggerModeData(TriggerMode.Speed);
+            cmbMode.SelectedItem = new TriggerModeData(TriggerMode.AUX);
         }
 
         private void ValueChanged(object sender, EventArgs e)
@@ -208,13 +208,13 @@ namespace SelneRia.UI.Devices.EssVersion2.ForVehicles
 
             base.Import();
 
-            // This runs after base.Import. The config still holds RCChannel until Export, so
-            // GetModified reports a change and saving writes Speed.
+            // This runs after base.Import. The config still holds Always until Export, so
+            // GetModified reports a change and saving writes AUX.
             if (!GlobalSettings.Default.AdvancedMode)
             {
-                if (config != null && config.CustomAudioTriggerMode == TriggerMode.RCChannel)
+                if (config != null && config.CustomAudioTriggerMode == TriggerMode.Always)
                 {
-                    this.CustomAudioMode = TriggerMode.Speed;
+                    this.CustomAudioMode = TriggerMode.AUX;
                 }
             }
         }

@@ -142,11 +142,11 @@ namespace SelneRia.UI.Devices.EssVersion2.ForVehicles
 			// 
 			// panelCaption1
 			// 
-			this.panelCaption1.AudioType = SelneRia.AudioType.Electric;
+			this.panelCaption1.AudioType = SelneRia.AudioType.Engine;
 			this.panelCaption1.Caption = "Engine sound component.";
 			resources.ApplyResources(this.panelCaption1, "panelCaption1");
 			this.panelCaption1.Name = "panelCaption1";
-			this.panelCaption1.Profile = SelneRia.VehicleTypes.RCCar;
+			this.panelCaption1.Profile = SelneRia.VehicleTypes.Vehicle;
 			// 
 			// labelControl2
 			// 

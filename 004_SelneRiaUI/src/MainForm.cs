@@ -78,6 +78,13 @@ namespace SelneRia.UI
             UpdateDevices();
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            DeviceManager.Default.DeviceAdded -= DeviceManager_DevicesChanged;
+            DeviceManager.Default.DeviceRemoved -= DeviceManager_DevicesChanged;
+            base.OnFormClosed(e);
+        }
+
         private void DeviceManager_DevicesChanged(object sender, EventArgs e)
         {
             if (InvokeRequired)

@@ -5,6 +5,9 @@ cd "$(dirname "$0")"
 # wininet.dll's connectivity calls for InternetHelper; SelneRia.csproj copies it beside the programs.
 mkdir -p stubs/wininet/bin
 gcc -shared -fPIC -O2 -o stubs/wininet/bin/libwininet.so stubs/wininet/wininet.c
+# gdi32.dll's AddFontResourceW for SerialNumberPrinter; SelneRia.AdminTools.csproj copies it beside the program.
+mkdir -p stubs/gdi32/bin
+gcc -shared -fPIC -O2 -o stubs/gdi32/bin/libgdi32.so stubs/gdi32/gdi32.c -lfontconfig
 dotnet build SelneRia.sln -c Debug -nologo -v q -clp:ErrorsOnly
 # Lets Mono's SerialPort open the pseudo-terminals behind which the device tests put DeviceSim.
 mkdir -p stubs/serial/bin

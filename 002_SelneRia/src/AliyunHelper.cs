@@ -51,7 +51,7 @@ namespace SelneRia
             this.TaskResult = e.Result as PutObjectResult;
         }
 
-        void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        void bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
         }
 

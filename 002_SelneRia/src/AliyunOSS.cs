@@ -197,6 +197,23 @@ namespace SelneRia
             }
         }
 
+        // 上传图像, 使用异步方式
+        public void UploadAsync(string keyName,
+            byte[] packageData,
+            string contentType,
+            IDictionary<string, string> dicMetadata)
+        {
+            // Returns at once; progress goes to UploadProgressChanged, the end to UploadCompleted.
+            var task = System.Threading.Tasks.Task.Run(() => this.Upload(keyName, packageData, contentType, dicMetadata, this.UploadProgressChanged));
+            task.ContinueWith(t =>
+            {
+                if (this.UploadCompleted != null)
+                {
+                    this.UploadCompleted(this, new TransferCompletedEventArgs(null, t.Exception == null ? null : t.Exception.InnerException, false, DateTime.Now));
+                }
+            });
+        }
+
         public event EventHandler<TransferProgressEventArgs> UploadProgressChanged;
 
         public event EventHandler<TransferCompletedEventArgs> UploadCompleted;

@@ -28,7 +28,7 @@ namespace SelneRia
             {
                 RegionEndpoint = region
             };
-            client = Amazon.AWSClientFactory.CreateAmazonS3Client(accessKey, secretAccessKey, config);
+            client = new AmazonS3Client(accessKey, secretAccessKey, config);
             transferUtility = new TransferUtility(client);
             this.bucketName = bucketName;
         }
@@ -139,6 +139,15 @@ namespace SelneRia
             return r;
         }
 
+        public void DeleteObject(string keyName)
+        {
+            this.client.DeleteObject(new DeleteObjectRequest
+            {
+                BucketName = this.bucketName,
+                Key = keyName
+            });
+        }
+
         // 上传图像
         public void Upload(string keyName,
             byte[] packageData,
@@ -229,7 +238,7 @@ namespace SelneRia
             {
                 request.UploadProgressEvent += request_UploadProgressEvent;
                 // Returns at once; completion is raised through UploadAsyncCallback.
-                transferUtility.BeginUpload(request, UploadAsyncCallback, keyName);
+                transferUtility.UploadAsync(request).ContinueWith(UploadAsyncCallback);
             }
             catch (AmazonS3Exception amazonS3Exception)
             {
@@ -247,7 +256,7 @@ namespace SelneRia
         {
             try
             {
-                // EndUpload is never called, so a failed upload still reports success with no
+                // The task's outcome is not read, so a failed upload still reports success with no
                 // error.
                 if (ar.IsCompleted && this.UploadCompleted != null)
                 {

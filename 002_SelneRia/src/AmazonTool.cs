@@ -5,6 +5,7 @@ namespace SelneRia
     using System.ComponentModel;
     using System.Threading;
     using Amazon.S3.Transfer;
+    using Brivono;
     using Brivono.Utils;
 
     /// <summary>
@@ -18,7 +19,7 @@ namespace SelneRia
         private readonly AmazonS3 amazonS3;
         private readonly AliyunOSS aliyunOSS;
 
-        public event EventHandler<ProgressChangedEventArgs> UploadProgressChanged;
+        public event EventHandler<System.ComponentModel.ProgressChangedEventArgs> UploadProgressChanged;
         public event EventHandler<RunWorkerCompletedEventArgs> UploadCompleted;
 
         public void UploadFromAliyunOssAsync(StorageObjectSummary aliObject)
@@ -127,7 +128,7 @@ namespace SelneRia
         {
             if (bw == null) return;
 
-            string text = string.Format("{0}: {1} {2}% ({3}/{4}) ...", keyName, action, args.PercentDone, CommonMethods.GetReadableByteCount(args.TransferredBytes, false), CommonMethods.GetReadableByteCount(args.TotalBytes, false));
+            string text = string.Format("{0}: {1} {2}% ({3}/{4}) ...", keyName, action, args.PercentDone, Brivono.Utils.CommonMethods.GetReadableByteCount(args.TransferredBytes, false), Brivono.Utils.CommonMethods.GetReadableByteCount(args.TotalBytes, false));
 
             // Maps 0 to 100 percent of one transfer into the given slice; for example 40 percent
             // in the range 10 to 50 gives 10 + 0.4 × 40 = 26.
@@ -238,7 +239,7 @@ namespace SelneRia
             foreach (var kvp in amazonObjects)
             {
                 // 要删掉的文件
-                this.aliyunOSS.DeleteObject(kvp.Key);
+                this.amazonS3.DeleteObject(kvp.Key);
             }
         }
     }

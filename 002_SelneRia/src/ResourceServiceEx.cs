@@ -155,9 +155,11 @@ namespace SelneRia
 				metaData.Add("ResourcePublisher", Convert.ToBase64String(encoding.GetBytes(resource.Publisher)));
 				metaData.Add("ResourceRevision", resource.Revision.ToString());
 				metaData.Add("ResourceTimestamp", resource.Timestamp.ToString("s"));
-				// The description is capped at 512 characters before encoding, and a null
-				// description is stored as an empty string.
-				var description = resource.Description == null || resource.Description.Length < 512 ? resource.Description : resource.Description.Substring(0, 512);
+				// The description is capped at 384 UTF-8 bytes, whose Base64 is the 512 characters
+				// that the storage keeps of a metadata value, and a null description is stored as
+				// an empty string.
+				var description = resource.Description == null || resource.Description.Length < 384 ? resource.Description : resource.Description.Substring(0, 384);
+				while (encoding.GetByteCount(description ?? string.Empty) > 384) description = description.Substring(0, description.Length - 1);
 				metaData.Add("ResourceDescription", Convert.ToBase64String(encoding.GetBytes(description ?? string.Empty)));
 				metaData.Add("PackageHash", packageHash);
 				metaData.Add("PackageTimestamp", packageUpdate.ToString("s"));

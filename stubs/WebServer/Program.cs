@@ -1,6 +1,6 @@
 // Stand-in for the product's website server. A console program on HttpListener bound to
 // 127.0.0.1 that serves from a data folder it keeps:
-//   mono WebServer.exe PORT DATADIR [downloads.example]
+//   mono WebServer.exe PORT DATADIR [HOST ...]
 // At each start it writes DATADIR/website.xml and website.zh-CN.xml, the site description that
 // the program loads (baseUrl points back at this server: every category and interface URL is
 // relative to it). Requests go through a table of handlers by path (Server.Routes, filled by
@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -57,7 +58,7 @@ namespace WebServer
 		public readonly Dictionary<string, Handler> Routes = new Dictionary<string, Handler>(StringComparer.OrdinalIgnoreCase);
 		readonly HttpListener listener = new HttpListener();
 
-		public Server(int port, string dataDir, string downloadsHost = null)
+		public Server(int port, string dataDir, params string[] hosts)
 		{
 			DataDir = Path.GetFullPath(dataDir);
 			BaseUrl = "http://127.0.0.1:" + port + "/";
@@ -65,18 +66,19 @@ namespace WebServer
 			WriteWebsite();
 			AddMemberRoutes();
 			AddCatalogueRoutes();
+			AddAdminRoutes();
 			listener.Prefixes.Add(BaseUrl);
-			if (downloadsHost != null) listener.Prefixes.Add("http://" + downloadsHost + ":80/");
+			foreach (var host in hosts) listener.Prefixes.Add("http://" + host + ":80/");
 		}
 
 		static void Main(string[] args)
 		{
 			if (args.Length < 1)
 			{
-				Console.Error.WriteLine("usage: WebServer.exe PORT [DATADIR [DOWNLOADSHOST]]");
+				Console.Error.WriteLine("usage: WebServer.exe PORT [DATADIR [HOST ...]]");
 				Environment.Exit(2);
 			}
-			new Server(int.Parse(args[0]), args.Length > 1 ? args[1] : "webdata", args.Length > 2 ? args[2] : null).Run();
+			new Server(int.Parse(args[0]), args.Length > 1 ? args[1] : "webdata", args.Skip(2).ToArray()).Run();
 		}
 
 		public void Run()

@@ -261,8 +261,7 @@ namespace SelneRia.AdminTools
 		}
 
 		/// <summary>
-		/// Sends whichever identifiers are given. The serial number is upper-cased, so the public
-		/// string overload will reject a lower-case argument when its exact comparison runs.
+		/// Sends whichever identifiers are given. The serial number is upper-cased.
 		/// </summary>
 		protected DeviceRecord Query(Guid? deviceISN, string serialNumber)
 		{
@@ -301,7 +300,7 @@ namespace SelneRia.AdminTools
 		public DeviceRecord Query(string serialNumber)
 		{
 			var record = Query(null, serialNumber);
-			if (record.SerialNumber != serialNumber)
+			if (!string.Equals(record.SerialNumber, serialNumber, StringComparison.OrdinalIgnoreCase))
 			{
 				throw new Exception("Bad response.");
 			}

@@ -1,5 +1,4 @@
 using SelneRia.Core;
-using SelneRia.UI.Core;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -16,7 +16,8 @@ namespace SelneRia.AdminTools.Tests
     /// <summary>
     /// Starts moto's S3 server on a free port with the buckets rcx-down and rcx-mirror, points
     /// the S3 client (AWS_ENDPOINT_URL_S3) and the OSS stand-in (ALIYUN_OSS_FOLDER) at it and at a
-    /// fresh folder, for this process and the programs it starts; stops the server at the end.
+    /// fresh folder, for this process and the programs it starts; stops the server and removes the
+    /// folder at the end.
     /// </summary>
     public class MotoS3 : IDisposable
     {
@@ -62,6 +63,7 @@ namespace SelneRia.AdminTools.Tests
         {
             server.Kill();
             server.WaitForExit();
+            Directory.Delete(Root, true);
         }
     }
 

@@ -7,7 +7,7 @@ namespace Brivono {
     /// </summary>
     internal class RangeParser {
         // Methods
-        private static void Parse(string s, out string x, out string y) {
+        internal static void Parse(string s, out string x, out string y) {
             if (regex == null) {
                 // Only the first two numbers are captured and any later ones are ignored, so "1 2
                 // 3" parses as [1, 2].

@@ -9,5 +9,6 @@ namespace SelneRia
         New,
         Backward,
         Forward,
+        ToCategory,
     }
 }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraWaitForm;
 
 namespace SelneRia.UI
 {

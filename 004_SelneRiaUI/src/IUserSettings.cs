@@ -5,5 +5,15 @@ namespace SelneRia
     /// </summary>
     public interface IUserSettings
     {
+        /// <summary>
+        /// The e-mail of the last sign-in, and its password when RememberPassword is set.
+        /// </summary>
+        string LoginEmail { get; set; }
+
+        string LoginPassword { get; set; }
+
+        bool LoginRememberPassword { get; set; }
+
+        void Save();
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using SelneRia.UI.Panels;
 using SelneRia.UI.Panels.NavigationBar;
 
 namespace SelneRia.UI
@@ -16,6 +17,8 @@ namespace SelneRia.UI
         private readonly Panel panelModules;
         private readonly List<ModuleBase> modules = new List<ModuleBase>();
         private readonly NotSupportedDeviceModule notSupportedModule;
+        private readonly BrowserModule browserModule;
+        private readonly PaneUserInfo paneUserInfo;
         private readonly List<NavigateUrl> history = new List<NavigateUrl>();
         private int historyIndex = -1;
         private ModuleBase currentModule;
@@ -32,13 +35,19 @@ namespace SelneRia.UI
             navigationPane = new NavigationPane();
             navigationPane.Dock = DockStyle.Left;
             navigationPane.MenuClicked += new EventHandler<MenuClickEventArgs>(navigationPane_MenuClicked);
+            paneUserInfo = new PaneUserInfo();
+            paneUserInfo.Dock = DockStyle.Top;
+            paneUserInfo.Settings = RCPlusSubject.UserSettings;
             this.Controls.Add(panelModules);
+            this.Controls.Add(paneUserInfo);
             this.Controls.Add(navigationPane);
 
             notSupportedModule = new NotSupportedDeviceModule();
             AddModule(new HomeModule());
             AddModule(new SettingsModule());
             AddModule(notSupportedModule);
+            browserModule = new BrowserModule();
+            AddModule(browserModule);
 
             RCPlusSubject.MainForm = this;
         }
@@ -58,6 +67,7 @@ namespace SelneRia.UI
         {
             base.OnLoad(e);
             navigationPane.GoHome();
+            paneUserInfo.ConnectServer(30 * 1000);
         }
 
         /// <summary>
@@ -137,7 +147,10 @@ namespace SelneRia.UI
         private void NavigateToCategory(WebsiteCategory category)
         {
             if (category != null && category.Url != null)
+            {
+                browserModule.WebsiteCategory = category;
                 Navigate(new NavigateArguments(new WebNavigateUrl(category.Url)));
+            }
         }
 
         public void DeviceFriendlyNameChanged(Guid deviceId)

@@ -129,7 +129,7 @@ namespace DevExpress.XtraWaitForm
     public class ProgressPanel : XtraEditors.PanelControl
     {
         private readonly Label labelMessage = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.BottomCenter };
-        private readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Bottom, Style = ProgressBarStyle.Marquee, Height = 12 };
+        private readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Top, Style = ProgressBarStyle.Marquee, Height = 12 };
 
         public ProgressPanel()
         {

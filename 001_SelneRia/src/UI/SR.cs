@@ -22,5 +22,45 @@ namespace SelneRia.UI
         public static string Debug { get { return resourceManager.GetString("Debug"); } }
 
         public static string NoResourceInstalled { get { return resourceManager.GetString("NoResourceInstalled"); } }
+
+        public static string CheckLoginState { get { return resourceManager.GetString("CheckLoginState"); } }
+
+        public static string ConnectingToService { get { return resourceManager.GetString("ConnectingToService"); } }
+
+        public static string Login { get { return resourceManager.GetString("Login"); } }
+
+        public static string Member_Waiting { get { return resourceManager.GetString("Member_Waiting"); } }
+
+        public static string Member_InputPassword { get { return resourceManager.GetString("Member_InputPassword"); } }
+
+        public static string Member_Between_6_to_20 { get { return resourceManager.GetString("Member_Between_6_to_20"); } }
+
+        public static string Member_InputConfirmPassword { get { return resourceManager.GetString("Member_InputConfirmPassword"); } }
+
+        public static string Member_PasswordsNotMatch { get { return resourceManager.GetString("Member_PasswordsNotMatch"); } }
+
+        public static string Member_RegisterFailed { get { return resourceManager.GetString("Member_RegisterFailed"); } }
+
+        public static string MemberGroup { get { return resourceManager.GetString("MemberGroup"); } }
+
+        public static string MemberAmount { get { return resourceManager.GetString("MemberAmount"); } }
+
+        public static string UnitYuan { get { return resourceManager.GetString("UnitYuan"); } }
+
+        public static string MemberPoints { get { return resourceManager.GetString("MemberPoints"); } }
+
+        public static string UnitPoint { get { return resourceManager.GetString("UnitPoint"); } }
+
+        public static string Browser { get { return resourceManager.GetString("Browser"); } }
+
+        public static string BrowserLoading { get { return resourceManager.GetString("BrowserLoading"); } }
+
+        public static string ConnectFaild { get { return resourceManager.GetString("ConnectFaild"); } }
+
+        public static string RequestError { get { return resourceManager.GetString("RequestError"); } }
+
+        public static string ResponseError { get { return resourceManager.GetString("ResponseError"); } }
+
+        public static string Loaded { get { return resourceManager.GetString("Loaded"); } }
     }
 }

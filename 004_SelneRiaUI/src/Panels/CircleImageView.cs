@@ -15,7 +15,7 @@ namespace SelneRia.UI.Panels
 	public class CircleImageView : Control
 	{
 		private Image image;
-		private readonly Bitmap imageEmpty = AudioPlayer.miniplayer_empty_256;
+		private readonly Bitmap imageEmpty = SelneRia.Themes.AudioPlayer.miniplayer_empty_256;
 
 		private readonly object lockObj = new object();
 		private int circleLineWidth = 2;

@@ -82,6 +82,30 @@ namespace SelneRia.UI.Properties
             set { this["AdvancedMode"] = value; }
         }
 
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string LoginEmail
+        {
+            get { return (string)this["LoginEmail"]; }
+            set { this["LoginEmail"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string LoginPassword
+        {
+            get { return (string)this["LoginPassword"]; }
+            set { this["LoginPassword"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool LoginRememberPassword
+        {
+            get { return (bool)this["LoginRememberPassword"]; }
+            set { this["LoginRememberPassword"] = value; }
+        }
+
         public SerialPortSettings? GetSerialPortSettings()
         {
             return SelneRia.SerialPortSettings.Parse(SerialPortSettings);

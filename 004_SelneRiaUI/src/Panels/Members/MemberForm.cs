@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DevExpress.XtraEditors;
-using SelneRia.UI.Panels.Registration;
 
 namespace SelneRia.UI.Panels.Members {
 	public class MemberForm : XtraForm {

@@ -30,7 +30,7 @@ namespace SelneRia.UI.Panels.Members
         private void InitializeComponent()
         {
             this.btnLogin = new DevExpress.XtraEditors.SimpleButton();
-            this.pictureFace = new SelneRia.UI.Panels.Members.CircleImageView();
+            this.pictureFace = new SelneRia.UI.Panels.CircleImageView();
             this.SuspendLayout();
             // 
             // btnLogin

@@ -59,6 +59,8 @@ namespace SelneRia.UI.Panels.NavigationBar
 
             listWebMenus.Add(this.navPictures);
             listWebMenus.Add(this.navVideo);
+            this.navPictures.Click += new EventHandler(OnWebMenuClick);
+            this.navVideo.Click += new EventHandler(OnWebMenuClick);
 
             // These fixed items carry Uri tags, so clicks on them raise UrlMenuClickEventArgs.
             otherMenus = new NavItemPane[] {this.navHome, this.navDownloads, this.navSettings};

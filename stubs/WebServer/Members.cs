@@ -1,7 +1,8 @@
 // Stand-in for the website's member interfaces (sign-in, account, sign-out, change password)
 // and its licence interface, part of the website stand-in (Program.cs). Members come from
 // DATADIR/members.xml, written with two members when missing; their passwords are kept there
-// in plain text. A member's account data is its element in that file, less the password. The
+// in plain text. A member's account data is its element in that file, less the password (the
+// demo member owns two sounds of the catalogue, Catalogue.cs). The
 // licence interface always refuses.
 using System;
 using System.Collections.Generic;
@@ -19,7 +20,7 @@ namespace WebServer
     <Email>demo@example.com</Email><Password>demo123</Password>
     <GroupName>Member</GroupName><IsVIP>false</IsVIP>
     <AmountRMB>80.00</AmountRMB><AmountUSD>12.50</AmountUSD><AmountEUR>11.00</AmountEUR><Points>120</Points>
-    <Resources />
+    <Resources><Id>a1000000000000000000000000000001</Id><Id>a1000000000000000000000000000006</Id></Resources>
   </member>
   <member>
     <UserId>1002</UserId><UserName>vip</UserName><DisplayName></DisplayName>

@@ -11,6 +11,9 @@ if [ ! -f "$exe" ]; then
 fi
 mkdir -p stubs/serial/bin
 [ -f stubs/serial/bin/ptyserial.so ] || gcc -shared -fPIC -O2 -o stubs/serial/bin/ptyserial.so stubs/serial/ptyserial.c -ldl
+# Sound packages come from the fixed host downloads.example, which the website stand-in answers
+# here (its third argument).
+grep -q ' downloads\.example$' /etc/hosts || echo '127.0.0.1 downloads.example' >> /etc/hosts
 export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so"
 if [ -n "${DISPLAY:-}" ]; then
   exec mono "$exe" "$@"

@@ -330,6 +330,14 @@ namespace SelneRia.UI
             RCPlusSubject.MainForm.WriteAudio(e.Data.Resource.Id);
         }
 
+        /// <summary>
+        /// The host of resource URLs (ResourceNavigateUrl), such as the Downloads menu's.
+        /// </summary>
+        public override string HostString
+        {
+            get { return "audio"; }
+        }
+
         public override void LostVisible()
         {
             // The panel is told first, then the base handles the module's own hiding.

@@ -38,6 +38,8 @@ namespace SelneRia.UI
             notSupportedModule = new NotSupportedDeviceModule();
             AddModule(new HomeModule());
             AddModule(new SettingsModule());
+            var soundListModule = new SoundListModule();
+            AddModule(soundListModule);
             AddModule(notSupportedModule);
 
             RCPlusSubject.MainForm = this;
@@ -124,9 +126,12 @@ namespace SelneRia.UI
             module.Navigate(new NavigateArguments(url, args.Direction));
         }
 
+        /// <summary>
+        /// The online sound catalogue (SoundListModule).
+        /// </summary>
         public void NavigateToResources()
         {
-            NavigateToCategory(WebsiteUrls.Default.Url_Resource);
+            Navigate(new NavigateArguments(new SystemNavigateUrl("soundlist"), NavigateDirection.New));
         }
 
         public void NavigateToVideo()

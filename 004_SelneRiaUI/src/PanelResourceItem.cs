@@ -149,29 +149,29 @@ namespace SelneRia.UI
 			if ( owner.Device == null )
 				return;
          
-			int firmwareId = owner.Device.Information.FirmwareId;
+			int firmwareId = (int)owner.Device.Information.FirmwareId;
 
-			// Unlisted audio types leave soundType at 0. Only the custom slots set type: CUSTOM1
-			// writes slot 0 and CUSTOM2 writes slot 1, and both browse the HELICOPTER category.
+			// Unlisted audio types leave soundType at 0. Only the custom slots set type: Custom
+			// writes slot 0 and Custom2 writes slot 1, and both browse the Custom category.
 			SoundComponentType soundType = 0;
          byte type = 0; 
 			switch ( resourceItem.AudioType )
 			{
-				case AudioType.ENGINE:
-					soundType =  SoundComponentType.ENGINE;
+				case AudioType.Engine:
+					soundType =  SoundComponentType.Engine;
 					break;
-				case AudioType.BRAKE:
-					soundType = SoundComponentType.BRAKING_VALVE;
+				case AudioType.Brake:
+					soundType = SoundComponentType.Brake;
 					break;
-				case AudioType.TURBO:
-					soundType = SoundComponentType.TURBO;
+				case AudioType.Turbo:
+					soundType = SoundComponentType.Turbo;
 					break;
-				case AudioType.CUSTOM1:
-               soundType = SoundComponentType.HELICOPTER;
+				case AudioType.Custom:
+               soundType = SoundComponentType.Custom;
 					type = 0;
 					break;
-				case AudioType.CUSTOM2:
-               soundType = SoundComponentType.HELICOPTER;
+				case AudioType.Custom2:
+               soundType = SoundComponentType.Custom;
 					type = 1;
 					break;
 			}
@@ -194,7 +194,7 @@ namespace SelneRia.UI
                parent.FlyoutPanel.Options.CloseOnOuterClick = false;
          }
 
-         var frm = new SoundBrowseForm2(owner.Device.Information, soundType);
+         var frm = new LocalResourcesForm(owner.Device.Information, resourceItem.VehicleId, soundType);
          frm.StartPosition = FormStartPosition.CenterParent;
          if ( frm.ShowDialog(this.FindForm()) != DialogResult.OK )
 			{
@@ -289,20 +289,20 @@ namespace SelneRia.UI
 			SoundComponentType soundType = 0;
 			switch ( resourceItem.AudioType )
 			{
-				case AudioType.ENGINE:
-					soundType = SoundComponentType.ENGINE;
+				case AudioType.Engine:
+					soundType = SoundComponentType.Engine;
 					break;
-				case AudioType.BRAKE:
-					soundType = SoundComponentType.BRAKING_VALVE;
+				case AudioType.Brake:
+					soundType = SoundComponentType.Brake;
 					break;
-				case AudioType.TURBO:
-					soundType = SoundComponentType.TURBO;
+				case AudioType.Turbo:
+					soundType = SoundComponentType.Turbo;
 					break;
-				case AudioType.CUSTOM1:
-					soundType = SoundComponentType.HELICOPTER;
+				case AudioType.Custom:
+					soundType = SoundComponentType.Custom;
 					break;
-				case AudioType.CUSTOM2:
-					soundType = SoundComponentType.HELICOPTER;
+				case AudioType.Custom2:
+					soundType = SoundComponentType.Custom;
 					break;
 			}
 			string message = EnumHelper.GetName( typeof( SoundComponentType ), soundType ).ToUpper() + ": ";
@@ -314,16 +314,16 @@ namespace SelneRia.UI
 			// ENGINE has no case here, so its logo is left null.
 			switch ( resourceItem.Information.AudioType )
 			{
-				case AudioType.BRAKE:
+				case AudioType.Brake:
 					image = IMAGE_BRAKE;
 					break;
-				case AudioType.TURBO:
+				case AudioType.Turbo:
 					image = IMAGE_VAVLE;
 					break;
-				case AudioType.CUSTOM1:
+				case AudioType.Custom:
 					image = IMAGE_CUSTOM;
 					break;
-				case AudioType.CUSTOM2:
+				case AudioType.Custom2:
 					image = IMAGE_CUSTOM;
 					break;
 			}
@@ -353,7 +353,7 @@ namespace SelneRia.UI
 
 			switch ( resourceItem.AudioType )
 			{
-				case AudioType.ENGINE:
+				case AudioType.Engine:
 					// Bit 1 of ProductType picks the aircraft icons. For example, 3 & 2 = 2 gives
 					// the aircraft engine, while 1 & 2 = 0 gives the vehicle engine.
 					if ( ( (int)resourceItem.ProductType & 2 ) == 2 )
@@ -367,16 +367,16 @@ namespace SelneRia.UI
 						pictureComponentType.ToolTip = global::SelneRia.Themes.InstalledSounds.EngineDescription;
 					}
 					break;
-				case AudioType.BRAKE:
+				case AudioType.Brake:
 					pictureComponentType.Image = global::SelneRia.Themes.InstalledSounds.component_brake_48;
 					pictureComponentType.ToolTip = global::SelneRia.Themes.InstalledSounds.BrakeDescription;
                break;
-            case AudioType.TURBO:
+            case AudioType.Turbo:
 					pictureComponentType.Image = global::SelneRia.Themes.InstalledSounds.component_turbo2_48;
 					pictureComponentType.ToolTip = global::SelneRia.Themes.InstalledSounds.TurboDescription;
 					break;
-				case AudioType.CUSTOM1:
-				case AudioType.CUSTOM2:
+				case AudioType.Custom:
+				case AudioType.Custom2:
 					// The same ProductType bit picks the aircraft custom icon over the vehicle
 					// one.
 					if ( ( (int)resourceItem.ProductType & 2 ) == 2 )

@@ -158,14 +158,14 @@ namespace SelneRia.UI
             {
                 foreach (var sci in audioId)
                 {
-                    if (sci != null && sci.AudioType == SoundComponentType.Engine)
+                    if (sci != null && sci.AudioType == AudioType.Engine)
                     {
                         horn = sci.Id;
                         break;
                     }
                 }
             }
-            VehicleTypes vehicleType = (model == null) ? VehicleTypes.Unknown : model.VehicleType;
+            VehicleTypes vehicleType = (model == null) ? VehicleTypes.None : model.VehicleType;
             ProtocalVersion deviceType = (model == null) ? ProtocalVersion.Unknown : model.DeviceType;
             if (this.audioId != null)
             {
@@ -177,7 +177,7 @@ namespace SelneRia.UI
                         {
                             continue;
                         }
-                        bool selected = info.AudioType != SoundComponentType.Engine && info.Id == horn;
+                        bool selected = info.AudioType != AudioType.Engine && info.Id == horn;
                         // Entries with an empty Id are still listed, but without their component
                         // info and never selected.
                         if (info.Id == Guid.Empty)
@@ -220,8 +220,8 @@ namespace SelneRia.UI
                     PanelResourceItem panel = new PanelResourceItem(this);
                     panel.Dock = DockStyle.Top;
                     panel.ResourceItem = item;
-                    // The delete button is offered only for IdeaI and IdeaI2 devices.
-                    panel.DeleteButtonVisiable = deviceType == ProtocalVersion.IdeaI2 || deviceType == ProtocalVersion.IdeaI;
+                    // The delete button is offered only for the devices that delete (SoundDeviceV2 and V3).
+                    panel.DeleteButtonVisiable = deviceType == ProtocalVersion.EssVersion2 || deviceType == ProtocalVersion.EssVersion3;
                     listPanels.Add(panel);
                 }
             }

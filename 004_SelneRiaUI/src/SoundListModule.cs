@@ -601,6 +601,14 @@ namespace SelneRia.UI
 
 		public event EventHandler<WriteAudioRequiredEventArgs> WriteAudioRequired;
 
+		/// <summary>
+		/// The main form shows the catalogue for "soundlist" (NavigateToResources).
+		/// </summary>
+		public override string HostString
+		{
+			get { return "soundlist"; }
+		}
+
 		public override void LostVisible()
 		{
 			base.LostVisible();

@@ -22,5 +22,27 @@ namespace SelneRia.UI
         public static string Debug { get { return resourceManager.GetString("Debug"); } }
 
         public static string NoResourceInstalled { get { return resourceManager.GetString("NoResourceInstalled"); } }
+
+        public static string WriteFailed { get { return resourceManager.GetString("WriteFailed"); } }
+
+        public static string CompatibleDeviceNotFound { get { return resourceManager.GetString("CompatibleDeviceNotFound"); } }
+
+        public static string AudioWriteError { get { return resourceManager.GetString("AudioWriteError"); } }
+
+        public static string AudioWriteCancelled { get { return resourceManager.GetString("AudioWriteCancelled"); } }
+
+        public static string AudioWriteFinished { get { return resourceManager.GetString("AudioWriteFinished"); } }
+
+        public static string Vehicle { get { return resourceManager.GetString("Vehicle"); } }
+
+        public static string Aircraft { get { return resourceManager.GetString("Aircraft"); } }
+
+        public static string Boat { get { return resourceManager.GetString("Boat"); } }
+
+        public static string FirmwareUpgradeError { get { return resourceManager.GetString("FirmwareUpgradeError"); } }
+
+        public static string FirmwareUpgradeCancelled { get { return resourceManager.GetString("FirmwareUpgradeCancelled"); } }
+
+        public static string FirmwareUpgradeFinished { get { return resourceManager.GetString("FirmwareUpgradeFinished"); } }
     }
 }

@@ -20,7 +20,7 @@ namespace SelneRia.UI.Panels.Downloads
         public DownloadsPane()
         {
             this.paneDetails = new DownloadDetailsPane() { Dock = DockStyle.Fill, Owner = this };
-            this.listPackages = new ListBox() { Dock = DockStyle.Left, Width = 300, BorderStyle = BorderStyle.None, IntegralHeight = false, ItemHeight = 24 };
+            this.listPackages = new ListBox() { Dock = DockStyle.Left, Width = 300, BorderStyle = BorderStyle.None, IntegralHeight = false, FormattingEnabled = true };
             this.listPackages.Format += (s, e) => e.Value = ((ResourcePackage)e.ListItem).Resource.Name;
             this.listPackages.SelectedIndexChanged += listPackages_SelectedIndexChanged;
             this.Controls.Add(this.paneDetails);

@@ -1,0 +1,117 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Navigation;
+using SelneRia.Devices;
+using SelneRia.UI;
+using Xunit;
+
+namespace SelneRia.Catalogue.Tests
+{
+    /// <summary>
+    /// The website stand-in, and the program's own start (Program.Main) on a UI thread with the
+    /// stand-in as its server.
+    /// </summary>
+    public sealed class CatalogueProgram : IDisposable
+    {
+        public readonly WebSite Site = new WebSite();
+        readonly Thread thread;
+
+        public CatalogueProgram()
+        {
+            Environment.CurrentDirectory = WebSite.Root;
+            GlobalSettings.Default.ServerEndPoint = new DnsEndPoint("127.0.0.1", WebSite.Port);
+            MethodInfo main = typeof(MainForm).Assembly.EntryPoint;
+            thread = new Thread(() => main.Invoke(null, null));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Wait(() => RCPlusSubject.MainForm != null && RCPlusSubject.MainForm.IsHandleCreated && OnUI(() => RCPlusSubject.MainForm.CurrentModule != null));
+        }
+
+        public static T OnUI<T>(Func<T> f)
+        {
+            return (T)RCPlusSubject.MainForm.Invoke(f);
+        }
+
+        public static T Wait<T>(Func<T> found) where T : class
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            T result;
+            while ((result = found()) == null)
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(100);
+            }
+            return result;
+        }
+
+        public static void Wait(Func<bool> done)
+        {
+            Wait(() => done() ? "" : null);
+        }
+
+        public void Dispose()
+        {
+            OnUI(() => { RCPlusSubject.MainForm.Close(); return 0; });
+            thread.Join(10000);
+            Site.Dispose();
+        }
+    }
+
+    public class CatalogueScreensTests : IClassFixture<CatalogueProgram>
+    {
+        readonly CatalogueProgram program;
+
+        public CatalogueScreensTests(CatalogueProgram program)
+        {
+            this.program = program;
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// The names that the catalogue page shows.
+        /// </summary>
+        static string[] Shown(Control module)
+        {
+            return CatalogueProgram.OnUI(() => module.Controls.Find("labelFriendlyName", true).Where(l => l.Parent.Visible).Select(l => l.Text).ToArray());
+        }
+
+        [Fact]
+        public void Catalogue_ShowsPagesOfEight_AndSearches()
+        {
+            var module = CatalogueProgram.OnUI(() => { RCPlusSubject.MainForm.NavigateToResources(); return RCPlusSubject.MainForm.CurrentModule; });
+            Assert.IsType<SoundListModule>(module);
+            CatalogueProgram.Wait(() => Shown(module).Length == 8);
+            Assert.Equal(new[] { "Rally Turbo", "Police Siren", "V8 Muscle Car", "V8 Supercharged", "Flat Plane V8", "Hot Rod", "Muscle Brake", "Diesel Truck" }, Shown(module));
+
+            CatalogueProgram.OnUI(() =>
+            {
+                var pages = Find<OfficeNavigationBar>(module, "navBarPages");
+                return pages.SelectedItem = pages.Items.First(i => i.Text == "2");
+            });
+            Assert.Equal(new[] { "Truck Horn", "Crawler Diesel", "Outboard Two Stroke", "Radial Engine" }, Shown(module));
+
+            foreach (var text in new[] { "v8", "  " })
+            {
+                CatalogueProgram.OnUI(() =>
+                {
+                    Find<Control>(module, "txtSearch").Text = text;
+                    Find<Button>(module, "btnSearch").PerformClick();
+                    return 0;
+                });
+                // A blank search starts none and leaves the results.
+                Assert.Equal(new[] { "V8 Muscle Car", "V8 Supercharged", "Flat Plane V8" }, Shown(module));
+            }
+        }
+    }
+}

@@ -11,6 +11,9 @@ if [ ! -f "$exe" ]; then
 fi
 mkdir -p stubs/serial/bin
 [ -f stubs/serial/bin/ptyserial.so ] || gcc -shared -fPIC -O2 -o stubs/serial/bin/ptyserial.so stubs/serial/ptyserial.c -ldl
+# Sound packages come from the fixed host downloads.example, which the website stand-in answers
+# here (its third argument).
+grep -q ' downloads\.example$' /etc/hosts || echo '127.0.0.1 downloads.example' >> /etc/hosts
 # The website stand-in on a free port, data in $WEBDATA (else /tmp/selneria-webdata), stopped
 # with the program; settings.xml (beside the program's data, relative to here under Mono) names
 # it as the program's server. As root, with port 80 free and the hosts file pointing them here,
@@ -35,7 +38,6 @@ if grep -q '<server>' "$settings" 2>/dev/null; then
 else
   printf '<?xml version="1.0" encoding="utf-8"?>\n<settings xmlns="http://schemas.belvotec.com/rcplus/2014">\n  <server>127.0.0.1:%s</server>\n</settings>\n' "$port" >"$settings"
 fi
-
 export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so"
 if [ -n "${DISPLAY:-}" ]; then
   mono "$exe" "$@"

@@ -45,6 +45,8 @@ namespace SelneRia.UI
             notSupportedModule = new NotSupportedDeviceModule();
             AddModule(new HomeModule());
             AddModule(new SettingsModule());
+            var soundListModule = new SoundListModule();
+            AddModule(soundListModule);
             AddModule(notSupportedModule);
             browserModule = new BrowserModule();
             AddModule(browserModule);
@@ -134,9 +136,12 @@ namespace SelneRia.UI
             module.Navigate(new NavigateArguments(url, args.Direction));
         }
 
+        /// <summary>
+        /// The online sound catalogue (SoundListModule).
+        /// </summary>
         public void NavigateToResources()
         {
-            NavigateToCategory(WebsiteUrls.Default.Url_Resource);
+            Navigate(new NavigateArguments(new SystemNavigateUrl("soundlist"), NavigateDirection.New));
         }
 
         public void NavigateToVideo()

@@ -11,8 +11,8 @@ if [ ! -f "$exe" ]; then
 fi
 mkdir -p stubs/serial/bin
 [ -f stubs/serial/bin/ptyserial.so ] || gcc -shared -fPIC -O2 -o stubs/serial/bin/ptyserial.so stubs/serial/ptyserial.c -ldl
-# Sound packages come from the fixed host downloads.example, which the website stand-in answers
-# here (its third argument).
+# Sound packages come from the fixed host downloads.example, which the website stand-in below
+# answers here.
 grep -q ' downloads\.example$' /etc/hosts || echo '127.0.0.1 downloads.example' >> /etc/hosts
 # The website stand-in on a free port, data in $WEBDATA (else /tmp/selneria-webdata), stopped
 # with the program; settings.xml (beside the program's data, relative to here under Mono) names

@@ -45,7 +45,9 @@ namespace SelneRia.UI
             notSupportedModule = new NotSupportedDeviceModule();
             AddModule(new HomeModule());
             AddModule(new SettingsModule());
+            AddModule(new LocalResourceModule());
             var soundListModule = new SoundListModule();
+            soundListModule.WriteAudioRequired += (sender, e) => WriteAudio(e.Data.Resource.Id);
             AddModule(soundListModule);
             AddModule(notSupportedModule);
             browserModule = new BrowserModule();
@@ -142,6 +144,30 @@ namespace SelneRia.UI
         public void NavigateToResources()
         {
             Navigate(new NavigateArguments(new SystemNavigateUrl("soundlist"), NavigateDirection.New));
+        }
+
+        /// <summary>
+        /// Writes a package file's sound to a compatible connected module.
+        /// </summary>
+        public void WriteAudio(string rcxFile)
+        {
+            WriteAudioForm.WriteAudio(this, RCPlusSubject.UserSettings, null, 0, rcxFile);
+        }
+
+        /// <summary>
+        /// Gets the resource (downloading it when it is missing or the server has a newer
+        /// revision) and writes its sound to a compatible connected module.
+        /// </summary>
+        public void WriteAudio(Guid resourceId)
+        {
+            using (var form = new UpdateResourceForm(resourceId))
+            {
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.ShowInTaskbar = false;
+                if (form.ShowDialog(this) != DialogResult.OK || form.Data == null)
+                    return;
+                WriteAudioForm.WriteAudio(this, RCPlusSubject.UserSettings, null, 0, form.Data);
+            }
         }
 
         public void NavigateToVideo()

@@ -113,5 +113,34 @@ namespace SelneRia.Catalogue.Tests
                 Assert.Equal(new[] { "V8 Muscle Car", "V8 Supercharged", "Flat Plane V8" }, Shown(module));
             }
         }
+
+        /// <summary>
+        /// A package file installed on a stand-in module: the module is found and opened, and
+        /// the write ends at the licence, which the website refuses.
+        /// </summary>
+        [Fact]
+        public void Install_FromAPackageFile_StopsAtTheRefusedLicence()
+        {
+            string rcx = Path.Combine(WebSite.Root, "v8.rcx");
+            new WebClient().DownloadFile(program.Site.BaseUrl + "resource/a1000000000000000000000000000001", rcx);
+            WebsiteUrls.Default.LoadFrom(WebsiteXmlDocument.CreateFrom(GlobalSettings.Default.ServerEndPoint));
+
+            string sim = Path.Combine(Path.GetDirectoryName(typeof(CatalogueScreensTests).Assembly.Location), "DeviceSim.exe");
+            var socat = Process.Start(new ProcessStartInfo("socat", string.Format("PTY,link=/dev/ttyUSB86,raw,echo=0 \"EXEC:mono {0} 2 {1}\"", sim, Path.Combine(WebSite.Root, "module"))) { UseShellExecute = false });
+            try
+            {
+                CatalogueProgram.Wait(() => DeviceManager.Default.GetDevices().Any(d => d.EndPoint.Id == "/dev/ttyUSB86"));
+                RCPlusSubject.MainForm.BeginInvoke(new Action(() => RCPlusSubject.MainForm.WriteAudio(rcx)));
+
+                var form = CatalogueProgram.Wait(() => CatalogueProgram.OnUI(() => Application.OpenForms.OfType<WriteAudioForm>().FirstOrDefault(f => f.Text == "Sound license is invalid")));
+                Assert.Equal("License Request Failed: No licence is issued for this sound.", CatalogueProgram.OnUI(() => Find<Control>(form, "labelDesc").Text));
+                CatalogueProgram.OnUI(() => { form.Close(); return 0; });
+            }
+            finally
+            {
+                Process.Start("kill", socat.Id.ToString()).WaitForExit();
+                socat.WaitForExit();
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using SelneRia.Devices;
+using SelneRia.UI.Panels;
 using SelneRia.UI.Panels.NavigationBar;
 
 namespace SelneRia.UI
@@ -17,6 +18,8 @@ namespace SelneRia.UI
         private readonly Panel panelModules;
         private readonly List<ModuleBase> modules = new List<ModuleBase>();
         private readonly NotSupportedDeviceModule notSupportedModule;
+        private readonly BrowserModule browserModule;
+        private readonly PaneUserInfo paneUserInfo;
         private readonly List<NavigateUrl> history = new List<NavigateUrl>();
         private int historyIndex = -1;
         private ModuleBase currentModule;
@@ -33,17 +36,27 @@ namespace SelneRia.UI
             navigationPane = new NavigationPane();
             navigationPane.Dock = DockStyle.Left;
             navigationPane.MenuClicked += new EventHandler<MenuClickEventArgs>(navigationPane_MenuClicked);
+            paneUserInfo = new PaneUserInfo();
+            paneUserInfo.Dock = DockStyle.Top;
+            paneUserInfo.Settings = RCPlusSubject.UserSettings;
             this.Controls.Add(panelModules);
+            this.Controls.Add(paneUserInfo);
             this.Controls.Add(navigationPane);
 
             notSupportedModule = new NotSupportedDeviceModule();
             AddModule(new HomeModule());
             AddModule(new SettingsModule());
+            AddModule(new LocalResourceModule());
+            var soundListModule = new SoundListModule();
+            soundListModule.WriteAudioRequired += (sender, e) => WriteAudio(e.Data.Resource.Id);
+            AddModule(soundListModule);
             AddModule(notSupportedModule);
             AddModule(new Devices.EssVersion1.EssProModule());
             AddModule(new Devices.EssVersion1.EssOneModule());
             AddModule(new Devices.EssVersion2.EssOnePlusModule());
             AddModule(new Devices.EssVersion3.EssPro2Module());
+            browserModule = new BrowserModule();
+            AddModule(browserModule);
 
             RCPlusSubject.MainForm = this;
         }
@@ -64,6 +77,7 @@ namespace SelneRia.UI
             base.OnLoad(e);
             ListenToDevices();
             navigationPane.GoHome();
+            paneUserInfo.ConnectServer(30 * 1000);
         }
 
         #region Devices
@@ -168,9 +182,36 @@ namespace SelneRia.UI
             module.Navigate(new NavigateArguments(url, args.Direction));
         }
 
+        /// <summary>
+        /// The online sound catalogue (SoundListModule).
+        /// </summary>
         public void NavigateToResources()
         {
-            NavigateToCategory(WebsiteUrls.Default.Url_Resource);
+            Navigate(new NavigateArguments(new SystemNavigateUrl("soundlist"), NavigateDirection.New));
+        }
+
+        /// <summary>
+        /// Writes a package file's sound to a compatible connected module.
+        /// </summary>
+        public void WriteAudio(string rcxFile)
+        {
+            WriteAudioForm.WriteAudio(this, RCPlusSubject.UserSettings, null, 0, rcxFile);
+        }
+
+        /// <summary>
+        /// Gets the resource (downloading it when it is missing or the server has a newer
+        /// revision) and writes its sound to a compatible connected module.
+        /// </summary>
+        public void WriteAudio(Guid resourceId)
+        {
+            using (var form = new UpdateResourceForm(resourceId))
+            {
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.ShowInTaskbar = false;
+                if (form.ShowDialog(this) != DialogResult.OK || form.Data == null)
+                    return;
+                WriteAudioForm.WriteAudio(this, RCPlusSubject.UserSettings, null, 0, form.Data);
+            }
         }
 
         public void NavigateToVideo()
@@ -181,7 +222,10 @@ namespace SelneRia.UI
         private void NavigateToCategory(WebsiteCategory category)
         {
             if (category != null && category.Url != null)
+            {
+                browserModule.WebsiteCategory = category;
                 Navigate(new NavigateArguments(new WebNavigateUrl(category.Url)));
+            }
         }
 
         public void DeviceFriendlyNameChanged(Guid deviceId)

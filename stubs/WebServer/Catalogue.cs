@@ -6,9 +6,8 @@
 //                                     sound.dat), with the publishing metadata as x-oss-meta-*
 //                                     headers (HEAD gives the headers only)
 //   /resource.cache/{id:N}/{name}     one content file of the package
-// When started with the host name downloads.example as third argument, the server answers
-// http://downloads.example:80/ too (the program's fixed download host; the hosts file points it
-// at this machine).
+// The program fetches them from its fixed download host downloads.example: start the server
+// with that HOST argument (the hosts file points the name at this machine).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

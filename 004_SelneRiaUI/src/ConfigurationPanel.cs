@@ -133,6 +133,10 @@ namespace SelneRia.UI
                     try
                     {
                         Save();
+                        // A page that refused a value keeps its changes: nothing was saved.
+                        foreach (var item in this.detailPanels.Values)
+                            if (item.Modified)
+                                return;
                         w.SetCaption("Save successful.");
                         w.SetDescription("The configuration has been saved.");
                         Thread.Sleep(1000);

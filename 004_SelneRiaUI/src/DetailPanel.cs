@@ -254,6 +254,15 @@ namespace SelneRia.UI
             }
         }
 
+        /// <summary>
+        /// False when an editor of the page refuses its value. Mono's ContainerControl.Validate
+        /// validates nothing, so the page's editors are validated here.
+        /// </summary>
+        public new bool Validate()
+        {
+            return ValidateChildren();
+        }
+
         protected void UpdateModified()
         {
             Modified = GetModified();

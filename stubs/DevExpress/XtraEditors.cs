@@ -349,6 +349,27 @@ namespace DevExpress.XtraEditors
         public object EditValue { get { return Value; } set { Value = Math.Max(Minimum, Math.Min(Maximum, Convert.ToDecimal(value))); } }
 
         public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTips.Set(this, value); } }
+
+        /// <summary>The error shown beside the editor while its value is refused.</summary>
+        public string ErrorText { get { return error == null ? "" : error.GetError(this); } }
+
+        /// <summary>
+        /// Typed text that is no number from MinValue to MaxValue is refused, as an invalid editor
+        /// value: its error shows beside the editor and validation is cancelled (the focus stays).
+        /// </summary>
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            decimal value;
+            bool valid = Text.Length == 0 || (decimal.TryParse(Text, out value) && value >= Minimum && value <= Maximum);
+            if (!valid && error == null)
+                error = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+            if (error != null)
+                error.SetError(this, valid ? "" : string.Format("Invalid value: enter a number from {0} to {1}.", Minimum, Maximum));
+            e.Cancel = !valid;
+            base.OnValidating(e);
+        }
+
+        private ErrorProvider error;
     }
 
     public class CheckEdit : CheckBox

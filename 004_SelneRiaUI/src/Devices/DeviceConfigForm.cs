@@ -268,7 +268,8 @@ namespace SelneRia.UI.Devices
                 {
                     try
                     {
-                        this.Save();
+                        if (!this.Save())
+                            return;
                         w.SetCaption("Save successful.");
                         w.SetDescription("The configuration has been saved.");
                         Thread.Sleep(1000);
@@ -366,17 +367,17 @@ namespace SelneRia.UI.Devices
 
         /// <summary>
         /// Any page failing validation stops the save before anything is exported, so no partial
-        /// export happens.
+        /// export happens; false when nothing was saved.
         /// </summary>
-        void Save()
+        bool Save()
         {
             if (device == null)
-                return;
+                return false;
 
             foreach (var item in this.detailPanels.Values)
             {
                 if (!item.Validate())
-                    return;
+                    return false;
             }
             foreach (var item in this.detailPanels.Values)
             {
@@ -384,6 +385,7 @@ namespace SelneRia.UI.Devices
             }
             this.device.SaveConfig();
             this.vehicle.SaveConfig();
+            return true;
         }
 
         void skinMobilePane1_FocusedButtonChanged(object sender, EventArgs e)
@@ -460,6 +462,12 @@ namespace SelneRia.UI.Devices
             {
                 components.Dispose();
             }
+            // A closed window no longer follows the device and the vehicle.
+            var d = this.device as SelneRia.DeviceBase;
+            if (disposing && d != null)
+                d.Disposed -= device_Disposed;
+            if (disposing && this.vehicle != null)
+                this.vehicle.ConfigChanged -= vehicle_ConfigChanged;
             base.Dispose(disposing);
         }
 

@@ -106,7 +106,7 @@ namespace SelneRia.UI.Devices.EssVersion3
 			// Panels receive a null config whenever editing is blocked, so each must accept null.
 			foreach (DetailPanel panel in this.detailPanels.Values)
 			{
-				panel.ImportFrom(config);
+				panel.ImportFrom(config, null);
 			}
 		}
 

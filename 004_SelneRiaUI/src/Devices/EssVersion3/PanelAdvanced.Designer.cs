@@ -206,12 +206,12 @@ namespace SelneRia.UI.Devices.EssVersion3
 		private DevExpress.XtraEditors.SimpleButton btnBrowseSpecialAudio;
 		private DevExpress.XtraEditors.SimpleButton btnWriteSpecialAudio;
 		private DevExpress.XtraEditors.LabelControl labelControl5;
-		private Controls.EditBar editThrottleDownResponse;
-		private Controls.EditBar editThrottleUpResponse;
-		private Controls.EditBar editThrottleMaxReversed;
-		private Controls.EditBar editThrottleZero;
-		private Controls.EditBar editThrottleMax;
-		private Controls.EditBar editBrakeThresholdValue1;
-		private Controls.EditBar editBrakeThresholdValue2;
+		private SelneRia.Controls.EditBar editThrottleDownResponse;
+		private SelneRia.Controls.EditBar editThrottleUpResponse;
+		private SelneRia.Controls.EditBar editThrottleMaxReversed;
+		private SelneRia.Controls.EditBar editThrottleZero;
+		private SelneRia.Controls.EditBar editThrottleMax;
+		private SelneRia.Controls.EditBar editBrakeThresholdValue1;
+		private SelneRia.Controls.EditBar editBrakeThresholdValue2;
 	}
 }

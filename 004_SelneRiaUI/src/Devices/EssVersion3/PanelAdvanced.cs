@@ -80,7 +80,7 @@ namespace SelneRia.UI.Devices.EssVersion3
 			// A failed write is shown to the user and not rethrown, so the panel stays usable.
 			try
 			{
-				RCPlus.RCPlusSubject.MainForm.WriteAudio(path);
+				SelneRia.RCPlusSubject.MainForm.WriteAudio(path);
 			}
 			catch (Exception ex)
 			{
@@ -102,7 +102,7 @@ namespace SelneRia.UI.Devices.EssVersion3
 			if (base.GetModified())
 				return true;
 
-			var config = audioConfig as Devices.EssVersion2.AudioConfig;
+			var config = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
 			if (config == null)
 				return false;
 
@@ -127,7 +127,7 @@ namespace SelneRia.UI.Devices.EssVersion3
 			// present.
 			try
 			{
-				var config = audioConfig as Devices.EssVersion2.AudioConfig;
+				var config = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
 				if (config == null)
 				{
 					editBrakeThresholdValue1.SetDefault();
@@ -154,7 +154,7 @@ namespace SelneRia.UI.Devices.EssVersion3
 		{
 			try
 			{
-				var config = audioConfig as Devices.EssVersion2.AudioConfig;
+				var config = audioConfig as SelneRia.Devices.EssVersion2.AudioConfig;
 				if (config == null)
 					return;
 

@@ -30,7 +30,7 @@ namespace SelneRia.UI.Devices.EssVersion3
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PanelAudio));
 			this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-			this.panelResources = new SelneRia.UI.Devices.PanelResources();
+			this.panelResources = new SelneRia.UI.PanelResources();
 			this.labelWarning = new DevExpress.XtraEditors.LabelControl();
 			this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
 			((System.ComponentModel.ISupportInitialize)(this.panelContent)).BeginInit();
@@ -121,7 +121,7 @@ namespace SelneRia.UI.Devices.EssVersion3
 		#endregion
 
 		private DevExpress.XtraEditors.LabelControl labelControl2;
-		private SelneRia.UI.Devices.PanelResources panelResources;
+		private SelneRia.UI.PanelResources panelResources;
 		private DevExpress.XtraEditors.LabelControl labelWarning;
 		private DevExpress.XtraEditors.LabelControl labelControl3;
 	}

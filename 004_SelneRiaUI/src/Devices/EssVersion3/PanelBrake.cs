@@ -14,9 +14,9 @@ namespace SelneRia.UI.Devices.EssVersion3
         {
             InitializeComponent();
             Key = "brake";
-            Title = Themes.InstalledSounds.Brake;
+            Title = SelneRia.Themes.InstalledSounds.Brake;
             Description = "";
-            panelCaption1.Caption = Themes.InstalledSounds.BrakeDescription;
+            panelCaption1.Caption = SelneRia.Themes.InstalledSounds.BrakeDescription;
             switchBrakeEnabled.EditValueChanged += delegate (Object sender, EventArgs e)
             {
                 // The trigger thresholds are shown only in advanced mode and only while the brake
@@ -34,13 +34,13 @@ namespace SelneRia.UI.Devices.EssVersion3
 
             cmbBrakeEffect.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             cmbBrakeEffect.Properties.Items.AddRange(new object[]{
-                new BrakeEffectModeData(BrakeMode.FadeIn), new BrakeEffectModeData(BrakeMode.Loop)
+                new BrakeEffectModeData(BrakeMode.Both), new BrakeEffectModeData(BrakeMode.ForwardOnly)
             });
             cmbBrakeEffect.SelectedIndexChanged += this.ValueChanged;
             // Selecting a fresh instance only works if BrakeEffectModeData items match by mode
             // rather than by reference. The SelectedIndexChanged handler is already attached here,
             // so this selection also runs UpdateModified.
-            cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.Loop);
+            cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.ForwardOnly);
 
             // Both thresholds share the range 20–90. They differ only in their third argument, 75
             // versus 90.
@@ -60,6 +60,14 @@ namespace SelneRia.UI.Devices.EssVersion3
         }
 
         /// <summary>
+        /// Disabled while the brake sound is off, else the chosen effect.
+        /// </summary>
+        private BrakeMode getBrakeMode()
+        {
+            return switchBrakeEnabled.IsOn ? ((BrakeEffectModeData)cmbBrakeEffect.SelectedItem).Data : SelneRia.BrakeMode.Disabled;
+        }
+
+        /// <summary>
         /// Hilfseigenschaft Brake mode
         /// </summary>
         private BrakeMode BrakeMode
@@ -70,12 +78,12 @@ namespace SelneRia.UI.Devices.EssVersion3
             }
             set
             {
-                if (value == BrakeMode.Off)
+                if (value == BrakeMode.Disabled)
                 {
                     switchBrakeEnabled.IsOn = false;
-                    // Off has no combo entry of its own, so the hidden combo is reset to Loop.
+                    // Disabled has no combo entry of its own, so the hidden combo is reset to ForwardOnly.
                     // Turning the sound back on then starts from a defined mode.
-                    cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.Loop);
+                    cmbBrakeEffect.SelectedItem = new BrakeEffectModeData(BrakeMode.ForwardOnly);
                 }
                 else
                 {
@@ -269,11 +277,11 @@ namespace SelneRia.UI.Devices.EssVersion3
             // 
             // panelCaption1
             // 
-            this.panelCaption1.AudioType = global::SelneRia.AudioType.Effect;
+            this.panelCaption1.AudioType = global::SelneRia.AudioType.Brake;
             this.panelCaption1.Caption = "Brake sound component.";
             resources.ApplyResources(this.panelCaption1, "panelCaption1");
             this.panelCaption1.Name = "panelCaption1";
-            this.panelCaption1.Profile = global::SelneRia.VehicleTypes.UNSPECIFIED;
+            this.panelCaption1.Profile = global::SelneRia.VehicleTypes.None;
             // 
             // labelControl4
             // 

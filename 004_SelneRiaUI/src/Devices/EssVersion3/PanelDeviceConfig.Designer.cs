@@ -48,7 +48,7 @@ namespace SelneRia.UI.Devices.EssVersion3
             panelSoundBox = new DevExpress.XtraEditors.PanelControl();
             cmbSoundBoxs = new DevExpress.XtraEditors.ComboBoxEdit();
             labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            panelControl4 = new RCPlus.UI.Controls.PanelControl();
+            panelControl4 = new SelneRia.UI.Controls.PanelControl();
             editBarLeftChannel = new SelneRia.Controls.EditBar();
             editBarRightChannel = new SelneRia.Controls.EditBar();
             label5 = new System.Windows.Forms.Label();
@@ -423,7 +423,7 @@ namespace SelneRia.UI.Devices.EssVersion3
         private DevExpress.XtraEditors.PanelControl panelSoundBox;
         private DevExpress.XtraEditors.ComboBoxEdit cmbSoundBoxs;
         private DevExpress.XtraEditors.LabelControl labelControl2;
-        private RCPlus.UI.Controls.PanelControl panelControl4;
+        private SelneRia.UI.Controls.PanelControl panelControl4;
         private SelneRia.Controls.EditBar editBarLeftChannel;
         private SelneRia.Controls.EditBar editBarRightChannel;
         private System.Windows.Forms.Label label5;

@@ -49,10 +49,10 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 			cmbBatteryType.SelectedIndexChanged += cmbBatteryType_SelectedIndexChanged;
 			cmbBatteryType.Properties.Items.Clear();
 			cmbBatteryType.Properties.Items.AddRange(new BatteryTypeData[] {
-										new BatteryTypeData(BatteryType.Lion),
-										new BatteryTypeData(BatteryType.Lifepo4),
+										new BatteryTypeData(BatteryType.LiPo),
+										new BatteryTypeData(BatteryType.NiMh_OR_NiCd),
 									});
-			cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.Lion);
+			cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiPo);
 
 			editLowBattery.ValueChanged += ValueChanged;
 			switchLowWarning.EditValueChanged += ValueChanged;
@@ -97,6 +97,10 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 			UpdateWarningState();
 		}
 
+		void cmbBatteryType_SelectedIndexChanged(object sender, EventArgs e) {
+			UpdateWarningState();
+		}
+
 		void UpdateWarningState() {
 			var item = (BatteryTypeData)cmbBatteryType.SelectedItem;
 			// When no cell count is selected, the limits are computed for 2 cells.
@@ -107,14 +111,14 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 			float defaultValue = 6;
 			bool warning = false;
 			switch (item.Data) {
-			case BatteryType.Lion:
+			case BatteryType.LiPo:
 				min = 0;
 				// For example, 3 Li-ion cells give a range of 0 to 12.6 with a default of 9.0.
 				max = 4.2f * cellCount;
 				defaultValue = 3.0f * cellCount;
 				if (cellCount > 3) warning = true;
 				break;
-			case BatteryType.Lifepo4:
+			case BatteryType.NiMh_OR_NiCd:
 				min = 0;
 				// For example, 4 LiFePO4 cells give a range of 0 to 6.4 with a default of 4.0.
 				max = 1.6f * cellCount;
@@ -141,7 +145,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 			isMyself = true;
 			try {
 				if (this.deviceConfig == null) {
-					cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.Lion);
+					cmbBatteryType.SelectedItem = new BatteryTypeData(BatteryType.LiPo);
 					cmbBatteryCellCount.SelectedItem = 2;
 					switchLowWarning.IsOn = false;
 					editLowBattery.Enabled = false;

@@ -85,7 +85,7 @@ namespace SelneRia.UI.Devices.EssVersion3.ConfigItemPanes
 
         #endregion
 
-        private Controls.EditBar editBarAfterSpeedPercent;
+        private SelneRia.Controls.EditBar editBarAfterSpeedPercent;
         private DevExpress.XtraEditors.LabelControl labelGearboxTip;
         private DevExpress.XtraEditors.ToggleSwitch switchGearboxEnabled;
         private DevExpress.XtraEditors.LabelControl labelControl3;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace SelneRia.UI.Devices.EssVersion3.ConfigItemPanes
 {
-    public partial class PaneEngineShifting : PaneBase
+    public partial class PaneEngineShifting : Aircraft.ConfigItemPanes.PaneBase
     {
         public PaneEngineShifting()
         {

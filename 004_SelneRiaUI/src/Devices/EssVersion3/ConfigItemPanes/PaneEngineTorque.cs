@@ -4,7 +4,7 @@ using SelneRia.Devices.EssVersion2;
 
 namespace SelneRia.UI.Devices.EssVersion3.ConfigItemPanes
 {
-    public partial class PaneEngineTorque : PaneBase
+    public partial class PaneEngineTorque : Aircraft.ConfigItemPanes.PaneBase
     {
         public PaneEngineTorque()
         {

@@ -53,6 +53,6 @@ namespace SelneRia.UI.Devices.EssVersion3.ConfigItemPanes
 
         #endregion
 
-        private Controls.RangeEditBar editThrottleDelay;
+        private SelneRia.Controls.RangeEditBar editThrottleDelay;
     }
 }

@@ -4,7 +4,7 @@ using SelneRia.Controls;
 
 namespace SelneRia.UI.Devices.EssVersion3.ConfigItemPanes
 {
-    public partial class ThrottleDelay : PaneBase
+    public partial class ThrottleDelay : Aircraft.ConfigItemPanes.PaneBase
     {
         public ThrottleDelay()
         {

@@ -67,14 +67,14 @@ namespace SelneRia.UI.Devices.EssVersion3.ForVehicles
 			// The text box is hidden, so the mode can only be picked from the list.
 			cmbMode.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
 			cmbMode.Properties.Items.AddRange(new object[] {
-				new TriggerModeData(TriggerMode.TTL),
-				new TriggerModeData(TriggerMode.PWM)
+				new TriggerModeData(TriggerMode.AUX),
+				new TriggerModeData(TriggerMode.Always)
 			});
 			cmbMode.SelectedIndexChanged += (sender, e) =>
 			{
 				UpdateUI(switchEnabled, cmbMode, panelValue);
 			};
-			cmbMode.SelectedItem = new TriggerModeData(TriggerMode.TTL);
+			cmbMode.SelectedItem = new TriggerModeData(TriggerMode.AUX);
 		}
 
 		private void ValueChanged(object sender, EventArgs e)
@@ -105,11 +105,12 @@ namespace SelneRia.UI.Devices.EssVersion3.ForVehicles
 
 		public TriggerMode CustomAudioMode
 		{
+			get { return switchCustomTrigger_Enabled.IsOn ? ((TriggerModeData)cmbCustomTrigger_Mode.SelectedItem).Data : TriggerMode.Disabled; }
 			set
 			{
-				// Off has no combo entry. It is shown by the switch alone, and the combo keeps its
+				// Disabled has no combo entry. It is shown by the switch alone, and the combo keeps its
 				// last mode.
-				if (value == TriggerMode.Off)
+				if (value == TriggerMode.Disabled)
 				{
 					switchCustomTrigger_Enabled.IsOn = false;
 					return;
@@ -166,7 +167,7 @@ namespace SelneRia.UI.Devices.EssVersion3.ForVehicles
 			{
 				// With no config the page shows fixed defaults: trigger off, whole segment on, one
 				// play.
-				CustomAudioMode = TriggerMode.Off;
+				CustomAudioMode = TriggerMode.Disabled;
 				editCustomTrigger_Value.SetDefault();
 				switchCustomTrigger_Reversed.IsOn = false;
 				editCustomVolume.SetDefault();
@@ -190,9 +191,9 @@ namespace SelneRia.UI.Devices.EssVersion3.ForVehicles
 			base.Import();
 
 			// Runs after base.Import so it has the last word on the mode. Outside advanced mode
-			// the mode combo is hidden, so a stored PWM trigger is shown as TTL.
-			if (!GlobalSettings.Default.AdvancedMode && config != null && config.CustomAudioTriggerMode == TriggerMode.PWM)
-				CustomAudioMode = TriggerMode.TTL;
+			// the mode combo is hidden, so a stored Always trigger is shown as AUX.
+			if (!GlobalSettings.Default.AdvancedMode && config != null && config.CustomAudioTriggerMode == TriggerMode.Always)
+				CustomAudioMode = TriggerMode.AUX;
 		}
 
 		public override void Export()
@@ -310,7 +311,7 @@ namespace SelneRia.UI.Devices.EssVersion3.ForVehicles
 			this.panelCaption1.Caption = "Custom sound component (like horns and guns).";
 			resources.ApplyResources(this.panelCaption1, "panelCaption1");
 			this.panelCaption1.Name = "panelCaption1";
-			this.panelCaption1.Profile = SelneRia.VehicleTypes.Undefined;
+			this.panelCaption1.Profile = SelneRia.VehicleTypes.None;
 			// 
 			// labelControl4
 			// 

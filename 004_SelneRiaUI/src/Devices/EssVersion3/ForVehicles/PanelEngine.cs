@@ -147,11 +147,11 @@ namespace SelneRia.UI.Devices.EssVersion3.ForVehicles {
             // 
             // panelCaption1
             // 
-            this.panelCaption1.AudioType = SelneRia.AudioType.Unknown;
+            this.panelCaption1.AudioType = SelneRia.AudioType.Engine;
             this.panelCaption1.Caption = "Engine sound component.";
             resources.ApplyResources(this.panelCaption1, "panelCaption1");
             this.panelCaption1.Name = "panelCaption1";
-            this.panelCaption1.Profile = SelneRia.VehicleTypes.Helicopter;
+            this.panelCaption1.Profile = SelneRia.VehicleTypes.Aircraft;
             // 
             // labelControl2
             // 

@@ -16,7 +16,7 @@ namespace SelneRia.UI.Devices.EssVersion3.ForVehicles {
             panels.Add(new PanelEngine());
             panels.Add(new PanelBrake());
 
-            panels.Add(new PanelTurbo());
+            panels.Add(new EssVersion2.PanelTurbo());
             panels.Add(new PanelCustom());
 
             if (GlobalSettings.Default.AdvancedMode)

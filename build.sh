@@ -19,6 +19,6 @@ for t in tests/*/; do
   dll=$(ls "$t"bin/Debug/"$name".{dll,exe} 2>/dev/null | head -1 || true)
   [ -n "$dll" ] || continue
   echo "== $name"
-  xvfb-run -a env LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so" mono "$runner" "$dll" -parallel none -noshadow || status=1
+  timeout 900 xvfb-run -a env LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so" mono "$runner" "$dll" -parallel none -noshadow || status=1
 done
 exit $status

@@ -62,6 +62,10 @@ namespace SelneRia.UI.Panels
                 current = value;
             }
 
+            // The handle is made here, on the UI thread, before the load task can touch the pane;
+            // made first by the task, it would tie the pane to a thread without a message loop.
+            if (!IsHandleCreated) CreateHandle();
+
             if (current != null)
             {
                 // Task is passed the token cancelled in Dispose, so a load that has not started

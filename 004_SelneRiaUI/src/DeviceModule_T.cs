@@ -160,6 +160,12 @@ namespace SelneRia.UI
             {
                 components.Dispose();
             }
+            // A disposed module no longer follows the connected devices.
+            if (disposing)
+            {
+                DeviceManager.Default.DeviceAdded -= DeviceManager_DeviceAdded;
+                DeviceManager.Default.DeviceRemoved -= DeviceManager_DeviceRemoved;
+            }
             base.Dispose(disposing);
         }
 

@@ -211,7 +211,7 @@ namespace SelneRia.UI.Devices.EssVersion2
 		#endregion
 
 		/// <summary>
-		/// Detaches the device from every detail panel before base disposal.
+		/// Detaches the device from every detail panel and from this panel before base disposal.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -219,6 +219,8 @@ namespace SelneRia.UI.Devices.EssVersion2
 			{
 				item.Device = null;
 			}
+			if (device != null)
+				device.Disposed -= device_Disposed;
 			base.Dispose(disposing);
 		}
 	}

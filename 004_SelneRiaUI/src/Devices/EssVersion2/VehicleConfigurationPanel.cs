@@ -202,6 +202,20 @@ namespace SelneRia.UI.Devices.EssVersion2
 
 		#endregion
 
+		/// <summary>
+		/// Detaches the vehicle and its device from this panel and its pages before base disposal.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (vehicle != null)
+				vehicle.ConfigChanged -= vehicle_ConfigChanged;
+			if (device != null)
+				device.Disposed -= device_Disposed;
+			foreach (var item in detailPanels.Values)
+				item.Vehicle = null;
+			base.Dispose(disposing);
+		}
+
 		#region Windows Form Designer generated code
 
 		/// <summary>

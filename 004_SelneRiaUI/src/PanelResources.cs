@@ -220,8 +220,8 @@ namespace SelneRia.UI
                     PanelResourceItem panel = new PanelResourceItem(this);
                     panel.Dock = DockStyle.Top;
                     panel.ResourceItem = item;
-                    // The delete button is offered only for the second and third generations.
-                    panel.DeleteButtonVisiable = deviceType == ProtocalVersion.EssVersion3 || deviceType == ProtocalVersion.EssVersion2;
+                    // The delete button is offered only for the devices that delete (SoundDeviceV2 and V3).
+                    panel.DeleteButtonVisiable = deviceType == ProtocalVersion.EssVersion2 || deviceType == ProtocalVersion.EssVersion3;
                     listPanels.Add(panel);
                 }
             }

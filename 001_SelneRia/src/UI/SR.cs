@@ -64,5 +64,56 @@ namespace SelneRia.UI
         public static string TitleDeviceId { get { return resourceManager.GetString("TitleDeviceId"); } }
 
         public static string TitleDeviceSN { get { return resourceManager.GetString("TitleDeviceSN"); } }
+
+        public static string CheckLoginState { get { return resourceManager.GetString("CheckLoginState"); } }
+
+        public static string ConnectingToService { get { return resourceManager.GetString("ConnectingToService"); } }
+
+        public static string Login { get { return resourceManager.GetString("Login"); } }
+
+        public static string Member_Waiting { get { return resourceManager.GetString("Member_Waiting"); } }
+
+        public static string Member_InputPassword { get { return resourceManager.GetString("Member_InputPassword"); } }
+
+        public static string Member_Between_6_to_20 { get { return resourceManager.GetString("Member_Between_6_to_20"); } }
+
+        public static string Member_InputConfirmPassword { get { return resourceManager.GetString("Member_InputConfirmPassword"); } }
+
+        public static string Member_PasswordsNotMatch { get { return resourceManager.GetString("Member_PasswordsNotMatch"); } }
+
+        public static string Member_RegisterFailed { get { return resourceManager.GetString("Member_RegisterFailed"); } }
+
+        public static string MemberGroup { get { return resourceManager.GetString("MemberGroup"); } }
+
+        public static string MemberAmount { get { return resourceManager.GetString("MemberAmount"); } }
+
+        public static string UnitYuan { get { return resourceManager.GetString("UnitYuan"); } }
+
+        public static string MemberPoints { get { return resourceManager.GetString("MemberPoints"); } }
+
+        public static string UnitPoint { get { return resourceManager.GetString("UnitPoint"); } }
+
+        public static string Browser { get { return resourceManager.GetString("Browser"); } }
+
+        public static string BrowserLoading { get { return resourceManager.GetString("BrowserLoading"); } }
+
+        public static string ConnectFaild { get { return resourceManager.GetString("ConnectFaild"); } }
+
+        public static string RequestError { get { return resourceManager.GetString("RequestError"); } }
+
+        public static string ResponseError { get { return resourceManager.GetString("ResponseError"); } }
+
+        public static string Loaded { get { return resourceManager.GetString("Loaded"); } }
+        public static string WriteFailed { get { return resourceManager.GetString("WriteFailed"); } }
+        public static string CompatibleDeviceNotFound { get { return resourceManager.GetString("CompatibleDeviceNotFound"); } }
+        public static string AudioWriteError { get { return resourceManager.GetString("AudioWriteError"); } }
+        public static string AudioWriteCancelled { get { return resourceManager.GetString("AudioWriteCancelled"); } }
+        public static string AudioWriteFinished { get { return resourceManager.GetString("AudioWriteFinished"); } }
+        public static string Vehicle { get { return resourceManager.GetString("Vehicle"); } }
+        public static string Aircraft { get { return resourceManager.GetString("Aircraft"); } }
+        public static string Boat { get { return resourceManager.GetString("Boat"); } }
+        public static string FirmwareUpgradeError { get { return resourceManager.GetString("FirmwareUpgradeError"); } }
+        public static string FirmwareUpgradeCancelled { get { return resourceManager.GetString("FirmwareUpgradeCancelled"); } }
+        public static string FirmwareUpgradeFinished { get { return resourceManager.GetString("FirmwareUpgradeFinished"); } }
     }
 }

@@ -15,7 +15,7 @@ namespace Brivono
 		protected class ConfigFormatter
 		{
 			VariableLengthRecords<T> owner;
-			readonly byte[] sendBuffer = new byte[1024];
+			readonly byte[] sendBuffer = new byte[MAX_RECORD_LENGTH];
 
 			public ConfigFormatter(VariableLengthRecords<T> owner)
 			{
@@ -23,7 +23,7 @@ namespace Brivono
 			}
 
 			/// <summary>
-			/// ToBytes must fit in 1024 bytes. The buffer needs up to 2 * len + 2 free bytes from
+			/// ToBytes must fit in MAX_RECORD_LENGTH bytes. The buffer needs up to 2 * len + 2 free bytes from
 			/// offset.
 			/// </summary>
 			public int Write(T item, byte[] buffer, int offset)
@@ -61,8 +61,8 @@ namespace Brivono
 			volatile bool waitPrefix = true;
 			volatile bool isEscaped = false;
 			volatile int receivedCount = 0;
-			readonly byte[] receivedBuffer = new byte[1024];
-			readonly byte[] sendBuffer = new byte[1024];
+			readonly byte[] receivedBuffer = new byte[MAX_RECORD_LENGTH];
+			readonly byte[] sendBuffer = new byte[MAX_RECORD_LENGTH];
 			readonly List<T> list;
 			VariableLengthRecords<T> owner;
 
@@ -173,6 +173,11 @@ namespace Brivono
 		const byte FRAME_START = 0xFA;
 		const byte FRAME_END = 0xFD;
 		const byte ESCAPE = 0xFE;
+		/// <summary>
+		/// The longest record: the device protocol's largest frame (WriteApplicationData, command
+		/// and 2050 bytes of content; a reply adds a 2-byte code) must fit.
+		/// </summary>
+		const int MAX_RECORD_LENGTH = 4096;
 
 
 		protected abstract int ToBytes(T item, byte[] buffer, int offset);

@@ -288,6 +288,8 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
         public FormBorderEffect FormBorderEffect { get; set; }
+        public System.Drawing.Color ActiveGlowColor { get; set; }
+        public System.Drawing.Color InactiveGlowColor { get; set; }
     }
 
     /// <summary>Message boxes: shown as plain MessageBoxes.</summary>

@@ -6,7 +6,10 @@
 // generation. The state: identity.txt (model, firmware, ISN, region, serial number, versions,
 // names, flash size, tracks), system.cfg and audioN.cfg (the config blocks, kept as they are
 // written), components.txt (installed sounds: vehicle, track, id, size, name). It refuses every
-// licence, so no sound is ever written to it.
+// licence, so no sound is ever written to it. It has a boot loader (the firmware update's
+// commands 0x30-0x32): it takes an image of its own firmware id whose code sums up as its header
+// says (FirmwareId, version, 3 reserved, code length, code sum; 16 bytes), then runs that version;
+// any other image it refuses (code 52) and stays in its boot loader, its firmware invalid.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,6 +56,11 @@ namespace DeviceSim
 		int generation;
 		string dir;
 		Dictionary<string, string> id;
+		/// <summary>
+		/// Running the boot loader: asked to, or with no valid firmware to run.
+		/// </summary>
+		bool boot;
+		MemoryStream image;
 
 		static int Main(string[] args)
 		{
@@ -77,6 +85,8 @@ namespace DeviceSim
 				CreateState();
 			id = File.ReadAllLines(Path("identity.txt")).Where(l => l.Contains('='))
 				.ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1));
+
+			boot = id["FirmwareValid"] == "0";
 
 			Stream input = new BufferedStream(Console.OpenStandardInput());
 			Stream output = Console.OpenStandardOutput();
@@ -115,14 +125,35 @@ namespace DeviceSim
 		{
 			int vehicle = data.Length > 0 ? data[0] : 0;
 			bool vehicleValid = vehicle >= 1 && vehicle <= VehicleCount;
+			if (boot && command > 0x02 && command < 0x30)
+				return 2;
 			switch (command)
 			{
 				case 0x01: // ReadDeviceInfo
 					reply = Identity();
 					return 0;
-				case 0x02: // ReadProtocalInfo: application running, several frames a write
-					reply = new byte[] { 0, 1 };
+				case 0x02: // ReadProtocalInfo: boot loader or application running, several frames a write
+					reply = new byte[] { (byte)(boot ? 1 : 0), 1 };
 					return 0;
+				case 0x30: // RunToBootLoader: restarts there at once
+					boot = true;
+					return 0;
+				case 0x31: // WriteApplicationData: block number, 2048 bytes
+					if (!boot) return 2;
+					if (data.Length != 2050) return 11;
+					if (Formatter.GetUInt16(data, 0) == 0)
+					{
+						image = new MemoryStream();
+						SetIdentity("FirmwareValid", "0");
+					}
+					if (image == null) return 2;
+					image.Position = Formatter.GetUInt16(data, 0) * 2048;
+					image.Write(data, 2, 2048);
+					return 0;
+				case 0x32: // RunApplication: image length
+					if (!boot) return 2;
+					if (image == null || data.Length != 4) return 2;
+					return RunImage(image.ToArray(), Formatter.GetUInt32(data, 0));
 				case 0x10: // ReadSystemCfg
 					reply = ReadBlock("system.cfg");
 					return 0;
@@ -204,6 +235,23 @@ namespace DeviceSim
 				default:
 					return 2;
 			}
+		}
+
+		/// <summary>
+		/// Checks the image written and runs it: the new version, under the same ISN.
+		/// </summary>
+		ushort RunImage(byte[] written, uint length)
+		{
+			if (length < 16 || length > written.Length || Formatter.GetUInt16(written, 0) != Convert.ToUInt16(id["FirmwareId"], 16)
+				|| Formatter.GetUInt32(written, 8) != length - 16
+				|| Formatter.GetUInt32(written, 12) != (uint)written.Skip(16).Take((int)length - 16).Sum(b => (long)b))
+				return 52;
+
+			SetIdentity("FirmwareVersion", written[2] + "." + written[3] + "." + written[4]);
+			SetIdentity("FirmwareValid", "1");
+			image = null;
+			boot = false;
+			return 0;
 		}
 
 		byte[] Identity()

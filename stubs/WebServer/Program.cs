@@ -67,6 +67,7 @@ namespace WebServer
 			AddMemberRoutes();
 			AddCatalogueRoutes();
 			AddAdminRoutes();
+			AddFirmwareRoutes();
 			listener.Prefixes.Add(BaseUrl);
 			foreach (var host in hosts) listener.Prefixes.Add("http://" + host + ":80/");
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using SelneRia.Devices.Messaging;
 
 namespace SelneRia.Devices
@@ -80,7 +81,8 @@ namespace SelneRia.Devices
 				if (!baseDevice.IsOpen)
 					baseDevice.Open();
 
-				byte[] buffer = new byte[messages.Count * 2050];
+				// Framing at most doubles a frame (an escape byte before each marker byte).
+				byte[] buffer = new byte[messages.Sum(m => 2 * m.Data.Length + 4)];
 				int count = records.Write(messages, buffer, 0);
 				byte[] received;
 				int receivedCount;

@@ -115,5 +115,35 @@ namespace SelneRia.UI
         public static string FirmwareUpgradeError { get { return resourceManager.GetString("FirmwareUpgradeError"); } }
         public static string FirmwareUpgradeCancelled { get { return resourceManager.GetString("FirmwareUpgradeCancelled"); } }
         public static string FirmwareUpgradeFinished { get { return resourceManager.GetString("FirmwareUpgradeFinished"); } }
+
+        public static string FirmwareWriting { get { return resourceManager.GetString("FirmwareWriting"); } }
+
+        public static string ConnectingToServer { get { return resourceManager.GetString("ConnectingToServer"); } }
+
+        public static string NewVersionAvailable { get { return resourceManager.GetString("NewVersionAvailable"); } }
+
+        public static string IsNewest { get { return resourceManager.GetString("IsNewest"); } }
+
+        public static string RefreshFailed { get { return resourceManager.GetString("RefreshFailed"); } }
+
+        public static string FirmwareFile { get { return resourceManager.GetString("FirmwareFile"); } }
+
+        public static string SelectFirmwareFile { get { return resourceManager.GetString("SelectFirmwareFile"); } }
+
+        public static string FirmwareLoadFailed { get { return resourceManager.GetString("FirmwareLoadFailed"); } }
+
+        public static string Error { get { return resourceManager.GetString("Error"); } }
+
+        public static string Restore_EchoText { get { return resourceManager.GetString("Restore_EchoText"); } }
+
+        public static string Restore_Title { get { return resourceManager.GetString("Restore_Title"); } }
+
+        public static string GetFirmwareVersionList { get { return resourceManager.GetString("GetFirmwareVersionList"); } }
+
+        public static string Refreshing { get { return resourceManager.GetString("Refreshing"); } }
+
+        public static string FirmwareVersion { get { return resourceManager.GetString("FirmwareVersion"); } }
+
+        public static string Invalid { get { return resourceManager.GetString("Invalid"); } }
     }
 }

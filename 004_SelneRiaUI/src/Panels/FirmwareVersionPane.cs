@@ -37,11 +37,11 @@ namespace SelneRia.UI.Panels
             try
             {
                 // Just set it to be highlightened
-                this.btnUpdateToNewest.Appearance.BackColor = Editors.AppTheme.Default.ColorHighlight; ;
+                this.btnUpdateToNewest.Appearance.BackColor = Brivono.Editors.AppTheme.Default.ColorHighlight; ;
                 // All three colours are set so the gradient end and the border match the
                 // highlight.
-                this.btnUpdateToNewest.Appearance.BackColor2 = Editors.AppTheme.Default.ColorHighlight;
-                this.btnUpdateToNewest.Appearance.BorderColor = Editors.AppTheme.Default.ColorHighlight;
+                this.btnUpdateToNewest.Appearance.BackColor2 = Brivono.Editors.AppTheme.Default.ColorHighlight;
+                this.btnUpdateToNewest.Appearance.BorderColor = Brivono.Editors.AppTheme.Default.ColorHighlight;
             }
             catch (Exception)
             {

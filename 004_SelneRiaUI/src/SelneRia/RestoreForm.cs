@@ -61,6 +61,8 @@ namespace SelneRia
             bw.DoWork += new DoWorkEventHandler(bw_DoWork);
             bw.ProgressChanged += new ProgressChangedEventHandler(bw_ProgressChanged);
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
+            // A closed form takes no more arrivals: Invoke on it would throw on DeviceManager's thread.
+            this.FormClosed += delegate { DeviceManager.Default.DeviceAdded -= new EventHandler<DeviceAddedEventArgs>(DeviceManager_DeviceAdded); };
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Brivono;
+using SelneRia.Devices;
 using SelneRia.UI;
 using System.ComponentModel;
 using System.Threading;
@@ -43,14 +44,16 @@ namespace SelneRia
             this.bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
 
             DeviceManager.Default.DeviceAdded += new EventHandler<DeviceAddedEventArgs>(DeviceManager_DeviceAdded);
+            // A closed form takes no more arrivals: Invoke on it would throw on DeviceManager's thread.
+            this.FormClosed += delegate { DeviceManager.Default.DeviceAdded -= new EventHandler<DeviceAddedEventArgs>(DeviceManager_DeviceAdded); };
         }
 
-        void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        void bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             // Marshals to the UI thread if the event arrives on another thread.
             if (this.InvokeRequired)
             {
-                this.Invoke(new EventHandler<ProgressChangedEventArgs>(bw_ProgressChanged), sender, e);
+                this.Invoke(new EventHandler<System.ComponentModel.ProgressChangedEventArgs>(bw_ProgressChanged), sender, e);
                 return;
             }
 

@@ -51,5 +51,24 @@ namespace SelneRia.Devices.Messaging
 		WriteSoundData = 0x22,
 		/// <summary>[2]: vehicle 1-4 and AudioType.</summary>
 		AudioDelete = 0x23,
+
+		/// <summary>
+		/// The application answers and restarts in the module's boot loader (ReadProtocalInfo then
+		/// tells it); the boot loader answers and stays. Of the application's commands the boot
+		/// loader answers only ReadDeviceInfo (firmware invalid from the first block on).
+		/// </summary>
+		RunToBootLoader = 0x30,
+		/// <summary>
+		/// [2050], boot loader only: block number (UInt16, from 0) and 2048 bytes of the firmware
+		/// image, the last block padded with 0xFF. Block 0 erases the application.
+		/// </summary>
+		WriteApplicationData = 0x31,
+		/// <summary>
+		/// [4], boot loader only: the image's length. The boot loader checks the image and starts
+		/// it, or answers ErrorCodeEnum._52 and stays. An image begins with a 16-byte header:
+		/// FirmwareId (2), version (3), 3 reserved, length of the code after the header (4), sum of
+		/// the code's bytes (4).
+		/// </summary>
+		RunApplication = 0x32,
 	}
 }

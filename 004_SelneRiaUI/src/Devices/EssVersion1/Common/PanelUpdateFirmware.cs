@@ -101,7 +101,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 
         private void btnRestore_Click(object sender, EventArgs e)
         {
-            btnUpdateToNewest.Enabled = false;
+            btnRestore.Enabled = false;
             try
             {
                 byte[] firmware = null;
@@ -139,7 +139,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
             }
             finally
             {
-                btnUpdateToNewest.Enabled = true;
+                btnRestore.Enabled = true;
             }
         }
         /// <summary>

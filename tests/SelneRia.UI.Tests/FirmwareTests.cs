@@ -15,9 +15,9 @@ namespace SelneRia.UI.Tests
     /// The firmware update as the screens run it, on a first-generation stand-in module (firmware
     /// 1.9.0) behind socat, with the website stand-in serving the versions.
     /// </summary>
-    public class FirmwareTests : IClassFixture<ProgramFixture>
+    [Collection("Program")]
+    public class FirmwareTests
     {
-        static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SelneRia.UI.Tests." + Guid.NewGuid().ToString("N"))).FullName;
         const string Port = "/dev/ttyUSB87";
 
         static T Wait<T>(Func<T> found) where T : class
@@ -55,17 +55,17 @@ namespace SelneRia.UI.Tests
             probe.Start();
             int webPort = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string dir = Path.GetDirectoryName(typeof(FirmwareTests).Assembly.Location);
-            var web = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(dir, "WebServer.exe"), webPort, Path.Combine(Root, "web"))) { UseShellExecute = false, RedirectStandardOutput = true });
-            web.StandardOutput.ReadLine();
-            var socat = Process.Start(new ProcessStartInfo("socat", string.Format("PTY,link={0},raw,echo=0 \"EXEC:mono {1} 1 {2}\"", Port, Path.Combine(dir, "DeviceSim.exe"), Path.Combine(Root, "module"))) { UseShellExecute = false });
+            string web = Path.Combine(Path.GetDirectoryName(typeof(FirmwareTests).Assembly.Location), "WebServer.exe");
+            var server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", web, webPort, Path.Combine(Path.GetTempPath(), "SelneRia.UI.Tests." + Guid.NewGuid().ToString("N")))) { UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine();
+            var module = new StandIn(87, 1);
             try
             {
                 DeviceEntry entry = Module(d => true);
                 Assert.Equal(new Version(1, 9, 0), entry.FirmwareVersion);
 
                 // Not an image of the module: refused; the module waits in its boot loader.
-                Assert.Equal(SR.FirmwareUpgradeError + " " + new DeviceException((ErrorCodeEnum)52).Message, Flash(entry, new byte[5000]));
+                Assert.Equal(SR.FirmwareUpgradeError + " " + new DeviceException(ErrorCodeEnum._52).Message, Flash(entry, new byte[5000]));
                 entry = Module(d => !d.FirmwareIsValid);
 
                 // The newest from the website, written from the boot loader.
@@ -78,10 +78,9 @@ namespace SelneRia.UI.Tests
             }
             finally
             {
-                Process.Start("kill", socat.Id.ToString()).WaitForExit();
-                socat.WaitForExit();
-                web.Kill();
-                web.WaitForExit();
+                module.Dispose();
+                server.Kill();
+                server.WaitForExit();
             }
         }
     }

@@ -27,7 +27,7 @@ namespace SelneRia.UI
             this.ClientSize = new Size(480, 300);
 
             listVersions.Bounds = new Rectangle(20, 16, 160, 226);
-            listVersions.Format += (sender, e) => e.Value = "v" + ((VersionHistory)e.ListItem).Version.ToString(3);
+            listVersions.DisplayMember = "Version";
             listVersions.Items.AddRange(versions.Values.Reverse().ToArray());
             listVersions.SelectedIndexChanged += (sender, e) =>
             {

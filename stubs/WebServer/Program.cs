@@ -68,6 +68,7 @@ namespace WebServer
 			AddCatalogueRoutes();
 			AddSettingsRoutes();
 			AddAdminRoutes();
+			AddFirmwareRoutes();
 			listener.Prefixes.Add(BaseUrl);
 			foreach (var host in hosts) listener.Prefixes.Add("http://" + host + ":80/");
 		}

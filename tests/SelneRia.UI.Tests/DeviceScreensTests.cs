@@ -41,7 +41,8 @@ namespace SelneRia.UI.Tests
         }
     }
 
-    public class DeviceScreensTests : IClassFixture<ProgramFixture>
+    [Collection("Program")]
+    public class DeviceScreensTests
     {
         private static T Find<T>(Control root, Func<T, bool> match) where T : Control
         {

@@ -17,7 +17,8 @@ namespace SelneRia.UI.Tests
     /// The settings screens of a stand-in module: values changed on their pages and saved reach
     /// the module's state, which the program's own config codecs read back.
     /// </summary>
-    public class SettingsScreensTests : IClassFixture<ProgramFixture>
+    [Collection("Program")]
+    public class SettingsScreensTests
     {
         private static T Field<T>(object o, string name)
         {

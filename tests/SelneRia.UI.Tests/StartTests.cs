@@ -24,7 +24,13 @@ namespace SelneRia.UI.Tests
             thread.IsBackground = true;
             thread.Start();
             Wait(() => RCPlusSubject.MainForm != null && RCPlusSubject.MainForm.IsHandleCreated && OnUI(() => RCPlusSubject.MainForm.CurrentModule != null));
+            StartModule = OnUI(() => RCPlusSubject.MainForm.CurrentModule);
         }
+
+        /// <summary>
+        /// The module shown at the start, before any test navigates.
+        /// </summary>
+        public static ModuleBase StartModule { get; private set; }
 
         public static T OnUI<T>(Func<T> f)
         {
@@ -48,7 +54,17 @@ namespace SelneRia.UI.Tests
         }
     }
 
-    public class StartTests : IClassFixture<ProgramFixture>
+    /// <summary>
+    /// The classes that use the program share one start of it: a closed main form's handlers
+    /// stay on DeviceManager, and a module added after it would fail in them.
+    /// </summary>
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+
+    [Collection("Program")]
+    public class StartTests
     {
         private static ModuleBase NavigateTo(string url)
         {
@@ -62,7 +78,7 @@ namespace SelneRia.UI.Tests
         [Fact]
         public void Start_ShowsHome_AndNavigatesToSettingsAndBack()
         {
-            Assert.IsType<HomeModule>(ProgramFixture.OnUI(() => RCPlusSubject.MainForm.CurrentModule));
+            Assert.IsType<HomeModule>(ProgramFixture.StartModule);
             Assert.True(ProgramFixture.OnUI(() => RCPlusSubject.MainForm.Visible));
 
             ModuleBase settings = NavigateTo("rcplus://settings/");

@@ -19,6 +19,6 @@ for t in tests/*/; do
   dll=$(ls "$t"bin/Debug/"$name".{dll,exe} 2>/dev/null | head -1 || true)
   [ -n "$dll" ] || continue
   echo "== $name"
-  timeout 900 xvfb-run -a env LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so" mono "$runner" "$dll" -parallel none -noshadow || status=1
+  timeout 900 xvfb-run -a -s "-screen 0 1280x800x24" env LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so" mono "$runner" "$dll" -parallel none -noshadow || status=1
 done
 exit $status

@@ -101,13 +101,9 @@ namespace SelneRia.UI
 
         private void DeviceManager_DevicesChanged(object sender, EventArgs e)
         {
-            if (InvokeRequired)
-            {
-                BeginInvoke(new EventHandler(DeviceManager_DevicesChanged), sender, e);
-                return;
-            }
-
-            UpdateDevices();
+            // Always through the form's message loop: Mono's InvokeRequired stays false for a
+            // while after OnLoad, and a menu built on DeviceManager's thread is never drawn.
+            BeginInvoke(new MethodInvoker(UpdateDevices));
         }
 
         private void UpdateDevices()

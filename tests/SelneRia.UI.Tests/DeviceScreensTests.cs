@@ -74,21 +74,24 @@ namespace SelneRia.UI.Tests
         }
 
         /// <summary>
-        /// Chooses the module in the device menu and returns its summary page.
+        /// Clicks the module in the device menu, as a user does, and returns its summary page.
         /// </summary>
         private static Devices.ModuleContentPanel OpenPage(StandIn module)
         {
             ProgramFixture.Wait(() => MenuItem(module) != null);
             NavItemPane item = MenuItem(module);
-            ProgramFixture.OnUI(() => { Click(item); return 0; });
-            return ProgramFixture.OnUI(() => Find<Devices.ModuleContentPanel>(RCPlusSubject.MainForm.CurrentModule, p => p.Visible));
+            ProgramFixture.UserClick(item);
+            Devices.ModuleContentPanel page = null;
+            ProgramFixture.Wait(() => (page = ProgramFixture.OnUI(() => Find<Devices.ModuleContentPanel>(RCPlusSubject.MainForm.CurrentModule,
+                p => p.Visible && p.Device != null && p.Device.Id == ((DeviceEntry)item.Tag).ISN))) != null);
+            return page;
         }
 
         [Fact]
-        public void AddedModule_ReachesDeviceMenuAndItsPage_AndLeavesWhenUnplugged()
+        public void ModulePresentAtStart_ReachesDeviceMenuAndItsPage_AndLeavesWhenUnplugged()
         {
             NavItemPane item;
-            using (StandIn module = new StandIn(90, 2))
+            using (StandIn module = ProgramFixture.StartModuleDevice)
             {
                 Devices.ModuleContentPanel page = OpenPage(module);
                 item = MenuItem(module);

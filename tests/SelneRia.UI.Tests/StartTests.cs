@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,6 +20,9 @@ namespace SelneRia.UI.Tests
 
         public ProgramFixture()
         {
+            // A module that is connected before the program starts.
+            StartModuleDevice = new StandIn(90, 2);
+            Wait(() => File.Exists(StartModuleDevice.Port));
             MethodInfo main = typeof(MainForm).Assembly.EntryPoint;
             thread = new Thread(() => main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { new string[0] }));
             thread.SetApartmentState(ApartmentState.STA);
@@ -31,6 +36,28 @@ namespace SelneRia.UI.Tests
         /// The module shown at the start, before any test navigates.
         /// </summary>
         public static ModuleBase StartModule { get; private set; }
+
+        /// <summary>
+        /// The stand-in module plugged in before the start.
+        /// </summary>
+        internal static StandIn StartModuleDevice { get; private set; }
+
+        /// <summary>
+        /// Runs xdotool on the tests' X display: the mouse and keys of a user.
+        /// </summary>
+        public static void User(string args)
+        {
+            Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }).WaitForExit();
+        }
+
+        /// <summary>
+        /// A click of the mouse at the control's centre, as a user makes it.
+        /// </summary>
+        public static void UserClick(Control control)
+        {
+            System.Drawing.Point p = OnUI(() => control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2)));
+            User(string.Format("mousemove {0} {1} click 1", p.X, p.Y));
+        }
 
         public static T OnUI<T>(Func<T> f)
         {
@@ -51,6 +78,7 @@ namespace SelneRia.UI.Tests
         {
             OnUI(() => { RCPlusSubject.MainForm.Close(); return 0; });
             thread.Join(10000);
+            StartModuleDevice.Dispose();
         }
     }
 

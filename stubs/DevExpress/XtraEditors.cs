@@ -361,8 +361,7 @@ namespace DevExpress.XtraEditors
         /// </summary>
         protected override void OnValidating(CancelEventArgs e)
         {
-            decimal value;
-            bool valid = Text.Length == 0 || (decimal.TryParse(Text, out value) && value >= Minimum && value <= Maximum);
+            bool valid = TextValid;
             if (!valid && error == null)
                 error = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
             if (error != null)
@@ -372,6 +371,41 @@ namespace DevExpress.XtraEditors
         }
 
         private ErrorProvider error;
+
+        private bool TextValid
+        {
+            get { decimal value; return Text.Length == 0 || (decimal.TryParse(Text, out value) && value >= Minimum && value <= Maximum); }
+        }
+
+        private bool OutOfRange
+        {
+            get { decimal value; return decimal.TryParse(Text, out value) && (value < Minimum || value > Maximum); }
+        }
+
+        // Mono's NumericUpDown puts typed text in range when the focus leaves or Value is read, so
+        // a refused value would be saved capped: a number out of range stays as typed until the
+        // user or the program gives a value.
+        protected override void ValidateEditText()
+        {
+            if (!OutOfRange)
+                base.ValidateEditText();
+        }
+
+        protected override void UpdateEditText()
+        {
+            if (UserEdit && OutOfRange)
+                return;
+            base.UpdateEditText();
+            // Mono leaves ChangingText set when the text stays the same, and then takes the next
+            // typed character for its own: a single digit typed over a value was lost.
+            ChangingText = false;
+        }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            UserEdit = false;
+            base.OnValueChanged(e);
+        }
     }
 
     public class CheckEdit : CheckBox

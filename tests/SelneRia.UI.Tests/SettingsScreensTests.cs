@@ -132,26 +132,27 @@ namespace SelneRia.UI.Tests
                     Field<ToggleSwitch>(idle, "switchAutoOff").IsOn = true;
                     Field<EditBar>(idle, "editEngineOffDelay").Value = 7;
 
-                    // A brake volume above its 200 % is typed in: the page refuses it.
                     volume = Field<SpinEdit>(Field<EditBar>(brake, "editBrakeVolume"), "edit");
-                    volume.Text = "300";
-                    Click(Field<Control>(panel, "btnOK"));
                     return 0;
                 });
-                Assert.Equal(before, State(module, "audio1.cfg"));
-                Assert.NotEqual("", ProgramFixture.OnUI(() => volume.ErrorText));
-                Assert.True(ProgramFixture.OnUI(() => Page<Devices.EssVersion2.PanelBrake>(panel).Modified));
+                Control save = Field<Control>(panel, "btnOK");
 
-                ProgramFixture.OnUI(() =>
-                {
-                    volume.Value = 150;
-                    Click(Field<Control>(panel, "btnOK"));
-                    return 0;
-                });
+                // A brake volume above its 200 % is typed in and saved, as a user does: the page refuses it.
+                ProgramFixture.UserType(volume, "300");
+                ProgramFixture.UserClick(save);
+                ProgramFixture.Wait(() => ProgramFixture.OnUI(() => volume.ErrorText) != "");
+                Assert.Equal(before, State(module, "audio1.cfg"));
+                Assert.True(ProgramFixture.OnUI(() => Page<Devices.EssVersion2.PanelBrake>(panel).Modified && save.Visible));
+
+                // A single digit typed over it is taken.
+                ProgramFixture.UserType(volume, "9");
+                ProgramFixture.User("key Tab");
+                ProgramFixture.UserClick(save);
+                ProgramFixture.Wait(() => !ProgramFixture.OnUI(() => save.Visible));
                 var config = new SelneRia.Devices.EssVersion2.AudioConfig();
                 config.FromBytes(State(module, "audio1.cfg"), 0);
                 Assert.Equal(BrakeMode.Both, config.BrakeMode);
-                Assert.Equal((byte)150, config.BrakeVolume);
+                Assert.Equal((byte)9, config.BrakeVolume);
                 Assert.True(config.TurboEnabled);
                 Assert.Equal((byte)120, config.TurboVolume);
                 Assert.Equal(TriggerMode.AUX, config.CustomAudioTriggerMode);

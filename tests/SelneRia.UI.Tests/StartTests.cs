@@ -59,6 +59,16 @@ namespace SelneRia.UI.Tests
             User(string.Format("mousemove {0} {1} click 1", p.X, p.Y));
         }
 
+        /// <summary>
+        /// Clicks into the editor, selects its text and types over it.
+        /// </summary>
+        public static void UserType(Control editor, string text)
+        {
+            UserClick(editor);
+            User("key ctrl+a");
+            User("type " + text);
+        }
+
         public static T OnUI<T>(Func<T> f)
         {
             return (T)RCPlusSubject.MainForm.Invoke(f);

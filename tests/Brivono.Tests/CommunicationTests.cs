@@ -83,8 +83,9 @@ namespace Brivono.Tests
                 {
                     client.Connect();
                     Assert.Equal(5, client.Request("ICalculator", "Add", CommandType.Method, 2, 3));
-                    client.Request("ICalculator", "set_Name", CommandType.SetProperty, "pump");
-                    Assert.Equal("pump", client.Request<string>(new CommandData("ICalculator", "Name", CommandType.GetProperty)));
+                    string name = new string('p', 20000);
+                    client.Request("ICalculator", "set_Name", CommandType.SetProperty, name);
+                    Assert.Equal(name, client.Request<string>(new CommandData("ICalculator", "Name", CommandType.GetProperty)));
                     Exception ex = Assert.ThrowsAny<Exception>(() => client.Request("ICalculator", "Sub", CommandType.Method, 1));
                     Assert.Contains("MissingMethodException", ex.Message);
 

@@ -21,7 +21,6 @@ namespace Brivono.Utils.Communication
         private readonly MessageReader<TRead> messageReader;
         private readonly PipeStream pipeStream;
         private readonly object lockObj = new object();
-        private byte[] readBuffer = new byte[1024 * 1024 * 4];
 
         public NamedPipeCommunicator(PipeStream stream, IDictionary<int, Type> supportedTypes)
         {
@@ -37,10 +36,8 @@ namespace Brivono.Utils.Communication
         {
             lock (lockObj)
             {
-                var bytesRead = pipeStream.Read(readBuffer, 0, readBuffer.Length);
                 TRead msg = default(TRead);
-                using (MemoryStream ms = new MemoryStream(readBuffer, 0, bytesRead))
-                using (BinaryReader reader = new BinaryReader(ms, Encoding.UTF8))
+                using (BinaryReader reader = new BinaryReader(pipeStream, Encoding.UTF8, true))
                 {
                     msg = messageReader.ReadMessage(reader);
                 }

@@ -76,8 +76,11 @@ namespace DevExpress.XtraEditors
         public new LabelAutoSizeMode AutoSizeMode
         {
             get { return autoSizeMode; }
-            set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
+            set { autoSizeMode = value; AutoSize = Dock == DockStyle.None && (value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal); }
         }
+
+        /// <summary>Docked, the label keeps the size that its dock and its set size give it.</summary>
+        protected override void OnDockChanged(EventArgs e) { base.OnDockChanged(e); AutoSizeMode = autoSizeMode; }
 
         public ImageAlignToText ImageAlignToText
         {
@@ -86,6 +89,15 @@ namespace DevExpress.XtraEditors
         }
 
         public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTips.Set(this, value); } }
+
+        /// <summary>Fits its text and its image; Horizontal keeps its set height.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size size = base.GetPreferredSize(proposedSize);
+            if (Image != null)
+                size = new Size(Math.Max(size.Width, Image.Width + Padding.Horizontal), Math.Max(size.Height, Image.Height + Padding.Vertical));
+            return autoSizeMode == LabelAutoSizeMode.Horizontal ? new Size(size.Width, Height) : size;
+        }
 
         private void ApplyAppearance()
         {
@@ -322,6 +334,14 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Enter moves the focus on to the next control.</summary>
         public bool EnterMoveNextControl { get; set; }
+
+        /// <summary>A light text colour (the dark skin's) shows on the dark skin's box.</summary>
+        protected override void OnForeColorChanged(EventArgs e)
+        {
+            base.OnForeColorChanged(e);
+            if (ForeColor.GetBrightness() > 0.5f)
+                BackColor = Color.FromArgb(23, 23, 23);
+        }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {

@@ -127,7 +127,5 @@ namespace SelneRia
         _50 = 50,
         [Description("Sound license is missing.")]
         _51 = 51,
-        [Description("The firmware is NOT for this device.")]
-        _52 = 52,
     }
 }

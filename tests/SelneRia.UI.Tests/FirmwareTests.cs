@@ -64,8 +64,9 @@ namespace SelneRia.UI.Tests
                 DeviceEntry entry = Module(d => true);
                 Assert.Equal(new Version(1, 9, 0), entry.FirmwareVersion);
 
-                // Not an image of the module: refused; the module waits in its boot loader.
-                Assert.Equal(SR.FirmwareUpgradeError + " " + new DeviceException(ErrorCodeEnum._52).Message, Flash(entry, new byte[5000]));
+                // Not an image of the module: refused with a code that the module's error table
+                // doesn't name; the module waits in its boot loader.
+                Assert.Equal(SR.FirmwareUpgradeError + " Device Error：0x0034 52", Flash(entry, new byte[5000]));
                 entry = Module(d => !d.FirmwareIsValid);
 
                 // The newest from the website, written from the boot loader.

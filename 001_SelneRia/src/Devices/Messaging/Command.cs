@@ -65,7 +65,7 @@ namespace SelneRia.Devices.Messaging
 		WriteApplicationData = 0x31,
 		/// <summary>
 		/// [4], boot loader only: the image's length. The boot loader checks the image and starts
-		/// it, or answers ErrorCodeEnum._52 and stays. An image begins with a 16-byte header:
+		/// it, or answers an error code and stays. An image begins with a 16-byte header:
 		/// FirmwareId (2), version (3), 3 reserved, length of the code after the header (4), sum of
 		/// the code's bytes (4).
 		/// </summary>

@@ -57,6 +57,12 @@ namespace WebServer
 </soundlist>
 ";
 
+		/// <summary>
+		/// libgdiplus draws from one thread at a time only: parallel requests crashed the
+		/// stand-in in GdipDrawString.
+		/// </summary>
+		static readonly object drawing = new object();
+
 		static readonly Dictionary<string, byte> TrackTypes = new Dictionary<string, byte> { { "engine", 2 }, { "brake", 3 }, { "turbo", 4 }, { "custom", 0xFF } };
 
 		string SoundListFile
@@ -145,6 +151,7 @@ namespace WebServer
 			var name = sound.GetAttribute("name");
 			var contents = new Dictionary<string, byte[]>();
 
+			lock (drawing)
 			using (var icon = new Bitmap(128, 128))
 			using (var g = Graphics.FromImage(icon))
 			using (var stream = new MemoryStream())

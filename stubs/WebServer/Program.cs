@@ -2,10 +2,12 @@
 // 127.0.0.1 that serves from a data folder it keeps:
 //   mono WebServer.exe PORT DATADIR [HOST ...]
 // At each start it writes DATADIR/website.xml and website.zh-CN.xml, the site description that
-// the program loads (baseUrl points back at this server: every category and interface URL is
-// relative to it). Requests go through a table of handlers by path (Server.Routes, filled by
-// the Add...Routes methods of the files beside this one); /page/... answers a plain web page,
-// and any other GET path is served as a file from DATADIR. Interface replies are XML:
+// the program loads (baseUrl points back at this server as www.vendor.example:PORT, a host that
+// the program's browser lets through and the hosts file points here: every category and
+// interface URL is relative to it). Requests go through a table of handlers by path
+// (Server.Routes, filled by the Add...Routes methods of the files beside this one); /page/...
+// answers a plain web page, and any other GET path is served as a file from DATADIR. Interface
+// replies are XML:
 //   <response><code>N</code><message>..</message><redirectUri>..</redirectUri><data>..</data></response>
 // with N a Code value below (0 = success). The session is the cookie RCXSESSID.
 using System;
@@ -61,7 +63,7 @@ namespace WebServer
 		public Server(int port, string dataDir, params string[] hosts)
 		{
 			DataDir = Path.GetFullPath(dataDir);
-			BaseUrl = "http://127.0.0.1:" + port + "/";
+			BaseUrl = "http://www.vendor.example:" + port + "/";
 			Directory.CreateDirectory(DataDir);
 			WriteWebsite();
 			AddMemberRoutes();
@@ -69,6 +71,7 @@ namespace WebServer
 			AddSettingsRoutes();
 			AddAdminRoutes();
 			AddFirmwareRoutes();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 			listener.Prefixes.Add(BaseUrl);
 			foreach (var host in hosts) listener.Prefixes.Add("http://" + host + ":80/");
 		}

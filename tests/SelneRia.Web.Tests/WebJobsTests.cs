@@ -70,7 +70,7 @@ namespace SelneRia.Web.Tests
             Assert.Equal("Home", fr.Website.GetCategory("home").DisplayName);
 
             WebsiteUrls.Default.LoadFrom(fr);
-            string baseUrl = "http://127.0.0.1:" + fixture.EndPoint.Port + "/";
+            string baseUrl = "http://www.vendor.example:" + fixture.EndPoint.Port + "/";
             Assert.Equal(baseUrl + "api/member/login", WebsiteUrls.Default.ApiUrl_MemberLogin.ToString());
             Assert.Equal(baseUrl + "page/home", WebsiteUrls.Default.WebsiteHome.Url.ToString());
             Assert.Equal(new[] { "home", "resources", "video", "community", "ryu" },

@@ -137,6 +137,12 @@ namespace SelneRia.UI.Tests
         }
     }
 
+    /// <summary>
+    /// On the program's UI thread: Mono's WindowsFormsSynchronizationContext posts to the thread
+    /// that made the first control, and a form made first on a test thread left the program's
+    /// BackgroundWorker events unanswered.
+    /// </summary>
+    [Collection("Program")]
     public class SettingsTests
     {
         private static T Field<T>(object o, string name)
@@ -148,18 +154,22 @@ namespace SelneRia.UI.Tests
         public void OptionsForm_SavesSettings_ThatReadBack()
         {
             Properties.Settings settings = Properties.Settings.Default;
-            using (OptionsForm form = new OptionsForm(settings))
+            ProgramFixture.OnUI(() =>
             {
-                form.Show();
-                Application.DoEvents();
-                Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbBaudRate").SelectedItem = 115200;
-                Field<DevExpress.XtraEditors.SpinEdit>(form, "numRetryCount").Value = 7;
-                Field<DevExpress.XtraEditors.CheckEdit>(form, "chkAllowMultiReadWrite").Checked = true;
-                Field<DevExpress.XtraEditors.SpinEdit>(form, "numMaxBlockLength").Value = 128;
-                // A click, as the mouse gives it.
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(Field<DevExpress.XtraEditors.SimpleButton>(form, "btnOK"), new object[] { EventArgs.Empty });
-            }
+                using (OptionsForm form = new OptionsForm(settings))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "cmbBaudRate").SelectedItem = 115200;
+                    Field<DevExpress.XtraEditors.SpinEdit>(form, "numRetryCount").Value = 7;
+                    Field<DevExpress.XtraEditors.CheckEdit>(form, "chkAllowMultiReadWrite").Checked = true;
+                    Field<DevExpress.XtraEditors.SpinEdit>(form, "numMaxBlockLength").Value = 128;
+                    // A click, as the mouse gives it.
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(Field<DevExpress.XtraEditors.SimpleButton>(form, "btnOK"), new object[] { EventArgs.Empty });
+                }
+                return 0;
+            });
 
             settings.Reload();
             IAppSettings read = settings;

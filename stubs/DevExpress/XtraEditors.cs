@@ -381,7 +381,8 @@ namespace DevExpress.XtraEditors
         /// </summary>
         protected override void OnValidating(CancelEventArgs e)
         {
-            bool valid = TextValid;
+            decimal value;
+            bool valid = Text.Length == 0 || (decimal.TryParse(Text, out value) && value >= Minimum && value <= Maximum);
             if (!valid && error == null)
                 error = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
             if (error != null)
@@ -391,11 +392,6 @@ namespace DevExpress.XtraEditors
         }
 
         private ErrorProvider error;
-
-        private bool TextValid
-        {
-            get { decimal value; return Text.Length == 0 || (decimal.TryParse(Text, out value) && value >= Minimum && value <= Maximum); }
-        }
 
         private bool OutOfRange
         {

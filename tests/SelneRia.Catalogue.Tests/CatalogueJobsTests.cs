@@ -3,21 +3,31 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
 namespace SelneRia.Catalogue.Tests
 {
     /// <summary>
-    /// The website stand-in (WebServer.exe, built beside the tests) on a port of its own, with
+    /// The website stand-in (WebServer.exe, built beside the tests) on a free port, with
     /// its default catalogue.
     /// </summary>
     public sealed class WebSite : IDisposable
     {
         public static readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SelneRia.Catalogue.Tests." + Guid.NewGuid().ToString("N"))).FullName;
-        public const int Port = 18931;
+        public static readonly int Port = FreePort();
         public readonly string BaseUrl = "http://127.0.0.1:" + Port + "/";
         readonly Process server;
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
 
         public WebSite()
         {

@@ -28,7 +28,9 @@ namespace SelneRia.UI.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            Wait(() => RCPlusSubject.MainForm != null && RCPlusSubject.MainForm.IsHandleCreated && OnUI(() => RCPlusSubject.MainForm.CurrentModule != null));
+            // Mono sets the form's thread only once its handle is made (OnLoad included); until
+            // then InvokeRequired is false and Invoke would run the call on this thread.
+            Wait(() => RCPlusSubject.MainForm != null && RCPlusSubject.MainForm.InvokeRequired && OnUI(() => RCPlusSubject.MainForm.CurrentModule != null));
             StartModule = OnUI(() => RCPlusSubject.MainForm.CurrentModule);
         }
 

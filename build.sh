@@ -13,14 +13,12 @@ dotnet build SelneRia.sln -c Debug -nologo -v q -clp:ErrorsOnly
 mkdir -p stubs/serial/bin
 gcc -shared -fPIC -O2 -o stubs/serial/bin/ptyserial.so stubs/serial/ptyserial.c -ldl
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
-# No test app domain: the UI tests run the program in-process, and Mono can't unload a domain
-# whose pool threads still wait on an Invoke to a window that is gone.
 status=0
 for t in tests/*/; do
   name=$(basename "$t")
   dll=$(ls "$t"bin/Debug/"$name".{dll,exe} 2>/dev/null | head -1 || true)
   [ -n "$dll" ] || continue
   echo "== $name"
-  timeout 900 xvfb-run -a -s "-screen 0 1280x800x24" env LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so" mono "$runner" "$dll" -parallel none -noshadow -noappdomain || status=1
+  timeout 900 xvfb-run -a -s "-screen 0 1280x800x24" env LD_PRELOAD="$PWD/stubs/serial/bin/ptyserial.so" mono "$runner" "$dll" -parallel none -noshadow || status=1
 done
 exit $status

@@ -81,7 +81,7 @@ namespace SelneRia.AdminTools.Tests
         /// </summary>
         static int Run(string exe, string arguments)
         {
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(AdminJobsTests).Assembly.Location), exe) + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
             using (var p = Process.Start(psi))
             {
                 p.StandardOutput.BaseStream.CopyToAsync(Stream.Null);

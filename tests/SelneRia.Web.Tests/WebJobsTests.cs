@@ -26,7 +26,7 @@ namespace SelneRia.Web.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            string exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(WebServerFixture).Assembly.Location), "../../../../stubs/WebServer/bin/Debug/WebServer.exe"));
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/WebServer/bin/Debug/WebServer.exe"));
             string data = Path.Combine(Path.GetTempPath(), "SelneRia.Web.Tests." + Guid.NewGuid().ToString("N"));
             server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", exe, port, data)) { UseShellExecute = false, RedirectStandardOutput = true });
             Assert.StartsWith("Listening on", server.StandardOutput.ReadLine());

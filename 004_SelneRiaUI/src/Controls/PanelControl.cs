@@ -111,10 +111,11 @@ namespace SelneRia.UI.Controls
             }
 
             // Elapsed fires on a thread-pool thread, so the control is updated on the UI thread
-            // instead.
+            // instead. Posted, not waited for: under Mono a call to a window that is gone never
+            // returns, and each such tick would hold a pool thread and the program's exit.
             if (this.InvokeRequired)
             {
-                this.Invoke(new EventHandler(UpdateToolBar), new object[] { sender, e });
+                this.BeginInvoke(new EventHandler(UpdateToolBar), new object[] { sender, e });
                 return;
             }
 

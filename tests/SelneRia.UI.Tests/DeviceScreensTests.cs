@@ -76,7 +76,7 @@ namespace SelneRia.UI.Tests
         /// <summary>
         /// Clicks the module in the device menu, as a user does, and returns its summary page.
         /// </summary>
-        private static Devices.ModuleContentPanel OpenPage(StandIn module)
+        internal static Devices.ModuleContentPanel OpenPage(StandIn module)
         {
             ProgramFixture.Wait(() => MenuItem(module) != null);
             NavItemPane item = MenuItem(module);

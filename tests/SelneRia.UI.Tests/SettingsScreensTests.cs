@@ -41,21 +41,6 @@ namespace SelneRia.UI.Tests
             return Field<Dictionary<string, DetailPanel>>(owner, "detailPanels").Values.OfType<T>().Single();
         }
 
-        /// <summary>
-        /// Chooses the module in the device menu and returns its summary page.
-        /// </summary>
-        private static Devices.ModuleContentPanel OpenPage(StandIn module)
-        {
-            Func<Control> item = () => Descendants(RCPlusSubject.MainForm).OfType<NavItemPane>()
-                .FirstOrDefault(p => p.Tag is DeviceEntry && ((DeviceEntry)p.Tag).EndPoint.Id == module.Port);
-            ProgramFixture.Wait(() => ProgramFixture.OnUI(item) != null);
-            return ProgramFixture.OnUI(() =>
-            {
-                Click(item());
-                return Descendants(RCPlusSubject.MainForm.CurrentModule).OfType<Devices.ModuleContentPanel>().First(p => p.Visible);
-            });
-        }
-
         private static IEnumerable<Control> Descendants(Control root)
         {
             foreach (Control c in root.Controls)
@@ -76,7 +61,7 @@ namespace SelneRia.UI.Tests
         {
             using (StandIn module = new StandIn(95, 2))
             {
-                Devices.ModuleContentPanel page = OpenPage(module);
+                Devices.ModuleContentPanel page = DeviceScreensTests.OpenPage(module);
                 ProgramFixture.OnUI(() =>
                 {
                     Click(Field<Control>(page, "btnConfig"));
@@ -106,7 +91,7 @@ namespace SelneRia.UI.Tests
         {
             using (StandIn module = new StandIn(96, 2))
             {
-                Devices.ModuleContentPanel page = OpenPage(module);
+                Devices.ModuleContentPanel page = DeviceScreensTests.OpenPage(module);
                 byte[] before = State(module, "audio1.cfg");
                 SpinEdit volume = null;
                 Devices.EssVersion2.VehicleConfigurationPanel panel = null;
@@ -167,7 +152,7 @@ namespace SelneRia.UI.Tests
         {
             using (StandIn module = new StandIn(97, 1))
             {
-                Devices.ModuleContentPanel page = OpenPage(module);
+                Devices.ModuleContentPanel page = DeviceScreensTests.OpenPage(module);
                 // The settings window is modal: it is worked from here once it shows.
                 ThreadPool.QueueUserWorkItem(delegate
                 {

@@ -32,7 +32,7 @@ namespace SelneRia.Catalogue.Tests
         public WebSite()
         {
             string exe = Path.Combine(Path.GetDirectoryName(typeof(WebSite).Assembly.Location), "WebServer.exe");
-            server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", exe, Port, Path.Combine(Root, "web")))
+            server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" downloads.example", exe, Port, Path.Combine(Root, "web")))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

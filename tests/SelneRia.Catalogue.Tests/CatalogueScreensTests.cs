@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars.Navigation;
 using SelneRia.Devices;
 using SelneRia.UI;
+using SelneRia.UI.Panels;
 using Xunit;
 
 namespace SelneRia.Catalogue.Tests
@@ -114,6 +115,26 @@ namespace SelneRia.Catalogue.Tests
                 // A blank search starts none and leaves the results.
                 Assert.Equal(new[] { "V8 Muscle Car", "V8 Supercharged", "Flat Plane V8" }, Shown(module));
             }
+        }
+
+        /// <summary>
+        /// A catalogue pane given another sound before the details of the first have come: each
+        /// sound gets its own details.
+        /// </summary>
+        [Fact]
+        public void SoundItemPane_SwappedWhileLoading_EachSoundGetsItsOwnDetails()
+        {
+            var items = SoundListDocument.FromWeb(out _, out _, out _, out _, out _, out _).DicItems.Values
+                .Where(d => d.Name == "Rally Turbo" || d.Name == "Diesel Truck").Select(d => new SoundResourceItem(d)).ToArray();
+            CatalogueProgram.OnUI(() =>
+            {
+                var pane = new SoundItemPane();
+                pane.SetData(items[0]);
+                pane.SetData(items[1]);
+                return pane;
+            });
+            CatalogueProgram.Wait(() => items.All(i => i.Package != null));
+            Assert.Equal(items.Select(i => i.Details.Name), items.Select(i => i.Package.Resource.Name));
         }
 
         /// <summary>

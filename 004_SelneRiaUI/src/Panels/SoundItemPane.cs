@@ -70,7 +70,7 @@ namespace SelneRia.UI.Panels
             {
                 // Task is passed the token cancelled in Dispose, so a load that has not started
                 // yet never runs once the pane is disposed.
-                Task.Factory.StartNew(LoadDetails, cts.Token);
+                Task.Factory.StartNew(() => LoadDetails(value), cts.Token);
             }
 
             UpdateUI();
@@ -223,13 +223,17 @@ namespace SelneRia.UI.Panels
             }));
         }
 
-        private void LoadDetails()
+        /// <summary>
+        /// Works on, and ends on, the item that it was started for, although SetData may swap
+        /// current meanwhile.
+        /// </summary>
+        private void LoadDetails(SoundResourceItem item)
         {
             // Loading is set before the query so that UpdateUiInternal shows the spinner instead
             // of the placeholder icon.
             lock (lockedObj)
             {
-                if (current != null) current.Loading = true;
+                item.Loading = true;
             }
             UpdateUI();
 
@@ -239,31 +243,27 @@ namespace SelneRia.UI.Panels
 
             try
             {
-                ShowProgressPercentage(0, "Query resource information [" + current.Details.IdString + "]...");
-                resource = resourceService.GetResource(current.Details.Id);
+                ShowProgressPercentage(0, "Query resource information [" + item.Details.IdString + "]...");
+                resource = resourceService.GetResource(item.Details.Id);
                 icon = resource.GetIconImage();
-                previewUrl = ResourceService.GetPreviewUrl(current.Details.Id);
+                previewUrl = ResourceService.GetPreviewUrl(item.Details.Id);
             }
             catch (Exception ex)
             {
                 lock (lockedObj)
                 {
-                    if (current != null) current.SetData("Query Failed: " + ex.Message);
+                    item.SetData("Query Failed: " + ex.Message);
                 }
             }
             finally
             {
-                // When cts is cancelled by Dispose, the item is left untouched. current is checked
-                // again inside the lock because SetData may have swapped or cleared it in between.
-                if (!cts.IsCancellationRequested && current != null)
+                // When cts is cancelled by Dispose, the item is left untouched.
+                if (!cts.IsCancellationRequested)
                 {
                     lock (lockedObj)
                     {
-                        if (current != null)
-                        {
-                            current.Loading = false;
-                            current.SetData(resource, icon, previewUrl);
-                        }
+                        item.Loading = false;
+                        item.SetData(resource, icon, previewUrl);
                     }
                 }
 

@@ -212,7 +212,7 @@ namespace SelneRia
 		/// <param name="fileName">保存的文件路径。</param>
 		public void Save(string fileName)
 		{
-			using (Stream stream = File.OpenWrite(fileName))
+			using (Stream stream = File.Create(fileName))
 			{
 				using (BinaryWriter writer = new BinaryWriter(stream))
 				{

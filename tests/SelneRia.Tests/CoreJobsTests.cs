@@ -169,6 +169,8 @@ namespace SelneRia.Tests
             sound.Tracks.Add(SoundComponentType.Brake, SoundComponent.FromBytes(SoundComponentType.Brake, brake));
             sound.Tracks.Add(SoundComponentType.Custom, SoundComponent.FromBytes(SoundComponentType.Custom, custom));
             string file = TestFolder.File("v8.audio");
+            // saved over a longer file, which keeps none of its bytes
+            File.WriteAllBytes(file, new byte[sound.Length + 100]);
             sound.Save(file);
             Assert.Equal(sound.Length, new FileInfo(file).Length);
 

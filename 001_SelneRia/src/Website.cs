@@ -43,7 +43,7 @@ namespace SelneRia
 
             // Relative templates resolve against BaseUrl. A null BaseUrl throws unless the
             // template is absolute.
-            return new Uri(BaseUrl, url);
+            return BaseUrl == null ? new Uri(url) : new Uri(BaseUrl, url);
         }
 
         #region private properties

@@ -42,7 +42,7 @@ namespace SelneRia
             if (!Boolean.TryParse(elemCategory.GetAttribute("visible"), out visible)) visible = true;
 
             var category = new WebsiteCategory(parent, elemCategory.GetAttribute("name"),
-                elemCategory.GetAttribute("displayName"), new Uri(baseUrl,elemCategory.GetAttribute("url")), elemCategory.GetAttribute("icon"), visible);
+                elemCategory.GetAttribute("displayName"), baseUrl == null ? new Uri(elemCategory.GetAttribute("url")) : new Uri(baseUrl,elemCategory.GetAttribute("url")), elemCategory.GetAttribute("icon"), visible);
 
             foreach (XmlElement elemChild in elemCategory.SelectNodes("m:category",nsmgr))
             {

@@ -21,6 +21,8 @@ namespace SelneRia
 
         private readonly BackgroundWorker bw;
 
+        private readonly System.Threading.ManualResetEvent workDone = new System.Threading.ManualResetEvent(false);
+
         private AliyunHelper(OssClient client, string bucketName, string key, byte[] content, ObjectMetadata metadata)
         {
             this.client = client;
@@ -57,13 +59,27 @@ namespace SelneRia
 
         void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            var details = this.client.PutObject(this.bucketName, this.key, this.contentStream, this.metadata);
-            e.Result = details;
+            try
+            {
+                var details = this.client.PutObject(this.bucketName, this.key, this.contentStream, this.metadata);
+                e.Result = details;
+                this.TaskResult = details;
+            }
+            catch (Exception ex)
+            {
+                this.TaskError = ex;
+                throw;
+            }
+            finally
+            {
+                this.workDone.Set();
+            }
         }
 
         public void Dispose()
         {
             this.contentStream.Dispose();
+            this.workDone.Close();
         }
 
         public void RunWorkerAsync()
@@ -125,11 +141,13 @@ namespace SelneRia
             using (var ah = new AliyunHelper(client, bucketName, key, content, metadata))
             {
                 ah.RunWorkerAsync();
-                while (ah.IsBusy)
+                bool finished;
+                do
                 {
-                    System.Threading.Thread.Sleep(100);
+                    finished = ah.workDone.WaitOne(100);
                     if (progressChanged != null) progressChanged(ah, new TransferProgressEventArgs(ah.TransferredSize, ah.TotalSize));
                 }
+                while (!finished);
                 // Rethrowing resets the worker exception's stack trace to this line.
                 if (ah.TaskError != null) throw ah.TaskError;
                 if (ah.TaskCancelled) throw new OperationCanceledException();

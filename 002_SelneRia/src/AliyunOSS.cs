@@ -142,6 +142,10 @@ namespace SelneRia
                         r.Data = buffer.ToArray();
                     }
                 }
+                else
+                {
+                    obj.Content.Dispose();
+                }
             }
             catch (Exception)
             {

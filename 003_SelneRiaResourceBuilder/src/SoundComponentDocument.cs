@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 
 using Brivono;
@@ -131,7 +132,7 @@ namespace SelneRia.ResourceBuilder
             listClips.Clear();
             // A missing "clips" element makes this null, and the foreach below then throws.
             XmlElement elemClips = elemComponent.SelectSingleNode("k:clips", nsmgr) as XmlElement;
-            foreach (XmlElement elemClip in elemClips.ChildNodes)
+            foreach (XmlElement elemClip in elemClips.ChildNodes.OfType<XmlElement>())
             {
                 // Only child elements named "clip" are read; other nodes are skipped.
                 if (elemClip.Name != "clip")
@@ -147,7 +148,7 @@ namespace SelneRia.ResourceBuilder
             dicItems.Clear();
             // As with clips, the "settings" element must be present for the loop below to run.
             XmlElement elemSettings = elemComponent.SelectSingleNode("k:settings", nsmgr) as XmlElement;
-            foreach (XmlElement elemItem in elemSettings.ChildNodes)
+            foreach (XmlElement elemItem in elemSettings.ChildNodes.OfType<XmlElement>())
             {
                 if (elemItem.Name != "setting")
                     continue;

@@ -82,6 +82,19 @@ namespace SelneRia.ResourceBuilder.Tests
             Assert.Equal(95, brake.BreakCondition2);
             Assert.Equal(2, raw[511]);
             AssertSlots(raw, 20);
+
+            // a comment among the clips and the settings is skipped on load
+            string xml = Path.Combine(folder, "brake.xml");
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(xml);
+            foreach (System.Xml.XmlNode list in doc.SelectNodes("//*[local-name()='clips' or local-name()='settings']"))
+                list.PrependChild(doc.CreateComment("edited by hand"));
+            doc.Save(xml);
+            using (MemoryStream stream = new MemoryStream())
+            {
+                SoundComponentSource.Load(xml).Build("brake", stream);
+                Assert.Equal(raw, stream.ToArray());
+            }
         }
 
         [Fact]

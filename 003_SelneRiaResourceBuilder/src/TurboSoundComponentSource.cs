@@ -160,7 +160,7 @@ namespace SelneRia.ResourceBuilder
             for (int i = 0; i < listReliefAudios.Count; i++)
             {
                 // 获取字节长度
-                FileStream wavefile = new FileStream(listReliefAudios[i].Audio.FileName, FileMode.Open);
+                FileStream wavefile = new FileStream(listReliefAudios[i].Audio.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 // The recorded size is the packed length, not the length of the source file.
                 int file_length = GetFileLength16To12((int)wavefile.Length);
                 // 存储文件大小
@@ -188,7 +188,7 @@ namespace SelneRia.ResourceBuilder
             {
                 // The add-press clip continues the sector count after the last relief clip, which
                 // matches the order the data is written.
-                FileStream wavefile = new FileStream(audioAddPress.Audio.FileName, FileMode.Open);
+                FileStream wavefile = new FileStream(audioAddPress.Audio.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 int file_length = GetFileLength16To12((int)wavefile.Length);
                 head[OFFSET_VALVE_ADD_PRESS_FILE_LENGTH + 0] = ((byte)((file_length >> 24) & 0xFF));
                 head[OFFSET_VALVE_ADD_PRESS_FILE_LENGTH + 1] = ((byte)((file_length >> 16) & 0xFF));
@@ -253,7 +253,7 @@ namespace SelneRia.ResourceBuilder
                 byte[] tmp16bitdata = new byte[4];
                 byte[] tmp12bitdata = new byte[3];
 
-                FileStream wavefile = new FileStream(listReliefAudios[i].Audio.FileName, FileMode.Open);
+                FileStream wavefile = new FileStream(listReliefAudios[i].Audio.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                 // This uses the same 2-byte trim as GetFileLength16To12, so the bytes written
                 // equal the size recorded in the header.
@@ -332,7 +332,7 @@ namespace SelneRia.ResourceBuilder
 
                 // Same conversion as the relief clips. It runs after them, matching the sector
                 // order set in the header.
-                FileStream wavefile = new FileStream(audioAddPress.Audio.FileName, FileMode.Open);
+                FileStream wavefile = new FileStream(audioAddPress.Audio.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                 if ((wavefile.Length % 4) == 0)
                 {

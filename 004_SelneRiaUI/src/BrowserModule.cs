@@ -231,6 +231,7 @@ namespace SelneRia.UI
             }
 
             progressPanel.Message = errorMessage;
+            progressPanel.Visible = true;
             progressPanel.ProgressVisible = false;
             progressPanel.BringToFront();
 
@@ -242,6 +243,7 @@ namespace SelneRia.UI
             if (!browserInited)
             {
                 progressPanel.Message = SR.ConnectingToService;
+                progressPanel.Visible = true;
                 progressPanel.ProgressVisible = true;
                 progressPanel.BringToFront();
             }
@@ -288,6 +290,7 @@ namespace SelneRia.UI
                     if (wb.Document.GetElementById("rcx") == null)
                     {
                         progressPanel.Message = SR.ResponseError;
+                        progressPanel.Visible = true;
                         progressPanel.ProgressVisible = false;
                         progressPanel.BringToFront();
                         return;
@@ -384,6 +387,7 @@ namespace SelneRia.UI
             if (!browserInited)
             {
                 progressPanel.Message = SR.ConnectingToService;
+                progressPanel.Visible = true;
                 progressPanel.ProgressVisible = true;
                 progressPanel.BringToFront();
             }

@@ -229,12 +229,16 @@ namespace SelneRia.UI.Controls
 
                 try
                 {
-                    // After load only the target size is stored, and the next show or hide
-                    // animation uses it.
+                    // After load the width is applied at once, and the target height is stored
+                    // for the next show or hide animation.
                     if (!isLoaded)
                     {
                         timer.Stop();
                         base.Size = size;
+                    }
+                    else
+                    {
+                        base.Width = size.Width;
                     }
                 }
                 catch (Exception ex)

@@ -177,6 +177,7 @@ namespace SelneRia.UI
                     }
                     catch (Exception ex)
                     {
+                        Modified = true;
                         form.SetCaption("Save failed");
                         form.SetDescription(ex.Message);
                         Thread.Sleep(2000);

@@ -94,7 +94,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
             SoundBoxInformation newInfo = e.NewValue as SoundBoxInformation;
             // The prompt only appears when moving from a preset to custom. No is the default
             // button, and any answer but Yes cancels the change, so the preset stays selected.
-            if (oldInfo != null && oldInfo.Guid != Guid.Empty && newInfo.Guid == Guid.Empty)
+            if (oldInfo != null && oldInfo.Guid != Guid.Empty && (newInfo == null || newInfo.Guid == Guid.Empty))
             {
                 if (DevExpress.XtraEditors.XtraMessageBox.Show(this.FindForm(), SR.PowerModifyEcho, "Warning", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button2) != System.Windows.Forms.DialogResult.Yes)
                 {

@@ -20,10 +20,10 @@ namespace SelneRia.UI.Tests
         public readonly string Port;
         public readonly string State;
 
-        public StandIn(int number, int generation)
+        public StandIn(int number, int generation, string state = null)
         {
             Port = "/dev/ttyUSB" + number;
-            State = Path.Combine(Path.GetTempPath(), "SelneRia.UI.Tests." + Guid.NewGuid().ToString("N"));
+            State = state ?? Path.Combine(Path.GetTempPath(), "SelneRia.UI.Tests." + Guid.NewGuid().ToString("N"));
             string sim = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "DeviceSim.exe");
             socat = Process.Start(new ProcessStartInfo("socat", string.Format("PTY,link={0},raw,echo=0 \"EXEC:mono {1} {2} {3}\"", Port, sim, generation, State)) { UseShellExecute = false });
         }

@@ -144,6 +144,25 @@ namespace SelneRia.UI.Tests
                 Assert.Equal((byte)80, config.CustomVolume);
                 Assert.Equal(3, config.CustomAudioPlayCount);
                 Assert.Equal(7000, config.EngineAutoOffDelay);
+
+                // An aircraft module opened next on the same page gets an aircraft settings pane.
+                string state = Directory.CreateDirectory(module.State + ".aircraft").FullName;
+                foreach (string file in Directory.GetFiles(module.State))
+                    File.Copy(file, Path.Combine(state, Path.GetFileName(file)));
+                byte[] isn = Guid.NewGuid().ToByteArray();
+                Array.Clear(isn, 12, 4);
+                File.WriteAllLines(Path.Combine(state, "identity.txt"), File.ReadAllLines(Path.Combine(state, "identity.txt"))
+                    .Select(l => l.StartsWith("ISN=") ? "ISN=" + new Guid(isn) : l == "VehicleTypes=1" ? "VehicleTypes=2" : l));
+                using (StandIn aircraft = new StandIn(98, 2, state))
+                {
+                    Assert.Same(page, DeviceScreensTests.OpenPage(aircraft));
+                    ProgramFixture.OnUI(() =>
+                    {
+                        Click(Field<Control>(Descendants(page).OfType<PanelVehicleItem>().First(i => i.VehicleItem != null && i.VehicleItem.VehicleId == 0), "btnConfig"));
+                        return 0;
+                    });
+                    Assert.IsType<Devices.EssVersion2.ForAircrafts.VehicleConfigurationPanel>(ProgramFixture.OnUI(() => Field<object>(page, "paneVehicleConfig")));
+                }
             }
         }
 

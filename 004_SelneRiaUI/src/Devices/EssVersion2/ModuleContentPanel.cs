@@ -298,6 +298,13 @@ namespace SelneRia.UI.Devices.EssVersion2
                     this.paneDeviceConfig.Device = this.device as SelneRia.Devices.SoundDevice;
                 }
 
+                // The vehicle pane depends on the device's vehicle type, so it is rebuilt for the new device.
+                if (this.paneVehicleConfig != null)
+                {
+                    this.paneVehicleConfig.Dispose();
+                    this.paneVehicleConfig = null;
+                }
+
                 OnDeviceChanged(EventArgs.Empty);
             }
         }

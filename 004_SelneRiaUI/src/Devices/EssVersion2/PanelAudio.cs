@@ -76,8 +76,8 @@ namespace SelneRia.UI.Devices.EssVersion2
         }
 
         /// <summary>
-        /// Unlike OnDeviceChanged, this has no vehicle check, and it passes vehicle id 0 when there
-        /// is no device.
+        /// Unlike OnDeviceChanged, this still refreshes without a vehicle, and it passes vehicle id 0
+        /// when there is no device or no vehicle.
         /// </summary>
         protected override void OnVehicleConfigChanged(EventArgs e)
         {
@@ -85,7 +85,7 @@ namespace SelneRia.UI.Devices.EssVersion2
 
             this.panelResources.Device = this.device;
 
-            if (this.device == null)
+            if (this.device == null || this.vehicle == null)
             {
                 // Data fill
                 this.SetData(null, 0, null);

@@ -365,9 +365,11 @@ namespace SelneRia.UI.Devices.EssVersion2
                 dicSoundBoxs.Add(Guid.Empty, new SoundBoxInformation(Guid.Empty, "", SR.SoundBox_Custom, 0, 0));
 
             // The current selection is remembered by Guid because the Items list is cleared and
-            // rebuilt. If that Guid has disappeared, the selection falls back to custom.
+            // rebuilt. If that Guid has disappeared, the selected entry is kept in the list.
             var box = cmbSoundBoxs.SelectedItem as SoundBoxInformation;
             var guid = box == null ? Guid.Empty : box.Guid;
+            if (box != null && !dicSoundBoxs.ContainsKey(guid))
+                dicSoundBoxs.Add(guid, box);
 
             cmbSoundBoxs.Properties.Items.Clear();
             foreach (var item in dicSoundBoxs.Values)

@@ -179,7 +179,12 @@ namespace SelneRia.UI.Devices.EssVersion3
 
 		protected override void Dispose(bool disposing)
 		{
-			// Detach panels from the unit before disposing.
+			// Detach this panel and its panels from the unit before disposing.
+			if (this.device != null)
+			{
+				this.device.Disposed -= new EventHandler(device_Disposed);
+			}
+
 			foreach (DetailPanel panel in this.detailPanels.Values)
 			{
 				panel.Device = null;

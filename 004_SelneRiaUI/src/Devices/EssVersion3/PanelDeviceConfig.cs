@@ -238,8 +238,8 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 
 		/// <summary>
 		/// Merge order is built-in entries first, then service entries replacing built-ins that
-		/// share a Guid, then the Custom entry. The current selection is kept by Guid, or falls
-		/// back to Custom if that Guid is gone.
+		/// share a Guid, then the Custom entry. The current selection is kept by Guid, and is
+		/// added back as an entry if the merged list lacks that Guid.
 		/// </summary>
 		void UpdateSoundBoxList(IDictionary<Guid, SoundBoxInformation> dic) {
 			dicSoundBoxs.Clear();
@@ -258,6 +258,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 
 			var si = cmbSoundBoxs.SelectedItem as SoundBoxInformation;
 			var guid = si == null ? Guid.Empty : si.Guid;
+			if (si != null && !dicSoundBoxs.ContainsKey(guid)) dicSoundBoxs.Add(guid, si);
 
 			// The Guid is read before Clear because clearing the items drops the selection.
 			cmbSoundBoxs.Properties.Items.Clear();

@@ -454,7 +454,12 @@ namespace SelneRia.UI
          
          // The previous logo image is detached from the view before it is disposed, so the control
          // never paints a disposed image; the new icon is assigned afterwards.
-         if ( pictureResourceLogo.Image != null )
+         if ( pictureResourceLogo.Image != null
+              && pictureResourceLogo.Image != IMAGE_NODATA
+              && pictureResourceLogo.Image != IMAGE_BRAKE
+              && pictureResourceLogo.Image != IMAGE_VAVLE
+              && pictureResourceLogo.Image != IMAGE_CUSTOM
+              && pictureResourceLogo.Image != resourceItem.Icon )
          {
             var img = pictureResourceLogo.Image;
             pictureResourceLogo.Image = null;

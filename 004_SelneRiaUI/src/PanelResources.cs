@@ -58,6 +58,7 @@ namespace SelneRia.UI
         private SoundComponentItem[] audioId;
         private readonly ResourceService resourceService;
         private readonly System.ComponentModel.BackgroundWorker bwGetResource;
+        private bool reloadPending;
 
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraEditors.XtraScrollableControl panelList;
@@ -83,13 +84,16 @@ namespace SelneRia.UI
 
             // Query
             int id = 0;
-            for (int i = 0; i < listItems.Count; i++)
+            for (int i = 0; ; i++)
             {
                 ResourceItem item = null;
                 lock (listItems)
                 {
-                    // Only the indexed read is locked; the count in the loop condition is read
-                    // without the lock.
+                    // The count check and the indexed read are taken together under the lock.
+                    if (i >= listItems.Count)
+                    {
+                        break;
+                    }
                     item = listItems[i];
                 }
                 item.Loading = true;
@@ -121,6 +125,11 @@ namespace SelneRia.UI
 
         private void bwGetResource_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (reloadPending)
+            {
+                reloadPending = false;
+                bwGetResource.RunWorkerAsync();
+            }
             if (e.Error != null)
             {
                 string message = string.Format("Query Failed: {0}", e.Error.Message);
@@ -243,10 +252,12 @@ namespace SelneRia.UI
 
             #endregion
 
-            // If a query is already running no new one starts, and the running one reads the
-            // rebuilt listItems.
+            // If a query is already running, a new one starts from the first item once it
+            // completes.
             if (!bwGetResource.IsBusy)
                 bwGetResource.RunWorkerAsync(); // 启动异步下载资源数据
+            else
+                reloadPending = true;
         }
 
         private void InitializeComponent()

@@ -85,10 +85,10 @@ namespace SelneRia.UI
 
         void btnConfig_Click(object sender, EventArgs e)
         {
-            if (this.vehicleItem == null) return;
+            if (this.vehicleItem == null || this.owner == null || this.owner.Owner == null) return;
             
-            // This assumes owner and owner.Owner are set. Unlike the set-default path, it checks
-            // neither.
+            // Does nothing unless owner and owner.Owner are set. Unlike the set-default path, it
+            // does not need the device.
             owner.Owner.ShowVehicleConfigPane(this.vehicleItem.VehicleId);
             return;
         }

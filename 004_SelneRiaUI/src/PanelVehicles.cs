@@ -21,6 +21,7 @@ namespace SelneRia.UI
         private readonly System.ComponentModel.BackgroundWorker bwGetResource;
 
         private Vehicle[] vehicles;
+        private bool restartPending;
 
         #region Initialize
         public PanelVehicles()
@@ -120,6 +121,11 @@ namespace SelneRia.UI
 
         void bwGetResource_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (this.restartPending == true)
+            {
+                this.restartPending = false;
+                this.bwGetResource.RunWorkerAsync();
+            }
             if (e.Error != null)
             {
                 var error = string.Format("Query Failed: {0}", e.Error.Message);
@@ -161,20 +167,19 @@ namespace SelneRia.UI
 
                 if (this.vehicles != null)
                 {
-                    // A byte counter wraps after 255, so an array longer than 256 would never end
-                    // this loop.
-                    for (byte i = 0; i < this.vehicles.Length; i++)
+                    // An int counter is used so the loop always ends; slot ids are stored as bytes.
+                    for (int i = 0; i < this.vehicles.Length; i++)
                     {
                         var info = this.vehicles[i];
                         if (info == null)
                         {
                             // Null entries still get a slot, so slot ids always match array
                             // positions.
-                            this.listItems.TryAdd(i, new VehicleItem(i, null));
+                            this.listItems.TryAdd((byte)i, new VehicleItem((byte)i, null));
                             continue;
                         }
 
-                        this.listItems.TryAdd(i, new VehicleItem(i, info));
+                        this.listItems.TryAdd((byte)i, new VehicleItem((byte)i, info));
                     }
                 }
 
@@ -218,11 +223,15 @@ namespace SelneRia.UI
                     return;
                 }
 
-                // If a query is already running, no new one starts, so items created by this
-                // assignment may never be queried.
+                // If a query is already running, a new one starts when it completes, so items
+                // created by this assignment are queried too.
                 if (this.bwGetResource.IsBusy != true)
                 {
                     this.bwGetResource.RunWorkerAsync();
+                }
+                else
+                {
+                    this.restartPending = true;
                 }
             }
         }

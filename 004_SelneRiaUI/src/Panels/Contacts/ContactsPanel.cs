@@ -57,7 +57,8 @@ namespace SelneRia.UI.Panels.Contacts {
         }
 
         void labelUrl_Click( object sender, EventArgs e ) {
-            RunContactApp(this.labelUrl1.Tag as ContactItem);
+            Control source = sender == this.labelIcon2 || sender == this.labelCaption2 ? (Control)this.labelCaption2 : this.labelUrl1;
+            RunContactApp(source.Tag as ContactItem);
         }
 
         protected override void OnLoad( EventArgs e ) {
@@ -198,6 +199,7 @@ namespace SelneRia.UI.Panels.Contacts {
                 // Popup icons are always the 48-pixel white set, whatever LargeIcon is.
                 this.labelIcon2.Appearance.Image = this.dicImages48[ImageStates.White].Images[(int)contact.Image];
                 this.labelCaption2.Text = contact.DisplayName;
+                this.labelCaption2.Tag = contact;
                 this.flyoutPanel2.ShowBeakForm();
             } else {
                 this.flyoutPanel1.OwnerControl = btnContact;

@@ -312,7 +312,7 @@ namespace SelneRia.UI.Panels
             else
             {
                 var result = e.Data;
-                if (result == null)
+                if (result == null || !result.Any())
                 {
                     this.latestVersion = null;
                     this.latestVersionRefreshError = "Error.";
@@ -320,7 +320,7 @@ namespace SelneRia.UI.Panels
                 else
                 {
                     // The last entry in the dictionary's enumeration order is taken as the newest
-                    // release. An empty but non-null result makes Last() throw here.
+                    // release. An empty result is handled above like a null one.
                     this.latestVersion = result.Last().Value;
                     this.latestVersionRefreshError = null;
                 }

@@ -53,7 +53,7 @@ namespace SelneRia.UI.Panels.Members {
 			SessionManager.Default.MemberChanged += new EventHandler(SessionManager_MemberChanged);
 			btnLogout.Click += new EventHandler(btnLogout_Click);
 
-			navigationBar.SelectedItemChanged += new DevExpress.XtraBars.Navigation.NavigationBarItemClickEventHandler(navigationBar_SelectedItemChanged);
+			navigationBar.SelectedItemChanged += navigationBar_SelectedItemChanged;
 			this.navigationBar.SelectedItem = navItemNormal;
 
 			this.navItemNormal.Text = Resources.Normal;
@@ -208,6 +208,8 @@ namespace SelneRia.UI.Panels.Members {
 		}
 
 		protected override void Dispose(bool disposing) {
+			if (disposing)
+				SessionManager.Default.MemberChanged -= new EventHandler(SessionManager_MemberChanged);
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}

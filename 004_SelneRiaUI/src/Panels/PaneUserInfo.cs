@@ -89,16 +89,20 @@ namespace SelneRia.UI.Panels
             timerCheckConnection.Interval = 100; // 启动时快速响应
             timerCheckConnection.AutoReset = false; // 避免 Timer 重叠执行
 
+            latestTimestamp = unchecked(Environment.TickCount - retryInterval);
+            running = true;
             timerCheckConnection.Start();
         }
 
         public void DisconnectServer()
         {
+            running = false;
             timerCheckConnection.Stop();
         }
 
         int latestTimestamp = 0;
         volatile bool checking = false;
+        volatile bool running = false;
 
         void timerCheckConnection_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -154,7 +158,7 @@ namespace SelneRia.UI.Panels
                 checking = false;
                 // Setting Interval on this non-repeating timer after it has fired starts it again,
                 // so the next check runs 5 s after this one ends and checks never overlap.
-                timerCheckConnection.Interval = 5000; // 设置为间隔检测
+                if (running) timerCheckConnection.Interval = 5000; // 设置为间隔检测
             }
         }
 

@@ -5,7 +5,7 @@ using System.Drawing.Text;
 namespace SelneRia.Controls
 {
     /// <summary>
-    /// Draws a filled bar with a small arrow on its right edge, in ColorSelected.
+    /// When checked, draws a filled bar with a small arrow on its right edge, in ColorSelected.
     /// </summary>
     public class NavigateItem : Control
     {
@@ -49,8 +49,11 @@ namespace SelneRia.Controls
             // follow the control size.
             path.AddRectangle(new Rectangle(0, 0, 130, 30));
             path.AddPolygon(new Point[] { new Point(129, 8), new Point(129, 20), new Point(135, 14) });
-            g.FillPath(new SolidBrush(colorChecked), path);
-            g.DrawPath(new Pen(colorChecked), path);
+            if (isChecked)
+            {
+                g.FillPath(new SolidBrush(colorChecked), path);
+                g.DrawPath(new Pen(colorChecked), path);
+            }
 
             base.OnPaint(e);
         }

@@ -538,6 +538,7 @@ namespace SelneRia
 
 
             Bitmap checkedImage = focusedButton.ImageChecked;
+            bool ownsImage = checkedImage == null;
             if (checkedImage == null)
             {
                 // Without a checked image, a fallback is built on each draw. It is the focus color
@@ -549,8 +550,14 @@ namespace SelneRia
                     gs.Clear(Color.Transparent);
 
                     Color color2 = Color.FromArgb(200, focusedColor);
-                    gs.FillRectangle(new SolidBrush(color2), new Rectangle(0, 0, checkedImage.Width, checkedImage.Height));
-                    gs.DrawRectangle(new Pen(focusedColor, 1), new Rectangle(0, 0, checkedImage.Width - 1, checkedImage.Height - 1));
+                    using (SolidBrush brush = new SolidBrush(color2))
+                    {
+                        gs.FillRectangle(brush, new Rectangle(0, 0, checkedImage.Width, checkedImage.Height));
+                    }
+                    using (Pen pen = new Pen(focusedColor, 1))
+                    {
+                        gs.DrawRectangle(pen, new Rectangle(0, 0, checkedImage.Width - 1, checkedImage.Height - 1));
+                    }
                 }
             }
 
@@ -578,6 +585,10 @@ namespace SelneRia
             g.DrawImage(checkedImage, focusedButton.Bounds,
                 0, 0, focusedButton.Bounds.Width, focusedButton.Bounds.Height,
                 System.Drawing.GraphicsUnit.Pixel, att);
+            if (ownsImage)
+            {
+                checkedImage.Dispose();
+            }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Brivono.Formatters
             Type type = types[id];
             // The registered type must be T or derive from it, so the cast after CreateInstance
             // cannot fail.
-            if (type != typeof(T) && !(type.IsSubclassOf(typeof(T))))
+            if (type != typeof(T) && !(typeof(T).IsAssignableFrom(type)))
             {
                 throw new NotSupportedException(string.Format("消息类型不是从{0}派生的。MessageId={1} Type={2}",
                                              typeof(T).FullName, id, type.FullName));
@@ -77,7 +77,7 @@ namespace Brivono.Formatters
             {
                 int id = kvp.Key;
                 Type type = kvp.Value;
-                if (type != typeof(T) && !(type.IsSubclassOf(typeof(T))))
+                if (type != typeof(T) && !(typeof(T).IsAssignableFrom(type)))
                 {
                     throw new NotSupportedException(string.Format("消息类型不是从{0}派生的。MessageId={1} Type={2}",
                                                  typeof(T).FullName, id, type.FullName));

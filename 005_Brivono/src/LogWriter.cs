@@ -44,6 +44,12 @@ namespace Brivono
 		}
 
 
+		public override void Write(char value)
+		{
+			Write(value.ToString());
+		}
+
+
 		public void Clear()
 		{
 			textBox.Clear();

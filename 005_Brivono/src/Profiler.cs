@@ -87,12 +87,14 @@ namespace Brivono {
             this._logger = logger;
             // Collectors are kept per id in a static table. Every profiler with the same id adds
             // to the same TimeCollector.
-            if (collector.ContainsKey(id)) {
-                this.timeCollector = (TimeCollector) collector[id];
-            }
-            else {
-                this.timeCollector = new TimeCollector(id);
-                collector.Add(id, this.timeCollector);
+            lock (collector.SyncRoot) {
+                if (collector.ContainsKey(id)) {
+                    this.timeCollector = (TimeCollector) collector[id];
+                }
+                else {
+                    this.timeCollector = new TimeCollector(id);
+                    collector.Add(id, this.timeCollector);
+                }
             }
         }
 

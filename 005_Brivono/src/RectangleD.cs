@@ -188,9 +188,9 @@ namespace Brivono {
         /// </summary>
         /// <returns></returns>
         public override string ToString() {
-            // Parse treats commas as separators, so this text round-trips only where the decimal
-            // separator is a period.
-            return ((((("{" + this.X.ToString(CultureInfo.CurrentCulture)) + ", " + this.Y.ToString(CultureInfo.CurrentCulture)) + ", " + this.Width.ToString(CultureInfo.CurrentCulture)) + ", " + this.Height.ToString(CultureInfo.CurrentCulture)) + "}");
+            // Parse treats commas as separators, so the numbers are written with the invariant
+            // culture, whose decimal separator is a period.
+            return ((((("{" + this.X.ToString(CultureInfo.InvariantCulture)) + ", " + this.Y.ToString(CultureInfo.InvariantCulture)) + ", " + this.Width.ToString(CultureInfo.InvariantCulture)) + ", " + this.Height.ToString(CultureInfo.InvariantCulture)) + "}");
         }
 
         /// <summary>
@@ -211,10 +211,10 @@ namespace Brivono {
             }
             // A field such as "1-2" passes the regex but makes double.Parse throw a
             // FormatException.
-            double x = double.Parse(match.Groups["x"].Value);
-            double y = double.Parse(match.Groups["y"].Value);
-            double width = double.Parse(match.Groups["width"].Value);
-            double height = double.Parse(match.Groups["height"].Value);
+            double x = double.Parse(match.Groups["x"].Value, CultureInfo.InvariantCulture);
+            double y = double.Parse(match.Groups["y"].Value, CultureInfo.InvariantCulture);
+            double width = double.Parse(match.Groups["width"].Value, CultureInfo.InvariantCulture);
+            double height = double.Parse(match.Groups["height"].Value, CultureInfo.InvariantCulture);
             return new RectangleD(x, y, width, height);
         }
 

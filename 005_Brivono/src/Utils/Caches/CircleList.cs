@@ -29,6 +29,7 @@ namespace Brivono.Utils.Caches
         internal CircleListProperties properties;
         protected readonly UnmanagedMemoryAccessor accessorHeader;
         protected readonly UnmanagedMemoryAccessor accessor;
+        protected readonly object syncRoot = new object();
 
         /// <summary>
         /// 初始化 <see cref="AbstractCircleList{T}"/> 类的新实例。
@@ -138,11 +139,13 @@ namespace Brivono.Utils.Caches
         {
             get
             {
-                CheckNewData();
-                int bufferPos = GetBufferPostion(index);
-                T item;
-                accessor.Read(bufferPos, out item);
-                return item;
+                lock (syncRoot) {
+                    CheckNewData();
+                    int bufferPos = GetBufferPostion(index);
+                    T item;
+                    accessor.Read(bufferPos, out item);
+                    return item;
+                }
             }
         }
 
@@ -166,8 +169,10 @@ namespace Brivono.Utils.Caches
         {
             get
             {
-                CheckNewData();
-                return properties.Count;
+                lock (syncRoot) {
+                    CheckNewData();
+                    return properties.Count;
+                }
             }
         }
 
@@ -206,7 +211,7 @@ namespace Brivono.Utils.Caches
     /// </remarks>
     public sealed class CircleList<T> : AbstractCircleList<T> where T : struct
     {
-        readonly object lockObj = new object();
+        readonly object lockObj;
 
         /// <summary>
         /// Writes a fresh header with Count 0 and tick 0, and returns the bytes used: header,
@@ -246,6 +251,7 @@ namespace Brivono.Utils.Caches
         public CircleList(MemoryMappedFile mmf, int offset)
             : base(mmf, offset, false)
         {
+            lockObj = syncRoot;
         }
 
         /// <summary>

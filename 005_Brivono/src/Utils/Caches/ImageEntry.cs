@@ -95,11 +95,11 @@ namespace Brivono.Utils.Caches
         /// <returns></returns>
         protected virtual Bitmap ImageFromBytes(byte[] imageData)
         {
-            using (MemoryStream stream = new MemoryStream(imageData)) {
-                // The format is detected from the data, so PNG and JPEG both decode here; as gives
-                // null if the decoded image is not a Bitmap.
-                return Bitmap.FromStream(stream) as Bitmap;
-            }
+            // The stream stays open for the lifetime of the image, which reads from it later.
+            MemoryStream stream = new MemoryStream(imageData);
+            // The format is detected from the data, so PNG and JPEG both decode here; as gives
+            // null if the decoded image is not a Bitmap.
+            return Bitmap.FromStream(stream) as Bitmap;
         }
 
         /// <summary>

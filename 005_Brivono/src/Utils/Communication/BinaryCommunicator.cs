@@ -50,6 +50,10 @@ namespace Brivono.Utils.Communication
                     {
                         ErrorReceived(this, new ErrorReceivedEventArgs("接收数据时出错", ex));
                     }
+                    if (ex is IOException || ex is ObjectDisposedException)
+                    {
+                        break;
+                    }
                 }
             } // EndOf: while
         }

@@ -61,7 +61,10 @@ namespace Brivono.Utils.IO
             // "b\c.txt". A file outside the base comes back as its full path.
             var basePath2 = System.IO.Path.GetFullPath(basePath);
             var dependentName2 = System.IO.Path.GetFullPath(fileName);
-            if (dependentName2.StartsWith(basePath2))
+            if (dependentName2.StartsWith(basePath2, StringComparison.OrdinalIgnoreCase)
+                && (dependentName2.Length == basePath2.Length
+                    || basePath2.EndsWith("\\") || basePath2.EndsWith("/")
+                    || dependentName2[basePath2.Length] == '\\' || dependentName2[basePath2.Length] == '/'))
             {
                 var relativePath = dependentName2.Substring(basePath2.Length).Trim(new[] {'\\', '/'});
                 return relativePath;

@@ -284,8 +284,8 @@ namespace Brivono.Utils
 
             for (int i = 1; i < args.Length; i++)
             {
-                // Splits on every '=', so "a=b=c" keeps "b" as the value and drops the rest.
-                string[] pair = args[i].Split(new char[] { '=' });
+                // Splits on the first '=' only, so "a=b=c" keeps "b=c" as the value.
+                string[] pair = args[i].Split(new char[] { '=' }, 2);
                 if (pair.Length < 1)
                 {
                     continue;

@@ -132,7 +132,7 @@ namespace SelneRia.ResourceBuilder
             for (int i = 0; i < RawAudios.Count; i++)
             {
                 // 获取字节长度
-                FileStream wavefile = new FileStream(RawAudios[i].Audio.FileName, FileMode.Open);
+                FileStream wavefile = new FileStream(RawAudios[i].Audio.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 int file_length = GetFileLength16To12((int)wavefile.Length);
                 // 存储文件大小
                 head[20 + i * 6 + 0] = ((byte)((file_length >> 24) & 0xFF));
@@ -184,7 +184,7 @@ namespace SelneRia.ResourceBuilder
                 byte[] tmp16bitdata = new byte[4];
                 byte[] tmp12bitdata = new byte[3];
 
-                FileStream wavefile = new FileStream(RawAudios[i].Audio.FileName, FileMode.Open);
+                FileStream wavefile = new FileStream(RawAudios[i].Audio.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                 //并不是所有的音效都是4字节对齐
                 if ((wavefile.Length % 4) == 0)

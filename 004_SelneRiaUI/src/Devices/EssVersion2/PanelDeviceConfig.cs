@@ -298,7 +298,7 @@ namespace SelneRia.UI.Devices.EssVersion2
             // Only moving from a named preset to "custom" asks for confirmation. Answering
             // anything but Yes cancels the change. Any other switch goes through without a prompt.
             if (oldValue != null && oldValue.Guid != Guid.Empty &&
-                newValue.Guid == Guid.Empty &&
+                (newValue == null || newValue.Guid == Guid.Empty) &&
                 XtraMessageBox.Show(FindForm(), SR.PowerModifyEcho, "Warning",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 e.Cancel = true;

@@ -204,7 +204,7 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 			var soundBoxNew = e.NewValue as SoundBoxInformation;
 			// Asks only when leaving a named preset for Custom. Any answer other than Yes cancels
 			// the change.
-			if (soundBoxOld != null && soundBoxOld.Guid != Guid.Empty && soundBoxNew.Guid == Guid.Empty) {
+			if (soundBoxOld != null && soundBoxOld.Guid != Guid.Empty && (soundBoxNew == null || soundBoxNew.Guid == Guid.Empty)) {
 				if (XtraMessageBox.Show(FindForm(), SR.PowerModifyEcho, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
 					e.Cancel = true;
 			}

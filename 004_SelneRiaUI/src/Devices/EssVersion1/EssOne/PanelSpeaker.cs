@@ -61,7 +61,7 @@ namespace SelneRia.UI.Devices.EssVersion1.EssOne {
 			var newSoundBox = e.NewValue as SoundBoxInformation;
 			// Only leaving a listed model for the custom entry asks. Any answer but Yes cancels
 			// and keeps the old model.
-			if (oldSoundBox != null && oldSoundBox.Guid != Guid.Empty && newSoundBox.Guid == Guid.Empty) {
+			if (oldSoundBox != null && oldSoundBox.Guid != Guid.Empty && (newSoundBox == null || newSoundBox.Guid == Guid.Empty)) {
 				if (DevExpress.XtraEditors.XtraMessageBox.Show(FindForm(), SR.PowerModifyEcho, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes) {
 					e.Cancel = true;
 				}

@@ -188,9 +188,13 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
             }
 
             // The selection is kept by Guid across the rebuild. If that Guid is gone, the
-            // selection falls back to custom.
+            // selected entry is kept in the list.
             var selected = this.cmbSoundBoxs.SelectedItem as SoundBoxInformation;
             Guid selectedGuid = selected == null ? Guid.Empty : selected.Guid;
+            if (selected != null && !this.dicSoundBoxs.ContainsKey(selectedGuid))
+            {
+                this.dicSoundBoxs.Add(selectedGuid, selected);
+            }
             this.cmbSoundBoxs.Properties.Items.Clear();
             foreach (SoundBoxInformation info in this.dicSoundBoxs.Values)
             {

@@ -129,13 +129,17 @@ namespace SelneRia.UI.Devices.EssVersion1.EssOne {
 
 			var selectedItem = cmbSoundBoxs.SelectedItem as SoundBoxInformation;
 			var selectedGuid = selectedItem == null ? Guid.Empty : selectedItem.Guid;
+			if (selectedItem != null && !dicSoundBoxs.ContainsKey(selectedGuid)) {
+				dicSoundBoxs.Add(selectedGuid, selectedItem);
+			}
 
 			this.cmbSoundBoxs.Properties.Items.Clear();
 			foreach (var item in this.dicSoundBoxs.Values) {
 				this.cmbSoundBoxs.Properties.Items.Add(item);
 			}
 
-			// The selection is kept by Guid. A model that has disappeared falls back to custom.
+			// The selection is kept by Guid. A selected model missing from the new list is kept as
+			// an entry.
 			if (!dicSoundBoxs.ContainsKey(selectedGuid)) {
 				selectedGuid = Guid.Empty;
 			}

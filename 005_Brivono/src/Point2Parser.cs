@@ -4,17 +4,17 @@ namespace Brivono {
     /// </summary>
     internal class Point2Parser {
         public static Point2 GetInt32(string s) {
-            string str;
-            string str2;
-            RangeParser.Parse(s, out str, out str2);
-            return new Point2(int.Parse(str), int.Parse(str2));
+            string x;
+            string y;
+            RangeParser.Parse(s, out x, out y);
+            return new Point2(int.Parse(x), int.Parse(y));
         }
 
         public static Point2D GetDouble(string s) {
-            string str;
-            string str2;
-            RangeParser.Parse(s, out str, out str2);
-            return new Point2D(double.Parse(str), double.Parse(str2));
+            string x;
+            string y;
+            RangeParser.Parse(s, out x, out y);
+            return new Point2D(double.Parse(x), double.Parse(y));
         }
     }
 }

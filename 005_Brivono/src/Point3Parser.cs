@@ -33,20 +33,20 @@ namespace Brivono {
         }
 
         public static Point3 GetInt32(string s) {
-            string str;
-            string str2;
-            string str3;
-            Parse(s, out str, out str2, out str3);
+            string x;
+            string y;
+            string z;
+            Parse(s, out x, out y, out z);
             // int.Parse rejects fractional text such as "1.5" with a FormatException.
-            return new Point3(int.Parse(str), int.Parse(str2), int.Parse(str3));
+            return new Point3(int.Parse(x), int.Parse(y), int.Parse(z));
         }
 
         public static Point3D GetDouble(string s) {
-            string str;
-            string str2;
-            string str3;
-            Parse(s, out str, out str2, out str3);
-            return new Point3D(double.Parse(str), double.Parse(str2), double.Parse(str3));
+            string x;
+            string y;
+            string z;
+            Parse(s, out x, out y, out z);
+            return new Point3D(double.Parse(x), double.Parse(y), double.Parse(z));
         }
 
 

@@ -24,33 +24,33 @@ namespace Brivono {
         }
 
         public static Range GetInt32(string s) {
-            string str;
-            string str2;
-            Parse(s, out str, out str2);
-            return new Range(int.Parse(str), int.Parse(str2));
+            string min;
+            string max;
+            Parse(s, out min, out max);
+            return new Range(int.Parse(min), int.Parse(max));
         }
 
         public static RangeL GetInt64(string s) {
-            string str;
-            string str2;
-            Parse(s, out str, out str2);
-            return new RangeL(long.Parse(str), long.Parse(str2));
+            string min;
+            string max;
+            Parse(s, out min, out max);
+            return new RangeL(long.Parse(min), long.Parse(max));
         }
 
         public static RangeF GetSingle(string s) {
-            string str;
-            string str2;
-            Parse(s, out str, out str2);
+            string min;
+            string max;
+            Parse(s, out min, out max);
             // The regex treats commas as separators, so a comma decimal separator cannot appear
             // inside a field. "1,5" is read as two numbers.
-            return new RangeF(float.Parse(str), float.Parse(str2));
+            return new RangeF(float.Parse(min), float.Parse(max));
         }
 
         public static RangeD GetDouble(string s) {
-            string str;
-            string str2;
-            Parse(s, out str, out str2);
-            return new RangeD(double.Parse(str), double.Parse(str2));
+            string min;
+            string max;
+            Parse(s, out min, out max);
+            return new RangeD(double.Parse(min), double.Parse(max));
         }
 
 

@@ -72,11 +72,11 @@ namespace Brivono {
         /// <param name="rect">进行计算的矩形。</param>
         public void Intersect(RectangleD rect) {
             // The result is written back to this rectangle. With no overlap it becomes Empty.
-            RectangleD ef = Intersect(rect, this);
-            this.X = ef.X;
-            this.Y = ef.Y;
-            this.Width = ef.Width;
-            this.Height = ef.Height;
+            RectangleD intersection = Intersect(rect, this);
+            this.X = intersection.X;
+            this.Y = intersection.Y;
+            this.Width = intersection.Width;
+            this.Height = intersection.Height;
         }
 
         /// <summary>
@@ -87,14 +87,14 @@ namespace Brivono {
         /// <returns></returns>
         public static RectangleD Intersect(RectangleD a, RectangleD b) {
             // On each axis the overlap runs from the larger left edge to the smaller right edge.
-            double max = Math.Max(a.X, b.X);
-            double num2 = Math.Min((double) (a.X + a.Width), (double) (b.X + b.Width));
-            double num3 = Math.Max(a.Y, b.Y);
-            double num4 = Math.Min((double) (a.Y + a.Height), (double) (b.Y + b.Height));
+            double left = Math.Max(a.X, b.X);
+            double right = Math.Min(a.X + a.Width, b.X + b.Width);
+            double top = Math.Max(a.Y, b.Y);
+            double bottom = Math.Min(a.Y + a.Height, b.Y + b.Height);
             // Because of >=, touching edges give a zero-size result rather than Empty. (0, 0, 10,
             // 10) and (10, 0, 5, 5) give (10, 0, 0, 5).
-            if ((num2 >= max) && (num4 >= num3)) {
-                return new RectangleD(max, num3, num2 - max, num4 - num3);
+            if ((right >= left) && (bottom >= top)) {
+                return new RectangleD(left, top, right - left, bottom - top);
             }
             // Empty is (0, 0, 0, 0), which is also what a real zero-size overlap at the origin
             // looks like.
@@ -122,10 +122,10 @@ namespace Brivono {
             // Empty rectangles are not skipped. Union(Empty, (5, 5, 1, 1)) is stretched to include
             // the origin and gives (0, 0, 6, 6).
             double x = Math.Min(a.X, b.X);
-            double num2 = Math.Max((double) (a.X + a.Width), (double) (b.X + b.Width));
+            double right = Math.Max(a.X + a.Width, b.X + b.Width);
             double y = Math.Min(a.Y, b.Y);
-            double num4 = Math.Max((double) (a.Y + a.Height), (double) (b.Y + b.Height));
-            return new RectangleD(x, y, num2 - x, num4 - y);
+            double bottom = Math.Max(a.Y + a.Height, b.Y + b.Height);
+            return new RectangleD(x, y, right - x, bottom - y);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Brivono {
         /// <param name="pos">移动时使用的坐标值。</param>
         public void Offset(PointF pos) {
             // The float offsets widen to double exactly.
-            this.Offset((double) pos.X, (double) pos.Y);
+            this.Offset(pos.X, pos.Y);
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace Brivono {
         /// </summary>
         /// <param name="value">要转换的<see cref="RectangleF"/>类型的值。</param>
         public static implicit operator RectangleD(RectangleF value) {
-            return new RectangleD((double) value.X, (double) value.Y, (double) value.Width, (double) value.Height);
+            return new RectangleD(value.X, value.Y, value.Width, value.Height);
         }
 
         /// <summary>
@@ -249,9 +249,9 @@ namespace Brivono {
             if (!(obj is RectangleD)) {
                 return false;
             }
-            RectangleD ef = (RectangleD) obj;
+            RectangleD other = (RectangleD) obj;
             // Fields are compared exactly, so a NaN field never matches.
-            return (((ef.X == this.X) && (ef.Y == this.Y)) && ((ef.Width == this.Width) && (ef.Height == this.Height)));
+            return (((other.X == this.X) && (other.Y == this.Y)) && ((other.Width == this.Width) && (other.Height == this.Height)));
         }
 
         /// <summary>
@@ -347,9 +347,9 @@ namespace Brivono {
         /// <returns></returns>
         public static RectangleD Inflate(RectangleD rect, double x, double y) {
             // The struct is copied, so the argument is left unchanged.
-            RectangleD ef = rect;
-            ef.Inflate(x, y);
-            return ef;
+            RectangleD result = rect;
+            result.Inflate(x, y);
+            return result;
         }
 
         /// <summary>

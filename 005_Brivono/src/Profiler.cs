@@ -58,12 +58,12 @@ namespace Brivono {
             this._startMessage = startMessage;
             // The start line is written only when it was requested and the message is non-empty.
             if (startMessage && (this._message != string.Empty)) {
-                int num;
-                int num2;
+                int workerThreads;
+                int completionPortThreads;
                 // The worker and I/O completion-port thread counts appear in brackets as
                 // [worker|io].
-                ThreadPool.GetAvailableThreads(out num, out num2);
-                this._logger.Debug(string.Format("{0}开始: {1} [{2}|{3}]", new object[] { this.IdentString, this._message, num, num2 }));
+                ThreadPool.GetAvailableThreads(out workerThreads, out completionPortThreads);
+                this._logger.Debug(string.Format("{0}开始: {1} [{2}|{3}]", new object[] { this.IdentString, this._message, workerThreads, completionPortThreads }));
             }
         }
 
@@ -130,12 +130,12 @@ namespace Brivono {
             int index = 0;
             // The array is sized to the current number of counters and filled in Hashtable order,
             // not in the order counters were added.
-            string[] strArray = new string[collector.Count];
+            string[] counters = new string[collector.Count];
             foreach (DictionaryEntry entry in collector) {
                 TimeCollector counter = (TimeCollector) entry.Value;
-                strArray[index++] = string.Format("{0} -- {1}", counter.ID, counter);
+                counters[index++] = string.Format("{0} -- {1}", counter.ID, counter);
             }
-            return strArray;
+            return counters;
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace Brivono {
         public void Dispose() {
             // The elapsed time is recorded in the collector before any logging, even when debug
             // logging is off.
-            TimeSpan span = (TimeSpan) (DateTime.Now - this._createdTime);
+            TimeSpan span = DateTime.Now - this._createdTime;
             if (this.timeCollector != null) {
                 this.timeCollector.Add(span);
             }
@@ -175,19 +175,19 @@ namespace Brivono {
                     Logger.Debug(builder.ToString());
                 }
                 else if (this._message != string.Empty) {
-                    int num;
-                    int num2;
-                    ThreadPool.GetAvailableThreads(out num, out num2);
+                    int workerThreads;
+                    int completionPortThreads;
+                    ThreadPool.GetAvailableThreads(out workerThreads, out completionPortThreads);
                     // When a start line was written, the end line is always written, whatever the
                     // limit.
                     if (this._startMessage) {
-                        this._logger.Debug(string.Format("{0} 结束:{1} {2} {3} [{4}|{5}]", new object[] { this.IdentString, this._message, span.TotalMilliseconds, this.Comment, num, num2 }));
+                        this._logger.Debug(string.Format("{0} 结束:{1} {2} {3} [{4}|{5}]", new object[] { this.IdentString, this._message, span.TotalMilliseconds, this.Comment, workerThreads, completionPortThreads }));
                     }
                     else if (span.TotalMilliseconds >= this._limit) {
-                        this._logger.Debug(string.Format("{0} 结束:{1} {2} {3} [{4}|{5}]", new object[] { this.IdentString, this._message, span.TotalMilliseconds, this.Comment, num, num2 }));
+                        this._logger.Debug(string.Format("{0} 结束:{1} {2} {3} [{4}|{5}]", new object[] { this.IdentString, this._message, span.TotalMilliseconds, this.Comment, workerThreads, completionPortThreads }));
                         // Only a positive limit echoes the line to the console.
                         if (this._limit > 0) {
-                            Console.WriteLine("{0} 结束:{1} {2} {3} [{4}|{5}]", new object[] { this.IdentString, this._message, span.TotalMilliseconds, this.Comment, num, num2 });
+                            Console.WriteLine("{0} 结束:{1} {2} {3} [{4}|{5}]", new object[] { this.IdentString, this._message, span.TotalMilliseconds, this.Comment, workerThreads, completionPortThreads });
                         }
                     }
                 }

@@ -31,15 +31,15 @@ namespace SelneRia.AdminTools
 		static SerialNumberPrinter()
 		{
 			const string fontFamilyName = "Fette Engschrift";
-			bool flag = false;
+			bool installed = false;
 			// When the family isn't installed, GDI+ substitutes a fallback font whose Name
 			// differs. The name check detects that case.
 			using (var font = new System.Drawing.Font(fontFamilyName, 12, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel))
 			{
-				flag = (font.Name == fontFamilyName);
+				installed = (font.Name == fontFamilyName);
 			}
 
-			if (!flag)
+			if (!installed)
 			{
 				// This runs once per process, before first use. If the font file can't be added,
 				// the type initializer throws and the class stays unusable.

@@ -643,7 +643,6 @@ namespace SelneRia.UI.Panels.NavigationBar
             #endregion
 
             #region 添加正在连接
-            int i2 = 0;
             foreach (DeviceArrivalEventArgs d in deviceNew)
             {
                 NavItemPane label = new NavItemPane();
@@ -651,7 +650,6 @@ namespace SelneRia.UI.Panels.NavigationBar
                 label.Click += new EventHandler(OnWebMenuClick);
                 this.panelDeviceMenus.Controls.Add(label);
                 listConnectingDeviceMenus.Add(label);
-                i2++;
             }
             #endregion
         }

@@ -167,9 +167,7 @@ namespace SelneRia.UI.Devices.EssVersion1.EssOne {
 		}
 
 		protected override bool GetModified() {
-			bool flag = base.GetModified();
-
-			if (flag) return true;
+			if (base.GetModified()) return true;
 			if (this.deviceConfig == null) return false;
 
 			var selectedItem = this.cmbSoundBoxs.SelectedItem as SoundBoxInformation;

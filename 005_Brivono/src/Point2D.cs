@@ -38,7 +38,7 @@ namespace Brivono {
         public static implicit operator Point2D(Point value) {
             // Widening int to double is exact, which is why this direction is implicit while the
             // reverse is explicit.
-            return new Point2D((double) value.X, (double) value.Y);
+            return new Point2D(value.X, value.Y);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Brivono {
         /// </summary>
         /// <param name="value">要转换的值。</param>
         public static implicit operator Point2D(Point2 value) {
-            return new Point2D((double) value.X, (double) value.Y);
+            return new Point2D(value.X, value.Y);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Brivono {
         /// <param name="value">要转换的值。</param>
         public static implicit operator Point2D(Point2F value) {
             // Widening float to double is exact.
-            return new Point2D((double) value.X, (double) value.Y);
+            return new Point2D(value.X, value.Y);
         }
 
         /// <summary>

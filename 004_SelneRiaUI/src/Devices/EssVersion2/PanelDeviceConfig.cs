@@ -375,8 +375,6 @@ namespace SelneRia.UI.Devices.EssVersion2
             foreach (var item in dicSoundBoxs.Values)
                 cmbSoundBoxs.Properties.Items.Add(item);
 
-            if (!dicSoundBoxs.ContainsKey(guid))
-                guid = Guid.Empty;
             cmbSoundBoxs.SelectedItem = dicSoundBoxs[guid];
         }
 

@@ -265,7 +265,6 @@ namespace SelneRia.UI.Devices.EssVersion3 {
 			foreach (var sb in dicSoundBoxs.Values) {
 				cmbSoundBoxs.Properties.Items.Add(sb);
 			}
-			if (!dicSoundBoxs.ContainsKey(guid)) guid = Guid.Empty;
 			cmbSoundBoxs.SelectedItem = dicSoundBoxs[guid];
 		}
 

@@ -201,11 +201,6 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
                 this.cmbSoundBoxs.Properties.Items.Add(info);
             }
 
-            if (!this.dicSoundBoxs.ContainsKey(selectedGuid))
-            {
-                selectedGuid = Guid.Empty;
-            }
-
             this.cmbSoundBoxs.SelectedItem = this.dicSoundBoxs[selectedGuid];
         }
 

@@ -140,9 +140,6 @@ namespace SelneRia.UI.Devices.EssVersion1.EssOne {
 
 			// The selection is kept by Guid. A selected model missing from the new list is kept as
 			// an entry.
-			if (!dicSoundBoxs.ContainsKey(selectedGuid)) {
-				selectedGuid = Guid.Empty;
-			}
 			this.cmbSoundBoxs.SelectedItem = this.dicSoundBoxs[selectedGuid];
 		}
 

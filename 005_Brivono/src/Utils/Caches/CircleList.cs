@@ -29,7 +29,7 @@ namespace Brivono.Utils.Caches
         internal CircleListProperties properties;
         protected readonly UnmanagedMemoryAccessor accessorHeader;
         protected readonly UnmanagedMemoryAccessor accessor;
-        protected readonly object syncRoot = new object();
+        protected readonly object lockObj = new object();
 
         /// <summary>
         /// 初始化 <see cref="AbstractCircleList{T}"/> 类的新实例。
@@ -139,7 +139,7 @@ namespace Brivono.Utils.Caches
         {
             get
             {
-                lock (syncRoot) {
+                lock (lockObj) {
                     CheckNewData();
                     int bufferPos = GetBufferPostion(index);
                     T item;
@@ -169,7 +169,7 @@ namespace Brivono.Utils.Caches
         {
             get
             {
-                lock (syncRoot) {
+                lock (lockObj) {
                     CheckNewData();
                     return properties.Count;
                 }
@@ -211,8 +211,6 @@ namespace Brivono.Utils.Caches
     /// </remarks>
     public sealed class CircleList<T> : AbstractCircleList<T> where T : struct
     {
-        readonly object lockObj;
-
         /// <summary>
         /// Writes a fresh header with Count 0 and tick 0, and returns the bytes used: header,
         /// 4-byte tick and entryCount * ITEM_SIZE, e.g. 10 items of 8 bytes add 80.
@@ -251,7 +249,6 @@ namespace Brivono.Utils.Caches
         public CircleList(MemoryMappedFile mmf, int offset)
             : base(mmf, offset, false)
         {
-            lockObj = syncRoot;
         }
 
         /// <summary>

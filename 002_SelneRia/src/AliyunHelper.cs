@@ -44,13 +44,12 @@ namespace SelneRia
         }
 
         /// <summary>
-        /// Results are copied into properties that PutObjectAsync reads after IsBusy turns false.
+        /// Only the cancel flag is taken here: bw_DoWork stores the result or the error itself
+        /// before it signals workDone, which PutObjectAsync waits on.
         /// </summary>
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            this.TaskError = e.Error;
             this.TaskCancelled = e.Cancelled;
-            this.TaskResult = e.Result as PutObjectResult;
         }
 
         void bw_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -62,7 +61,6 @@ namespace SelneRia
             try
             {
                 var details = this.client.PutObject(this.bucketName, this.key, this.contentStream, this.metadata);
-                e.Result = details;
                 this.TaskResult = details;
             }
             catch (Exception ex)

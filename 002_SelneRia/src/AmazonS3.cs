@@ -124,13 +124,14 @@ namespace SelneRia
             catch (AmazonS3Exception amazonS3Exception)
             {
                 // Only a NotFound error means "no object" and returns null; other S3 errors are
-                // logged and end with a null return.
+                // logged and rethrown.
                 if (amazonS3Exception.ErrorCode == "NotFound")
                 {
                     return null;
                 }
                 else
                     HandleException(amazonS3Exception);
+                throw;
             }
             catch (Exception)
             {
@@ -197,9 +198,10 @@ namespace SelneRia
             }
             catch (AmazonS3Exception amazonS3Exception)
             {
-                // S3 service errors are only written to the console and not rethrown, so the
-                // caller sees the upload as successful.
+                // S3 service errors are written to the console and rethrown, so the caller sees
+                // the upload fail.
                 HandleException(amazonS3Exception);
+                throw;
             }
             catch (Exception)
             {

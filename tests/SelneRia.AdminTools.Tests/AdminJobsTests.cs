@@ -185,6 +185,10 @@ namespace SelneRia.AdminTools.Tests
             Assert.Equal(3, oss.ListObjects("m/").Count);
             foreach (var kvp in mirrored)
                 Assert.Equal(oss.GetObject(kvp.Key, null).ETag, kvp.Value.ETag, StringComparer.OrdinalIgnoreCase);
+
+            // An upload that the service refuses (no such bucket) fails; it does not pass as done.
+            var refused = new AmazonS3("key", "secret", "no-such-bucket", RegionEndpoint.USWest2);
+            Assert.ThrowsAny<Amazon.S3.AmazonS3Exception>(() => refused.Upload("m/new", new byte[] { 1 }, "application/octet-stream", metadata));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -169,9 +170,22 @@ namespace SelneRia.UI.Tests
         [Fact]
         public void FirstGenerationWindow_SavesPowerPage()
         {
-            using (StandIn module = new StandIn(97, 1))
+            // The module's LED trigger is reversed (byte 78: Led1Config's reversed flag) in the state
+            // that the stand-in starts from; the stand-in, with no input, only writes that state.
+            string state = Path.Combine(Path.GetTempPath(), "SelneRia.UI.Tests." + Guid.NewGuid().ToString("N"));
+            string sim = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "DeviceSim.exe");
+            using (Process create = Process.Start(new ProcessStartInfo("mono", "\"" + sim + "\" 1 " + state) { UseShellExecute = false, RedirectStandardInput = true }))
+            {
+                create.StandardInput.Close();
+                create.WaitForExit();
+            }
+            byte[] system = File.ReadAllBytes(Path.Combine(state, "system.cfg"));
+            system[78] = 1;
+            File.WriteAllBytes(Path.Combine(state, "system.cfg"), system);
+            using (StandIn module = new StandIn(97, 1, state))
             {
                 Devices.ModuleContentPanel page = DeviceScreensTests.OpenPage(module);
+                bool ledReversedShown = false;
                 // The settings window is modal: it is worked from here once it shows.
                 ThreadPool.QueueUserWorkItem(delegate
                 {
@@ -179,6 +193,7 @@ namespace SelneRia.UI.Tests
                     ProgramFixture.Wait(() => (form = Application.OpenForms.OfType<Devices.DeviceConfigForm>().FirstOrDefault()) != null);
                     form.Invoke(new MethodInvoker(() =>
                     {
+                        ledReversedShown = Field<ToggleSwitch>(Page<Devices.EssVersion1.Common.PanelLED>(form), "switchLedTrigger_Reversed").IsOn;
                         form.ChangePanel("power");
                         var power = Page<Devices.EssVersion1.Common.PanelPower>(form);
                         Field<ToggleSwitch>(power, "switchLowWarning").IsOn = true;
@@ -193,6 +208,8 @@ namespace SelneRia.UI.Tests
                 config.FromBytes(State(module, "system.cfg"), 0);
                 Assert.True(config.BatteryLowVoltageAlarmEnabled);
                 Assert.Equal(2, config.BatteryCellCount);
+                Assert.True(ledReversedShown);
+                Assert.True(config.Led1Config.TriggerReversed);
             }
         }
     }

@@ -227,6 +227,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 				switchCustomTrigger_Reversed.IsOn = false;
 
 				editLedTrigger_Value.SetDefault();
+				switchLedTrigger_Reversed.IsOn = false;
 			}
 			else
 			{
@@ -243,6 +244,7 @@ namespace SelneRia.UI.Devices.EssVersion1.Common
 				switchCustomTrigger_Reversed.IsOn = deviceConfig.CustomAudioTriggerReversed;
 
 				editLedTrigger_Value.Value = ledConfiguration.TriggerThreshold;
+				switchLedTrigger_Reversed.IsOn = ledConfiguration.TriggerReversed;
 			}
 
 			if ( audioConfig == null )

@@ -11,6 +11,8 @@ namespace SelneRia
 
         int ProtocalMaxRetryCount { get; }
 
+        bool ProtocalAllowAutomaticBaudrate { get; }
+
         bool ProtocalAllowMultiReadWrite { get; }
 
         UInt16 ProtocalMaxBlockLength { get; }

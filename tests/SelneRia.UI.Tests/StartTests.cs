@@ -156,6 +156,8 @@ namespace SelneRia.UI.Tests
         public void OptionsForm_SavesSettings_ThatReadBack()
         {
             Properties.Settings settings = Properties.Settings.Default;
+            // Saved as on; the dialog leaves it so.
+            settings.ProtocalAllowAutomaticBaudrate = true;
             ProgramFixture.OnUI(() =>
             {
                 using (OptionsForm form = new OptionsForm(settings))
@@ -179,6 +181,7 @@ namespace SelneRia.UI.Tests
             Assert.Equal(7, read.ProtocalMaxRetryCount);
             Assert.True(read.ProtocalAllowMultiReadWrite);
             Assert.Equal((ushort)128, read.ProtocalMaxBlockLength);
+            Assert.True(settings.ProtocalAllowAutomaticBaudrate);
         }
     }
 }

@@ -74,6 +74,7 @@ namespace SelneRia.UI.Forms
 				this.cmbBaudRate.SelectedItem = nullable.Value.BaudRate;
 			}
 			this.numRetryCount.Value = (long)this.settings.ProtocalMaxRetryCount;
+			this.chkAutomaticBaudrate.Checked = this.settings.ProtocalAllowAutomaticBaudrate;
 			this.chkAllowMultiReadWrite.Checked = this.settings.ProtocalAllowMultiReadWrite;
 			this.numMaxBlockLength.Value = (long)(int)this.settings.ProtocalMaxBlockLength;
 		}

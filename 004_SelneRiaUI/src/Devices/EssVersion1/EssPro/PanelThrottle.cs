@@ -238,16 +238,17 @@ namespace SelneRia.UI.Devices.EssVersion1.EssPro
 				DeviceConfig deviceConfig = this.deviceConfig as DeviceConfig;
 				AudioConfig audioConfig = this.audioConfig as AudioConfig;
 				// With no device config, brake, valve and auto-off are reset to defaults, and the
-				// brake switch is locked off.
+				// brake switch is locked off; the volumes and the throttle delay, which Export
+				// writes to the audio config, still come from it.
 				if (deviceConfig == null)
 				{
 					this.switchBrakeEnabled.Enabled = false;
 					this.switchBrakeEnabled.IsOn = false;
 					this.editBrakeTriggerValue1.SetDefault();
 					this.editBrakeTriggerValue2.SetDefault();
-					this.editBrakeVolume.SetDefault();
-					this.editTurboVolume.SetDefault();
-					this.editThrottleDelay.SetDefault();
+					this.editBrakeVolume.Value = audioConfig != null && audioConfig.VolumeBrake.HasValue ? audioConfig.VolumeBrake.Value : 100;
+					this.editTurboVolume.Value = audioConfig != null && audioConfig.VolumeTurbo.HasValue ? audioConfig.VolumeTurbo.Value : 100;
+					this.editThrottleDelay.Value = audioConfig != null && audioConfig.TorqueDelay.HasValue ? audioConfig.TorqueDelay.Value : 100;
 					this.switchValveTriggerEnabled.IsOn = false;
 					this.switchAutoOff.IsOn = false;
 					this.editEngineOffDelay.SetDefault();

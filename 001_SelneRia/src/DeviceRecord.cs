@@ -180,9 +180,8 @@ namespace SelneRia {
             entry.DateLeaveFactory = elemData.GetValueByInnerTextDateTime2("DateLeaveFactory");
             entry.DateSold = elemData.GetValueByInnerTextDateTime2("DateSold");
             entry.DateDisused = elemData.GetValueByInnerTextDateTime2("DateDisused");
-            // Read as inner XML, not inner text, so escaped characters may come back still
-            // escaped.
-            entry.Description = elemData.GetValueByInnerXml("Description");
+            // Read as inner text, as ToXml writes it, so escaped characters come back as they were.
+            entry.Description = elemData.GetValueByInnerText("Description");
             entry.SalesOrderId = elemData.GetValueByInnerTextUInt32("SalesOrderId");
             entry.SalesOrderGuid = elemData.GetValueByInnerTextGuid("SalesOrderGuid");
             entry.ProductionOrderId = elemData.GetValueByInnerTextUInt32("ProductionOrderId");

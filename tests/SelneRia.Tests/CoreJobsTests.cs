@@ -107,7 +107,7 @@ namespace SelneRia.Tests
                 FirmwareVersion = new Version(1, 2, 3, 4),
                 DeviceState = DeviceStateEnums.Sold,
                 DateSold = new DateTime(2017, 6, 1, 10, 20, 30),
-                Description = "boxed",
+                Description = "boxed <A & B>",
                 SalesOrderId = 100000,
                 SalesOrderGuid = Guid.NewGuid(),
                 ProductionOrderId = 200000,
@@ -136,7 +136,7 @@ namespace SelneRia.Tests
             Assert.Equal(DeviceStateEnums.Sold, read.DeviceState);
             Assert.Null(read.DateLeaveFactory);
             Assert.Equal(record.DateSold, read.DateSold);
-            Assert.Equal("boxed", read.Description);
+            Assert.Equal("boxed <A & B>", read.Description);
             Assert.Equal(record.DateModified, read.DateModified);
             Assert.Equal(DeviceRecordState.Published, read.Published);
             Assert.Equal("ok", read.PublishLog);

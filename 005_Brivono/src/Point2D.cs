@@ -104,9 +104,8 @@ namespace Brivono {
         /// </summary>
         /// <returns></returns>
         public override string ToString() {
-            // Numbers are formatted with the current culture, so the decimal separator may be a
-            // comma.
-            return "(" + this.X + ", " + this.Y + ")";
+            // Numbers are formatted with a dot, whatever the culture, so that Parse reads them back.
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0}, {1})", this.X, this.Y);
         }
 
         /// <summary>

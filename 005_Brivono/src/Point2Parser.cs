@@ -14,7 +14,7 @@ namespace Brivono {
             string x;
             string y;
             RangeParser.Parse(s, out x, out y);
-            return new Point2D(double.Parse(x), double.Parse(y));
+            return new Point2D(double.Parse(x, System.Globalization.CultureInfo.InvariantCulture), double.Parse(y, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -13,8 +13,8 @@ namespace Brivono {
         }
 
         public override string ToString() {
-            // The bounds are formatted with the current culture.
-            return ("[" + this.Minimum + ", " + this.Maximum + "]");
+            // The bounds are formatted with a dot, whatever the culture, so that Parse reads them back.
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0}, {1}]", this.Minimum, this.Maximum);
         }
 
         public static RangeD Parse(string s) {

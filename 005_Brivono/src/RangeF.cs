@@ -26,7 +26,7 @@ namespace Brivono
 
 		public override string ToString()
 		{
-			return "[" + Minimum + ", " + Maximum + "]";
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0}, {1}]", Minimum, Maximum);
 		}
 
 		public static RangeF Parse(string s)

@@ -42,15 +42,16 @@ namespace Brivono {
             string max;
             Parse(s, out min, out max);
             // The regex treats commas as separators, so a comma decimal separator cannot appear
-            // inside a field. "1,5" is read as two numbers.
-            return new RangeF(float.Parse(min), float.Parse(max));
+            // inside a field. "1,5" is read as two numbers; the fields are read with a dot, as
+            // ToString writes them.
+            return new RangeF(float.Parse(min, System.Globalization.CultureInfo.InvariantCulture), float.Parse(max, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public static RangeD GetDouble(string s) {
             string min;
             string max;
             Parse(s, out min, out max);
-            return new RangeD(double.Parse(min), double.Parse(max));
+            return new RangeD(double.Parse(min, System.Globalization.CultureInfo.InvariantCulture), double.Parse(max, System.Globalization.CultureInfo.InvariantCulture));
         }
 
 

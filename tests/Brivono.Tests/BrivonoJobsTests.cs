@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Brivono;
 using Brivono.Utils;
 using Xunit;
@@ -63,6 +65,18 @@ namespace Brivono.Tests
             RangeF f = RangeF.Parse("[0.5; 2.25]");
             Assert.Equal(0.5f, f.Minimum);
             Assert.Equal(2.25f, f.Maximum);
+            // Where the culture writes a comma for the decimal point, a range reads back as written.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                RangeD d = new RangeD(1.5, 2.25);
+                Assert.Equal(d, RangeD.Parse(d.ToString()));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Point2 p = Point2.Parse("(10, 20)");
             Assert.Equal(new Point2(10, 20), p);
             Assert.Equal(p, (Point2)TypeDescriptor.GetConverter(typeof(Point2)).ConvertFrom("(10 20)"));

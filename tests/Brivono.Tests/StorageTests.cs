@@ -71,6 +71,8 @@ namespace Brivono.Tests
                     Assert.Equal(1, file.GetEntryIndex(t0.AddSeconds(10.4), 1000));
                     Assert.Equal(-1, file.GetEntryIndex(t0.AddSeconds(15), 1000));
                     Assert.Equal(new[] { "m1", "m2", "m3" }, file.GetEntries(t0.AddSeconds(10), t0.AddSeconds(30)).Select(e => e.Data.Message));
+                    // Ends with no entry near them: the entries between them still come.
+                    Assert.Equal(new[] { "m0", "m1" }, file.GetEntries(t0.AddSeconds(-5), t0.AddSeconds(15)).Select(e => e.Data.Message));
                 }
                 using (FileStream stream = File.Open(path + ".idx", FileMode.Open))
                 using (IndexReader<EntryHead> reader = new IndexReader<EntryHead>(stream, Marshal.SizeOf(typeof(EntryHead))))

@@ -203,10 +203,13 @@ namespace Brivono.IO
         {
             RangeL range = GetEntryIndexs(start, end);
             List<EntryItem<T>> list = new List<EntryItem<T>>();
-            // Both ends are inclusive.
+            // Both ends are inclusive. An end with no entry within 1000 ms (-1) widens the search to
+            // the whole file, and the entries more than 1000 ms outside start..end are skipped.
+            if (range.Minimum < 0 || range.Maximum < 0) range = new RangeL(0, indexReader.Count - 1);
             for (long i = range.Minimum; i <= range.Maximum; i++)
             {
                 IndexEntry entry = indexReader[i];
+                if (entry.Timestamp.AddSeconds(1) <= start || entry.Timestamp.AddSeconds(-1) >= end) continue;
                 T data = dataFile.GetData(entry.Offset, entry.Length);
                 list.Add(new EntryItem<T>(entry, data));
             }

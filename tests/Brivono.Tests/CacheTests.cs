@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Linq;
@@ -123,13 +124,21 @@ namespace Brivono.Tests
                 EntryCache<ImageEntry> images = new EntryCache<ImageEntry>(mmf, 0);
                 images.Append(new PngImageEntry(bitmap));
                 long lastImage = images.Append(new JpegImageEntry(bitmap, 90));
-                long lastRaw = new EntryCache<RawImageEntry>(mmf, 32768).Append(new RawImageEntry(bitmap));
+                EntryCache<RawImageEntry> raws = new EntryCache<RawImageEntry>(mmf, 32768);
+                raws.Append(new RawImageEntry(bitmap));
+                // An indexed image keeps its palette: index 0, every pixel here, is red.
+                Bitmap indexed = new Bitmap(4, 3, PixelFormat.Format8bppIndexed);
+                ColorPalette palette = indexed.Palette;
+                palette.Entries[0] = Color.Red;
+                indexed.Palette = palette;
+                long lastRaw = raws.Append(new RawImageEntry(indexed));
 
                 var got = ReadUpTo(new EntryReader<ImageEntry>(mmf, 0, ImageEntry.Load), lastImage);
                 Assert.Equal(Color.Red.ToArgb(), got[0].Entry.Image.GetPixel(1, 2).ToArgb());
                 Assert.Equal(new Size(4, 3), got[1].Entry.Image.Size);
                 var raw = ReadUpTo(new EntryReader<RawImageEntry>(mmf, 32768, RawImageEntry.Load), lastRaw);
                 Assert.Equal(Color.Red.ToArgb(), raw[0].Entry.Image.GetPixel(1, 2).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), raw[1].Entry.Image.GetPixel(0, 0).ToArgb());
             }
         }
 

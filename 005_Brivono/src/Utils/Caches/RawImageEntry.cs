@@ -115,10 +115,14 @@ namespace Brivono.Utils.Caches
             writer.Write(Image.Width);
             writer.Write(Image.Height);
             // Layout: width, height, pixel format and length as four ints (16 bytes), then the
-            // pixel bytes.
+            // pixel bytes, then the palette (an indexed format's colours): its count and each
+            // colour as an ARGB int.
             writer.Write((int)Image.PixelFormat);
             writer.Write(buffer.Length);
             writer.Write(buffer, 0, buffer.Length);
+            Color[] palette = Image.Palette.Entries;
+            writer.Write(palette.Length);
+            foreach (Color color in palette) writer.Write(color.ToArgb());
         }
 
         /// <summary>
@@ -140,6 +144,11 @@ namespace Brivono.Utils.Caches
             byte[] buffer = new byte[buffLength];
             reader.Read(buffer, 0, buffer.Length);
             this.Image = FromRawData(width, height, pixelFormat, buffer);
+            int count = reader.ReadInt32();
+            if (count < 1) return;
+            ColorPalette palette = this.Image.Palette;
+            for (int i = 0; i < count; i++) palette.Entries[i] = Color.FromArgb(reader.ReadInt32());
+            this.Image.Palette = palette;
         }
 
         /// <summary>
@@ -160,9 +169,9 @@ namespace Brivono.Utils.Caches
         {
             get
             {
-                int length = (this.Image == null) ? 0 : GetRawDataLength(this.Image);
-                // 16 bytes for the four int header fields plus the pixel data, e.g. a 10x5 24bpp
-                // image takes 16 + 160 = 176.
+                int length = (this.Image == null) ? 0 : GetRawDataLength(this.Image) + 4 + 4 * this.Image.Palette.Entries.Length;
+                // 16 bytes for the four int header fields plus the pixel data and the palette, e.g.
+                // a 10x5 24bpp image (no palette) takes 16 + 160 + 4 = 180.
                 return 16 + length;
             }
         }

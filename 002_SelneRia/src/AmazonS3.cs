@@ -258,11 +258,11 @@ namespace SelneRia
         {
             try
             {
-                // The task's outcome is not read, so a failed upload still reports success with no
-                // error.
+                // A failed upload reports the task's error, as AliyunOSS.UploadAsync does.
+                var task = (System.Threading.Tasks.Task)ar;
                 if (ar.IsCompleted && this.UploadCompleted != null)
                 {
-                    this.UploadCompleted(this, new TransferCompletedEventArgs(null, null, false, DateTime.Now));
+                    this.UploadCompleted(this, new TransferCompletedEventArgs(null, task.Exception == null ? null : task.Exception.InnerException, false, DateTime.Now));
                 }
             }
             catch (Exception ex)

@@ -189,6 +189,11 @@ namespace SelneRia.AdminTools.Tests
             // An upload that the service refuses (no such bucket) fails; it does not pass as done.
             var refused = new AmazonS3("key", "secret", "no-such-bucket", RegionEndpoint.USWest2);
             Assert.ThrowsAny<Amazon.S3.AmazonS3Exception>(() => refused.Upload("m/new", new byte[] { 1 }, "application/octet-stream", metadata));
+            var completed = new System.Threading.Tasks.TaskCompletionSource<Exception>();
+            refused.UploadCompleted += (sender, e) => completed.TrySetResult(e.Error);
+            refused.UploadAsync("m/new", new byte[] { 1 }, "application/octet-stream", metadata);
+            Assert.True(completed.Task.Wait(30000));
+            Assert.IsAssignableFrom<Amazon.S3.AmazonS3Exception>(completed.Task.Result);
         }
 
         [Fact]

@@ -238,17 +238,14 @@ namespace SelneRia.UI.Devices.EssVersion1.EssPro
 				DeviceConfig deviceConfig = this.deviceConfig as DeviceConfig;
 				AudioConfig audioConfig = this.audioConfig as AudioConfig;
 				// With no device config, brake, valve and auto-off are reset to defaults, and the
-				// brake switch is locked off; the volumes and the throttle delay, which Export
-				// writes to the audio config, still come from it.
+				// brake switch is locked off. The volumes and the throttle delay come from the audio
+				// config, which Export writes them to, with or without a device config.
 				if (deviceConfig == null)
 				{
 					this.switchBrakeEnabled.Enabled = false;
 					this.switchBrakeEnabled.IsOn = false;
 					this.editBrakeTriggerValue1.SetDefault();
 					this.editBrakeTriggerValue2.SetDefault();
-					this.editBrakeVolume.Value = audioConfig != null && audioConfig.VolumeBrake.HasValue ? audioConfig.VolumeBrake.Value : 100;
-					this.editTurboVolume.Value = audioConfig != null && audioConfig.VolumeTurbo.HasValue ? audioConfig.VolumeTurbo.Value : 100;
-					this.editThrottleDelay.Value = audioConfig != null && audioConfig.TorqueDelay.HasValue ? audioConfig.TorqueDelay.Value : 100;
 					this.switchValveTriggerEnabled.IsOn = false;
 					this.switchAutoOff.IsOn = false;
 					this.editEngineOffDelay.SetDefault();
@@ -259,9 +256,6 @@ namespace SelneRia.UI.Devices.EssVersion1.EssPro
 					this.BrakeMode = deviceConfig.BrakeEnabled;
 					this.editBrakeTriggerValue1.Value = deviceConfig.BreakTriggerValue1;
 					this.editBrakeTriggerValue2.Value = deviceConfig.BreakTriggerValue2;
-					this.editBrakeVolume.Value = audioConfig != null && audioConfig.VolumeBrake.HasValue ? audioConfig.VolumeBrake.Value : 100;
-					this.editTurboVolume.Value = audioConfig != null && audioConfig.VolumeTurbo.HasValue ? audioConfig.VolumeTurbo.Value : 100;
-					this.editThrottleDelay.Value = audioConfig != null && audioConfig.TorqueDelay.HasValue ? audioConfig.TorqueDelay.Value : 100;
 					this.switchValveTriggerEnabled.IsOn = deviceConfig.ValveAudioId > 0;
 					if (deviceConfig.EngineOffDelay > 0)
 					{
@@ -276,6 +270,9 @@ namespace SelneRia.UI.Devices.EssVersion1.EssPro
 						this.editEngineOffDelay.SetDefault();
 					}
 				}
+				this.editBrakeVolume.Value = audioConfig != null && audioConfig.VolumeBrake.HasValue ? audioConfig.VolumeBrake.Value : 100;
+				this.editTurboVolume.Value = audioConfig != null && audioConfig.VolumeTurbo.HasValue ? audioConfig.VolumeTurbo.Value : 100;
+				this.editThrottleDelay.Value = audioConfig != null && audioConfig.TorqueDelay.HasValue ? audioConfig.TorqueDelay.Value : 100;
 				// Overload and gearbox fields come from the audio config alone, so they are
 				// handled apart from the device config.
 				if (audioConfig == null)

@@ -19,13 +19,13 @@ namespace SelneRia.UI.Tests
         private readonly Process socat;
         public readonly string Port;
         public readonly string State;
+        public static readonly string Sim = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "DeviceSim.exe");
 
         public StandIn(int number, int generation, string state = null)
         {
             Port = "/dev/ttyUSB" + number;
             State = state ?? Path.Combine(Path.GetTempPath(), "SelneRia.UI.Tests." + Guid.NewGuid().ToString("N"));
-            string sim = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "DeviceSim.exe");
-            socat = Process.Start(new ProcessStartInfo("socat", string.Format("PTY,link={0},raw,echo=0 \"EXEC:mono {1} {2} {3}\"", Port, sim, generation, State)) { UseShellExecute = false });
+            socat = Process.Start(new ProcessStartInfo("socat", string.Format("PTY,link={0},raw,echo=0 \"EXEC:mono {1} {2} {3}\"", Port, Sim, generation, State)) { UseShellExecute = false });
         }
 
         public string Identity(string key)

@@ -173,8 +173,7 @@ namespace SelneRia.UI.Tests
             // The module's LED trigger is reversed (byte 78: Led1Config's reversed flag) in the state
             // that the stand-in starts from; the stand-in, with no input, only writes that state.
             string state = Path.Combine(Path.GetTempPath(), "SelneRia.UI.Tests." + Guid.NewGuid().ToString("N"));
-            string sim = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "DeviceSim.exe");
-            using (Process create = Process.Start(new ProcessStartInfo("mono", "\"" + sim + "\" 1 " + state) { UseShellExecute = false, RedirectStandardInput = true }))
+            using (Process create = Process.Start(new ProcessStartInfo("mono", "\"" + StandIn.Sim + "\" 1 " + state) { UseShellExecute = false, RedirectStandardInput = true }))
             {
                 create.StandardInput.Close();
                 create.WaitForExit();

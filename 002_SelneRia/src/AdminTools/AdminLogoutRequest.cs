@@ -16,7 +16,7 @@ namespace SelneRia.AdminTools
         }
 
         /// <summary>
-        /// Logs out. Throws unless a response is parsed and its code is Ok; otherwise returns null.
+        /// Logs out. Throws unless a response is parsed and its code is Success; otherwise returns null.
         /// </summary>
         public byte[] Request()
         {
